@@ -1,0 +1,5 @@
+namespace Bugsnag.Android {
+	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource {
+		public Resource () : base () {}
+	}
+}

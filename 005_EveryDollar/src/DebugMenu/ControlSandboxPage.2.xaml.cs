@@ -1,0 +1,17 @@
+using Microsoft.Maui.Controls.Xaml;
+using Lorrivik.DesignSystem.Core.Extensions;
+using Lorrivik.DesignSystem.Mobile.Extensions;
+using Lorrivik.DesignSystem.Mobile.Symbols;
+using static Lorrivik.DesignSystem.Mobile.Extensions.SymbolsExtensions;
+namespace EveryDollar.DebugMenu;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class ControlSandboxPage : ContentPage
+{
+    /// <summary>
+    /// Converted once when the type loads and shared by every page instance, so pages never repeat
+    /// the conversion.
+    /// </summary>
+    static readonly Color Color1 = RdsColors.Plum300.ToColor();
+    static readonly Color Color2 = RdsColors.Charcoal50.ToColor();
+}

@@ -1,0 +1,19 @@
+using EveryDollar.Common.Services.ApiClients.EveryDollarBff;
+using EveryDollar.Common.Services.ApiClients.Models.EveryDollarBff;
+using EveryDollar.Common.Services.ApiClients.Models.Exceptions;
+using EveryDollar.Domains.Utils.Budgets;
+
+using LorrivikMobile.ApiClient;
+
+namespace EveryDollar.Domains.Budget.Exceptions.Budget;
+
+public class SnowballDebtCreateException : BudgetException
+{
+    /// <summary>
+    /// ErrorCode is optional and stays null when the failure gives no budget item error code.
+    /// </summary>
+    public SnowballDebtCreateException(int statusCode, string message, BudgetItemErrorCode? errorCode = null)
+        : base(statusCode, message) => ErrorCode = errorCode;
+
+    public BudgetItemErrorCode? ErrorCode { get; }
+}

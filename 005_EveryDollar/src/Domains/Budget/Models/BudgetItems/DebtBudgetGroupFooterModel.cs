@@ -1,0 +1,15 @@
+namespace EveryDollar.Domains.Budget.Models.BudgetItems;
+
+/// <summary>
+/// Footer row of the debt group; it holds no amounts, only what is needed to sort it.
+/// </summary>
+public class DebtBudgetGroupFooterModel : IBudgetGroupItemModel
+{
+    public string Id { get; }
+
+    public string GroupName { get; }
+
+    public int SortOrder { get; set; }
+
+    public int GroupOrder { get; }
+}

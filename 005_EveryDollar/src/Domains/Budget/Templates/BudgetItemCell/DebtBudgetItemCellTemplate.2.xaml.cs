@@ -1,0 +1,6 @@
+namespace EveryDollar.Domains.Budget.Templates.BudgetItemCell;
+
+public partial class DebtBudgetItemCellTemplate : DroppableBudgetItemCell
+{
+		
+}

@@ -1,0 +1,54 @@
+using Lorrivik.Logging.Extensions;
+using EveryDollar.Common;
+using EveryDollar.Common.Contracts.V1;
+using EveryDollar.Domains.Budget.Templates.BudgetDashboard;
+using EveryDollar.Domains.Budget.Templates.TransactionCell;
+using EveryDollar.Domains.Budget.Tracking.ViewModels.BudgetItem;
+using EveryDollar.Domains.Budget.ViewModels.Budget.BudgetItemCell;
+using EveryDollar.Shared.AppFeature;
+using EveryDollar.Shared.Controls;
+using EveryDollar.Shared.Controls.DragAndDrop;
+using EveryDollar.Shared.SmartMoney;
+using EveryDollar.Shared.ViewModels;
+using EveryDollar.Ui.Services;
+using EveryDollar.Ui.Translation.Extensions;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using Lorrivik.Mobile.Analytics;
+using Lorrivik.Logging.Core.Extensions;
+using System;
+using System.Threading.Tasks;
+
+namespace EveryDollar.Domains.Budget.Templates.BudgetItemCell;
+
+public partial class DebtBudgetItemCellTemplate : DroppableBudgetItemCell
+{
+    private readonly ISmartMoneyEligibilityService smartMoneyEligibilityService;
+
+    public DebtBudgetItemCellTemplate()
+    {
+        InitializeComponent();
+
+        // Resolved from the container because the template is built through its parameterless
+        // constructor.
+        smartMoneyEligibilityService = Startup.ServiceProvider.GetRequiredService<ISmartMoneyEligibilityService>();
+    }
+
+    /// <summary>
+    /// The base drop handling runs first and completes before the first await, since callers of
+    /// this async void override cannot await it.
+    /// </summary>
+    public override async void SendDropped(TransactionDragAndDropEventArgs eventArgs)
+    {
+        base.SendDropped(eventArgs);
+
+        // Only editable lines notify the eligibility service; drops on other lines stop after the
+        // base handling.
+        if (BindingContext is IEditableBudgetItemViewModel)
+        {
+            await smartMoneyEligibilityService.TriggerEligibleEvent().ConfigureAwait(false);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace EveryDollar.Domains.PaycheckPlanning.Subviews;
+
+public partial class PaycheckPlanningGuidanceView
+{
+}

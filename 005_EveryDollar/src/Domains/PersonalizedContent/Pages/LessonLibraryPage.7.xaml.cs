@@ -1,0 +1,8 @@
+using Microsoft.Maui.Controls;
+
+namespace EveryDollar.Domains.PersonalizedContent.Pages
+{
+    public partial class LessonLibraryPage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,49 @@
+#nullable enable
+using System.Runtime.CompilerServices;
+using EveryDollar.Shared.Common.Logging;
+using EveryDollar.Domains.Common.Enums;
+using EveryDollar.Domains.Common.Interfaces;
+using EveryDollar.Domains.ManageMonth.ViewModels;
+using EveryDollar.Domains.Shared.Resources;
+using EveryDollar.Domains.Shared.Resources.Brazeable;
+using EveryDollar.Domains.Shared.Services.Interfaces;
+using EveryDollar.Domains.Shared.ViewModels.Interfaces;
+using EveryDollar.Domains.Transactions.ViewModels;
+using EveryDollar.Shared.Common;
+using EveryDollar.Shared.Dialogs;
+using EveryDollar.Shared.Dialogs.Interfaces;
+using EveryDollar.Shared.Partners;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls.Xaml;
+using Microsoft.Maui.Controls.Xaml.Internals;
+using Lorrivik.DesignSystem.Mobile.Symbols;
+using Lorrivik.Logging.Core;
+using ITransaction = EveryDollar.Shared.Transactions.ITransaction;
+using RdsColorsExtension = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
+using Transaction = EveryDollar.Shared.Transactions.Transaction;
+
+namespace EveryDollar.Domains.Transactions.Pages;
+
+[QueryProperty(
+    nameof(SelectedIds),
+    nameof(SelectedIds)
+)]
+public partial class TransactionsPage : ContentPage
+{
+    /// <summary>
+    /// This strip closes a list group. It is 8 high with only its bottom corners rounded by 8, so
+    /// it ends the card above it. The 16 bottom margin spaces it from the next group.
+    /// </summary>
+    private static DataTemplate CreateFooterTemplate() =>
+        new(() => new ContentView
+        {
+            Content = new BoxView
+            {
+                Margin = new Thickness(0, 0, 0, 16),
+                HeightRequest = 8,
+                CornerRadius = new CornerRadius(0, 0, 8, 8),
+                Color = ((IMarkupExtension<Microsoft.Maui.Graphics.Color>)new RdsColorsExtension { Color = (RdsColors)131 })
+                    .ProvideValue(new XamlServiceProvider()),
+            },
+        });
+}

@@ -1,0 +1,7 @@
+namespace EveryDollar.Domains.Transactions;
+
+public enum TransactionType
+{
+	Expense,
+	Income
+}

@@ -1,0 +1,10 @@
+namespace EveryDollar.Shared.Authentication.Exceptions
+{
+    public class UserCancelledLoginException : Exception
+    {
+        public UserCancelledLoginException() : base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Graphics;
+
+namespace EveryDollar.Shared.Controls;
+
+/// <summary>
+/// Adds no behaviour of its own; it keeps a separate type that styles and handlers can target.
+/// </summary>
+public class AlignedPicker : Picker
+{
+    public AlignedPicker()
+    {
+    }
+}

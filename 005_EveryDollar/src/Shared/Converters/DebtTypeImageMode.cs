@@ -1,0 +1,9 @@
+namespace EveryDollar.Shared.Converters;
+
+/// <summary>
+/// Ways to draw the debt-type image.
+/// </summary>
+public enum DebtTypeImageMode
+{
+    GrayBackGround
+}

@@ -1,0 +1,30 @@
+using EveryDollar.Common;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace EveryDollar.Shared.Converters
+{
+    public class LastDayOfMonthConverter : BaseValueConverter, IMarkupExtension
+    {
+        public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value is DateTime dateTime)
+            {
+                // A value that is not a DateTime returns DateTime.MinValue, matching
+                // FirstDayOfMonthConverter.
+                return dateTime.GetEndOfMonth();
+            }
+
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// Provides a value for markup extension
+        /// </summary>
+        /// <param name="serviceProvider">Service provider</param>
+        /// <returns>This instance for nested converters</returns>
+        public object ProvideValue(IServiceProvider serviceProvider)
+        {
+            return this;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using EveryDollar.Common;
+using EveryDollar.Shared.DebtSnowball.Models;
+
+namespace EveryDollar.Shared.DebtSnowball.Services;
+
+/// <summary>
+/// Repository for the snowball; the calls mirror IDebtSnowballApiClient and return
+/// RepositoryResult.
+/// </summary>
+public interface IDebtSnowballRepository
+{
+    Task<RepositoryResult<DebtSnowball>> LoadAsync(CancellationToken cancellationToken);
+
+    Task<RepositoryResult<DebtSnowball>> GetBaselineDebtSnowballAsync(CancellationToken cancellationToken);
+
+    Task<RepositoryResult<DebtSnowball>> SimulateDebtSnowballUsingAllRecommendationsAsync(CancellationToken cancellationToken);
+
+    Task<RepositoryResult<DebtSnowball>> SimulateDebtSnowballUsingCommittedRecommendationsAsync(CancellationToken cancellationToken);
+}

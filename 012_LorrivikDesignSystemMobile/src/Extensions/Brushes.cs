@@ -1,0 +1,27 @@
+using Lorrivik.DesignSystem.Mobile.Symbols;
+
+namespace Lorrivik.DesignSystem.Mobile.Extensions;
+
+/// <summary>
+/// Lets markup give the color as content.
+/// </summary>
+[ContentProperty(nameof(Color))]
+public class Brushes : IMarkupExtension<Brush> {
+    
+    /// <summary>
+    /// Built once from Colors.Values at type initialization, so every use of a palette color
+    /// returns the same shared brush instance.
+    /// </summary>
+    internal static readonly Dictionary<RdsColors, Brush> Values =
+        Colors.Values.ToDictionary(entry => entry.Key, entry => (Brush)new SolidColorBrush(entry.Value));
+    
+    public RdsColors Color { get; set; }
+
+    /// <summary>
+    /// Throws KeyNotFoundException when Color has no entry in Colors.Values.
+    /// </summary>
+    public Brush ProvideValue(IServiceProvider serviceProvider) => Values[Color];
+
+    object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) =>
+        ProvideValue(serviceProvider);
+}

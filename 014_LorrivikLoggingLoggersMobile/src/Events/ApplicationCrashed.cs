@@ -1,0 +1,140 @@
+#region ReSharper / StyleCop Directives
+// @formatter:off
+// @formatter:wrap_chained_binary_expressions chop_always
+// @formatter:wrap_chained_method_calls chop_if_long
+// @formatter:attribute_style separate
+// @formatter:max_line_length 512
+// @formatter:wrap_before_first_type_parameter_constraint true
+// @formatter:wrap_before_declaration_rpar true
+// @formatter:keep_existing_linebreaks true
+// @formatter:wrap_after_declaration_lpar true
+// @formatter:csharp_wrap_after_expression_lbrace true
+// @formatter:wrap_array_initializer_style wrap_if_long_else_chop
+// @formatter:space_within_parameter_list_parentheses true
+// @formatter:space_within_single_line_array_initializer_braces true
+// @formatter:keep_existing_embedded_block_arrangement true
+// @formatter:indent_case_from_switch true
+// @formatter:space_within_empty_array_initializer_braces true
+// @formatter:csharp_empty_block_style together_same_line
+// @formatter:spacing_before_comma false
+// @formatter:spacing_inside_single_line_empty_parentheses false
+// @formatter:spacing_before_type_parameter_angle false
+// @formatter:spacing_after_comma true
+// @formatter:blank_lines_between_using_groups 1
+// @formatter:csharp_new_line_before_catch false
+// @formatter:csharp_new_line_before_finally false
+// @formatter:csharp_new_line_before_while false
+// @formatter:csharp_method_call_parentheses_space_between_empty_parentheses false
+// @formatter:csharp_method_call_parentheses_space_after_opening_parenthesis false
+// @formatter:csharp_method_call_parentheses_space_before_closing_parenthesis false
+// @formatter:csharp_method_call_parentheses_space_inside false
+// @formatter:csharp_new_line_before_multiline_accessors false
+// @formatter:csharp_method_declaration_parentheses_space_after_opening_parenthesis false
+// @formatter:csharp_method_declaration_parentheses_space_before_closing_parenthesis false
+// @formatter:csharp_method_declaration_parentheses_space_between_empty_parentheses false
+// @formatter:csharp_method_declaration_parentheses_space_inside false
+// @formatter:csharp_empty_block_style multiline
+// @formatter:spacing_after_closing_angle_from_type_parameter_list_before_claused_base_list false
+// @formatter:spacing_inside_single_line_empty_braces false
+// @formatter:csharp_new_line_between_query_expression_clauses true
+// @formatter:space_before_single_line_array_initializer_left_brace false
+// @formatter:variable_indent_shift 1
+// @formatter:blank_lines_around_field 0
+
+// @formatter:off
+#pragma warning disable 1591, 0219, 168
+#endregion
+using Lorrivik.Logging.Core;
+namespace Lorrivik.Logging.Loggers.Mobile.Events
+{
+    /// <summary>
+    /// Occurs when the application has crashed.<br/>
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+    public record ApplicationCrashed : TrackBase, global::System.IEquatable<ApplicationCrashed>
+    {
+        /// <summary>
+        /// EqualityContract pins equality to this exact type, so a derived record is never equal to
+        /// an ApplicationCrashed.
+        /// </summary>
+        protected override global::System.Type EqualityContract
+        {
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)][global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]get{return typeof(ApplicationCrashed);}
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected override string EventName
+        {
+            get
+            {
+                // This string is the event name reported for crashes; changing it moves reports to
+                // a new name.
+                return "ApplicationCrashed";
+            }
+        }
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected override global::System.Collections.Generic.IEnumerable<(string member, global::System.Func<object?> getter)> EventPropertyGetters()
+        {
+            // No properties of its own are reported; any crash detail comes only from what the
+            // base yields.
+            yield break;
+        }
+
+        /// <inheritdoc />
+        public override string ToString()
+        {
+            global::System.Text.StringBuilder stringBuilder = new global::System.Text.StringBuilder();
+            stringBuilder.Append("ApplicationCrashed");
+            stringBuilder.Append(" { ");
+            // With no own members the text is only what the base writes, for example
+            // "ApplicationCrashed { }" when the base writes nothing.
+            if (PrintMembers(stringBuilder))
+            {
+                stringBuilder.Append(' ');
+            }
+            stringBuilder.Append('}');
+            return stringBuilder.ToString();
+        }
+
+        /// <inheritdoc />
+        protected override bool PrintMembers(global::System.Text.StringBuilder builder)
+        {
+            // Passes the base result through so the trailing space in ToString depends only on
+            // base members.
+            return base.PrintMembers(builder);
+        }
+
+        /// <inheritdoc />
+        public override int GetHashCode()
+        {
+            // The hash is the base hash alone; a new field needs adding both here and in Equals.
+            return base.GetHashCode();
+        }
+
+        
+        /// <inheritdoc />
+        public virtual bool Equals(ApplicationCrashed other)
+        {
+            // Equal when the same reference or when the base comparison, including
+            // EqualityContract, holds.
+            return ((object)this == (object)other || (base.Equals((TrackBase?)other)));
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected ApplicationCrashed(ApplicationCrashed original) : base(original)
+        {
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        public ApplicationCrashed() : base()
+        {
+        }
+    }
+}
+#pragma warning restore 1591, 0219, 168

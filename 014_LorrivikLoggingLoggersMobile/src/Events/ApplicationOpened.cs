@@ -1,0 +1,212 @@
+#region ReSharper / StyleCop Directives
+// @formatter:off
+// @formatter:wrap_chained_binary_expressions chop_always
+// @formatter:wrap_chained_method_calls chop_if_long
+// @formatter:attribute_style separate
+// @formatter:max_line_length 512
+// @formatter:wrap_before_first_type_parameter_constraint true
+// @formatter:wrap_before_declaration_rpar true
+// @formatter:keep_existing_linebreaks true
+// @formatter:wrap_after_declaration_lpar true
+// @formatter:csharp_wrap_after_expression_lbrace true
+// @formatter:wrap_array_initializer_style wrap_if_long_else_chop
+// @formatter:space_within_parameter_list_parentheses true
+// @formatter:space_within_single_line_array_initializer_braces true
+// @formatter:keep_existing_embedded_block_arrangement true
+// @formatter:indent_case_from_switch true
+// @formatter:space_within_empty_array_initializer_braces true
+// @formatter:csharp_empty_block_style together_same_line
+// @formatter:spacing_before_comma false
+// @formatter:spacing_inside_single_line_empty_parentheses false
+// @formatter:spacing_before_type_parameter_angle false
+// @formatter:spacing_after_comma true
+// @formatter:blank_lines_between_using_groups 1
+// @formatter:csharp_new_line_before_catch false
+// @formatter:csharp_new_line_before_finally false
+// @formatter:csharp_new_line_before_while false
+// @formatter:csharp_method_call_parentheses_space_between_empty_parentheses false
+// @formatter:csharp_method_call_parentheses_space_after_opening_parenthesis false
+// @formatter:csharp_method_call_parentheses_space_before_closing_parenthesis false
+// @formatter:csharp_method_call_parentheses_space_inside false
+// @formatter:csharp_new_line_before_multiline_accessors false
+// @formatter:csharp_method_declaration_parentheses_space_after_opening_parenthesis false
+// @formatter:csharp_method_declaration_parentheses_space_before_closing_parenthesis false
+// @formatter:csharp_method_declaration_parentheses_space_between_empty_parentheses false
+// @formatter:csharp_method_declaration_parentheses_space_inside false
+// @formatter:csharp_empty_block_style multiline
+// @formatter:spacing_after_closing_angle_from_type_parameter_list_before_claused_base_list false
+// @formatter:spacing_inside_single_line_empty_braces false
+// @formatter:csharp_new_line_between_query_expression_clauses true
+// @formatter:space_before_single_line_array_initializer_left_brace false
+// @formatter:variable_indent_shift 1
+// @formatter:blank_lines_around_field 0
+
+// @formatter:off
+#pragma warning disable 1591, 0219, 168
+#endregion
+using Lorrivik.Logging.Core;
+namespace Lorrivik.Logging.Loggers.Mobile.Events
+{
+    /// <summary>
+    /// Occurs when the application is opened.<br/>
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+    public record ApplicationOpened : TrackBase, global::System.IEquatable<ApplicationOpened>
+    {
+        /// <summary>
+        /// EqualityContract returns this exact type, so an ApplicationOpened never equals an
+        /// instance of a derived record.
+        /// </summary>
+        protected override global::System.Type EqualityContract
+        {
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)][global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]get{return typeof(ApplicationOpened);}
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected override string EventName
+        {
+            get
+            {
+                // This string is the event name sent to the logging system; changing it reports
+                // the event under a different name.
+                return "ApplicationOpened";
+            }
+        }
+
+
+        private bool fromBackground;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        public bool FromBackground
+        {
+            get
+            {
+                return fromBackground;
+            }
+            
+            set
+            {
+                fromBackground = value;
+            }
+        }
+
+
+        private string referringApplication;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        public string ReferringApplication
+        {
+            get
+            {
+                return referringApplication;
+            }
+            
+            set
+            {
+                referringApplication = value;
+            }
+        }
+
+
+        private string url;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        public string Url
+        {
+            get
+            {
+                return url;
+            }
+            
+            set
+            {
+                url = value;
+            }
+        }
+
+        /// <summary>
+        /// Yields each reported property with a getter that reads the value when called, so the
+        /// reader sees the values current at that time.
+        /// </summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected override global::System.Collections.Generic.IEnumerable<(string member, global::System.Func<object?> getter)> EventPropertyGetters()
+        {
+            // FromBackground is boxed to object by the getter; the member names yielded here are
+            // the reported keys and must match the properties.
+            yield return ("FromBackground", () => FromBackground);
+            yield return ("ReferringApplication", () => ReferringApplication);
+            yield return ("Url", () => Url);
+        }
+
+        /// <inheritdoc />
+        public override string ToString()
+        {
+            global::System.Text.StringBuilder stringBuilder = new global::System.Text.StringBuilder();
+            stringBuilder.Append("ApplicationOpened");
+            stringBuilder.Append(" { ");
+            // A true result means members were written, so a space goes before the closing brace,
+            // giving for example "ApplicationOpened { FromBackground = True, ReferringApplication
+            // = , Url = }" when both strings are null.
+            if (PrintMembers(stringBuilder))
+            {
+                stringBuilder.Append(' ');
+            }
+            stringBuilder.Append('}');
+            return stringBuilder.ToString();
+        }
+
+        /// <inheritdoc />
+        protected override bool PrintMembers(global::System.Text.StringBuilder builder)
+        {
+            if (base.PrintMembers(builder))
+            {
+                builder.Append(", ");
+            }
+            builder.Append("FromBackground = ");
+            // bool.ToString yields "True" or "False", capitalised.
+            builder.Append(FromBackground.ToString());
+            builder.Append(", ReferringApplication = ");
+            // Casting to object lets a null string append nothing instead of throwing.
+            builder.Append((object)ReferringApplication);
+            builder.Append(", Url = ");
+            builder.Append((object)Url);
+            return true;
+        }
+
+        /// <inheritdoc />
+        public override int GetHashCode()
+        {
+            // Each field is mixed in by multiplying the running hash by -1521134295 and adding the
+            // field hash, wrapping on overflow; the field set must equal the one in Equals.
+            return (((base.GetHashCode() * -1521134295 + global::System.Collections.Generic.EqualityComparer<bool>.Default.GetHashCode(fromBackground)) * -1521134295 + global::System.Collections.Generic.EqualityComparer<string>.Default.GetHashCode(referringApplication)) * -1521134295 + global::System.Collections.Generic.EqualityComparer<string>.Default.GetHashCode(url));
+        }
+
+        
+        /// <inheritdoc />
+        public virtual bool Equals(ApplicationOpened other)
+        {
+            // Equality requires the base fields and EqualityContract to match, then the flag and
+            // both strings; strings compare ordinally and two nulls are equal.
+            return ((object)this == (object)other || (base.Equals((TrackBase?)other) && global::System.Collections.Generic.EqualityComparer<bool>.Default.Equals(fromBackground, other.fromBackground) && global::System.Collections.Generic.EqualityComparer<string>.Default.Equals(referringApplication, other.referringApplication) && global::System.Collections.Generic.EqualityComparer<string>.Default.Equals(url, other.url)));
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        protected ApplicationOpened(ApplicationOpened original) : base(original)
+        {
+            fromBackground = original.fromBackground;
+            referringApplication = original.referringApplication;
+            url = original.url;
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
+        public ApplicationOpened() : base()
+        {
+        }
+    }
+}
+#pragma warning restore 1591, 0219, 168

@@ -1,0 +1,11 @@
+#pragma warning disable 1591
+
+namespace Lorrivik.TorroLin.Maui.Analytics {
+	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource
+	{
+		public Resource()
+		{
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,50 @@
+#nullable enable
+
+using System;
+using System.Collections.Generic;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using Lorrivik.Logging.Core;
+
+namespace Lorrivik.TorroLin.Maui.Analytics
+{
+    [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
+    [ExcludeFromCodeCoverage]
+    public record TapGestureAnalyticsNotInitializedError : EventBase
+    {
+        private string? pageFullName;
+
+        private string? elementId;
+
+        [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
+        [ExcludeFromCodeCoverage]
+        protected override string? GetEventId()
+        {
+            return $"Lorrivik.TorroLin.Maui.Analytics.TapGestureAnalyticsNotInitializedError";
+        }
+
+        [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
+        [ExcludeFromCodeCoverage]
+        public string? PageFullName
+        {
+            get => this.pageFullName;
+            set => this.pageFullName = value;
+        }
+
+        [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
+        [ExcludeFromCodeCoverage]
+        public string? ElementId
+        {
+            get => this.elementId;
+            set => this.elementId = value;
+        }
+
+        [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
+        [ExcludeFromCodeCoverage]
+        protected override IEnumerable<(string Name, Func<object?> Getter)> EventPropertyGetters()
+        {
+            yield return ("PageFullName", () => this.PageFullName);
+            yield return ("ElementId", () => this.ElementId);
+        }
+    }
+}
