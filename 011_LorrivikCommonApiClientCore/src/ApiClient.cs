@@ -40,7 +40,7 @@ namespace Lorrivik.Common.ApiClient.Core
         /// <param name="request">The HttpRequestMessage to send.</param>
         /// <param name="token">Cancellation token.</param>
         /// <returns>Returns an ApiClientResult as an async operation.</returns>
-        protected async Task<ApiClientResult> SendAsync(HttpRequestMessage request, CancellationToken token)
+        protected async Task<ApiClientResult> SendAsync(HttpRequestMessage request, CancellationToken token = default)
         {
             // The timeout only applies when the caller passes no token. A caller token takes its
             // place entirely, so that call has no timeout.

@@ -12,4 +12,11 @@ public enum LogPipeline
     All = AnalyticsOnly | EngineeringOnly,
     AnalyticsOnly = 1,
     EngineeringOnly = 2,
+    Both = All,
+    Analytics = AnalyticsOnly,
+    Engineering = EngineeringOnly,
+    /// <summary>
+    /// The batched (Segment) transports take analytics only.
+    /// </summary>
+    Async = AnalyticsOnly,
 }

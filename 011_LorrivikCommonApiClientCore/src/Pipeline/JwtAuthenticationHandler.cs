@@ -46,6 +46,11 @@ namespace Lorrivik.Common.ApiClient.Core.Pipeline
         }
 
         /// <summary>
+        /// Provides a <see cref="JwtAuthenticationHandler"/> instance that reads the JWT from a <see cref="JwtTokenProvider"/>.
+        /// </summary>
+        public static JwtAuthenticationHandler WithTokenFrom(JwtTokenProvider jwtTokenProvider) => new JwtAuthenticationHandler(() => jwtTokenProvider());
+
+        /// <summary>
         /// <see cref="DelegatingHandler.SendAsync(HttpRequestMessage, CancellationToken)"/>
         /// </summary>
         /// <param name="request"><see cref="DelegatingHandler.SendAsync(HttpRequestMessage, CancellationToken)"/></param>
