@@ -143,7 +143,7 @@ public sealed class SqlitePersistence : ILogPersistence, IDisposable
     }
 
     /// <inheritdoc />
-    public IEnumerable<(long logId, string log)> GetLogs(int limit)
+    public IEnumerable<(long id, string log)> GetLogs(int limit)
     {
         this.semaphore.Wait();
         try

@@ -55,7 +55,7 @@ namespace Lorrivik.Subscription.Client
             {
                 BaseUri = baseUrl,
                 DefaultRequestTimeout = TimeSpan.FromSeconds(5.0)
-            }, clientBuilderAction: clientBuilder =>
+            }, configurator: clientBuilder =>
             {
                 clientBuilder.WithDefaultHeaders(headerBuilder =>
                 {

@@ -1,0 +1,48 @@
+// Stand-in for every remote host the app and its libraries call. It listens on 127.0.0.1 only,
+// keeps its data in memory and computes each answer from the requests it got. One area per remote
+// service (Areas/<Service>/): its endpoints, plus a store class registered here.
+using Server.Areas.DebtSnowballService;
+using Server.Areas.Segment;
+using Server.Areas.SubscriptionService;
+using Server.Areas.UserPreferenceService;
+using Server.Areas.UserService;
+
+namespace Server;
+
+public static class Program
+{
+    public const string DefaultUrl = "http://127.0.0.1:5080";
+
+    public static void Main(string[] args) => Create(args).Run();
+
+    public static WebApplication Create(string[] args)
+    {
+        var builder = WebApplication.CreateBuilder(args);
+        if (builder.Configuration["urls"] is null)
+        {
+            builder.WebHost.UseUrls(DefaultUrl);
+        }
+
+        builder.Services.AddSingleton<SegmentStore>();
+        builder.Services.AddSingleton<UserStore>();
+        builder.Services.AddSingleton<UserPreferenceStore>();
+        builder.Services.AddSingleton<DebtSnowballStore>();
+        builder.Services.AddSingleton<SubscriptionStore>();
+
+        var app = builder.Build();
+        app.MapSegment();
+        app.MapUserService();
+        app.MapUserPreferenceService();
+        app.MapDebtSnowballService();
+        app.MapSubscriptionService();
+        return app;
+    }
+
+    /// <summary>Starts the server in-process on a free 127.0.0.1 port; its address is the result's Urls.First().</summary>
+    public static async Task<WebApplication> StartAsync()
+    {
+        var app = Create(["--urls", "http://127.0.0.1:0"]);
+        await app.StartAsync();
+        return app;
+    }
+}

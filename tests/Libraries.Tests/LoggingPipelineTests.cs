@@ -1,0 +1,50 @@
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using Lorrivik.Logging.Core;
+using Lorrivik.Logging.Transports.Segment;
+
+namespace Libraries.Tests;
+
+public class LoggingPipelineTests
+{
+    private sealed record ElementTapped(string Element, string Screen) : TrackBase
+    {
+        protected override string EventName => "ElementTapped";
+
+        protected override IEnumerable<(string, Func<object>)> EventPropertyGetters() =>
+            [("ElementId", () => this.Element), ("ScreenName", () => this.Screen)];
+    }
+
+    // LorrivikLogger.Initialize runs once per process: this is the only test that builds a logger.
+    [Fact]
+    public async Task TrackedEventGoesThroughSqliteToTheSegmentBatchReceiver()
+    {
+        var server = await StandInServer.AddressAsync();
+        var cache = Directory.CreateTempSubdirectory("libs-segment").FullName;
+        LorrivikLoggerBuilder.Create()
+            .WithSegmentBatchTransport(SegmentChannel.Mobile, config =>
+            {
+                config.WithWriteKey("WRITEKEY").WithIngestUrl(new Uri(server, "v1/batch").ToString()).WithCacheDirectory(cache);
+                config.FlushInterval = TimeSpan.FromMilliseconds(200);
+            })
+            .Build();
+
+        new ElementTapped("SaveButton", "BudgetScreen").Track("anon-123", "user-9");
+
+        JsonObject received = null;
+        for (var i = 0; i < 100 && received is null; i++)
+        {
+            await Task.Delay(100);
+            var events = await (await StandInServer.HttpAsync()).GetFromJsonAsync<JsonArray>("v1/batch");
+            received = events!.OfType<JsonObject>().FirstOrDefault(e => (string)e["anonymousId"] == "anon-123");
+        }
+
+        Assert.NotNull(received);
+        Assert.Equal("Element Tapped", (string)received["event"]);
+        Assert.Equal("track", (string)received["type"]);
+        Assert.Equal("user-9", (string)received["userId"]);
+        Assert.Equal("mobile", (string)received["channel"]);
+        Assert.Equal("SaveButton", (string)received["properties"]!["element_id"]);
+        Assert.True(File.Exists(Path.Combine(cache, "com.lorrivik.segment.persistence")));
+    }
+}
