@@ -416,7 +416,7 @@ namespace Com.Bugsnag.Android
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// The exception must be a Java throwable wrapper. A null value crosses as a Java
 				// null.
-				__args [0] = new JniArgumentValue (exception == null ? IntPtr.Zero : ((global::Java.Lang.Object) exception).Handle);
+				__args [0] = new JniArgumentValue (exception == null ? IntPtr.Zero : exception.Handle);
 				_members.StaticMethods.InvokeVoidMethod ("notify.(Ljava/lang/Throwable;)V", __args);
 			} finally {
 				GC.KeepAlive (exception);
@@ -429,7 +429,7 @@ namespace Com.Bugsnag.Android
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue (exception == null ? IntPtr.Zero : ((global::Java.Lang.Object) exception).Handle);
+				__args [0] = new JniArgumentValue (exception == null ? IntPtr.Zero : exception.Handle);
 				// Arguments are placed in signature order: throwable first, then callback.
 				__args [1] = new JniArgumentValue (onError == null ? IntPtr.Zero : ((global::Java.Lang.Object) onError).Handle);
 				_members.StaticMethods.InvokeVoidMethod ("notify.(Ljava/lang/Throwable;Lcom/bugsnag/android/OnErrorCallback;)V", __args);

@@ -1091,7 +1091,7 @@ namespace Com.Bugsnag.Android
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
                 // The exception must be a Java throwable. Its existing handle is passed, and null
                 // becomes a null reference.
-                __args [0] = new JniArgumentValue ((exception == null) ? IntPtr.Zero : ((global::Java.Lang.Object) exception).Handle);
+                __args [0] = new JniArgumentValue ((exception == null) ? IntPtr.Zero : exception.Handle);
                 _members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
             } finally {
                 // This keeps the throwable wrapper alive so its handle stays valid while the Java
@@ -1129,7 +1129,7 @@ namespace Com.Bugsnag.Android
             try {
                 JniArgumentValue* __args = stackalloc JniArgumentValue [2];
                 // Both the exception and the callback are passed by their existing handles.
-                __args [0] = new JniArgumentValue ((exc == null) ? IntPtr.Zero : ((global::Java.Lang.Object) exc).Handle);
+                __args [0] = new JniArgumentValue ((exc == null) ? IntPtr.Zero : exc.Handle);
                 __args [1] = new JniArgumentValue ((onError == null) ? IntPtr.Zero : ((global::Java.Lang.Object) onError).Handle);
                 _members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
             } finally {

@@ -153,7 +153,7 @@ namespace Com.Bugsnag.Android {
 				__args [1] = new JniArgumentValue (__a1_msg);
 				// The throwable is optional. Null is passed through as a Java null rather than
 				// rejected here.
-				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				try {
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 				} finally {
@@ -197,7 +197,7 @@ namespace Com.Bugsnag.Android {
 				__args [0] = new JniArgumentValue ((this_ == null) ? IntPtr.Zero : ((global::Java.Lang.Object) this_).Handle);
 				var __a1_msg = JNIEnv.NewString (msg);
 				__args [1] = new JniArgumentValue (__a1_msg);
-				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				try {
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 				} finally {
@@ -237,7 +237,7 @@ namespace Com.Bugsnag.Android {
 				__args [0] = new JniArgumentValue ((this_ == null) ? IntPtr.Zero : ((global::Java.Lang.Object) this_).Handle);
 				var __a1_msg = JNIEnv.NewString (msg);
 				__args [1] = new JniArgumentValue (__a1_msg);
-				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				try {
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 				} finally {
@@ -277,7 +277,7 @@ namespace Com.Bugsnag.Android {
 				__args [0] = new JniArgumentValue ((this_ == null) ? IntPtr.Zero : ((global::Java.Lang.Object) this_).Handle);
 				var __a1_msg = JNIEnv.NewString (msg);
 				__args [1] = new JniArgumentValue (__a1_msg);
-				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [2] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				try {
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 				} finally {

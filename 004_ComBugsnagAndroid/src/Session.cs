@@ -81,7 +81,7 @@ namespace Com.Bugsnag.Android {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.bugsnag.android']/class[@name='Session']/method[@name='getApp' and count(parameter)=0]"
-		public global::Com.Bugsnag.Android.App? App {
+		public unsafe global::Com.Bugsnag.Android.App? App {
 			[global::Android.Runtime.Register ("getApp", "()Lcom/bugsnag/android/App;", "")]
 			get {
 				// GetObject may return an existing wrapper for the same Java object instead of a
@@ -91,7 +91,7 @@ namespace Com.Bugsnag.Android {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.bugsnag.android']/class[@name='Session']/method[@name='getDevice' and count(parameter)=0]"
-		public global::Com.Bugsnag.Android.Device? Device {
+		public unsafe global::Com.Bugsnag.Android.Device? Device {
 			[global::Android.Runtime.Register ("getDevice", "()Lcom/bugsnag/android/Device;", "")]
 			get {
 				return global::Java.Lang.Object.GetObject<global::Com.Bugsnag.Android.Device> (_members.InstanceMethods.InvokeAbstractObjectMethod ("getDevice.()Lcom/bugsnag/android/Device;", this, null).Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
@@ -137,7 +137,7 @@ namespace Com.Bugsnag.Android {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.bugsnag.android']/class[@name='Session']/method[@name='getUser' and count(parameter)=0]"
-		public global::Com.Bugsnag.Android.User? User {
+		public unsafe global::Com.Bugsnag.Android.User? User {
 			[global::Android.Runtime.Register ("getUser", "()Lcom/bugsnag/android/User;", "")]
 			get {
 				return global::Java.Lang.Object.GetObject<global::Com.Bugsnag.Android.User> (_members.InstanceMethods.InvokeAbstractObjectMethod ("getUser.()Lcom/bugsnag/android/User;", this, null).Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);

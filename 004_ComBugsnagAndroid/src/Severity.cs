@@ -125,7 +125,7 @@ namespace Com.Bugsnag.Android {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.bugsnag.android']/class[@name='Severity']/method[@name='values' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("values", "()[Lcom/bugsnag/android/Severity;", "")]
-		public static global::Com.Bugsnag.Android.Severity [] Values ()
+		public static unsafe global::Com.Bugsnag.Android.Severity [] Values ()
 		{
 			const string __id = "values.()[Lcom/bugsnag/android/Severity;";
 			// Java returns a fresh array on each call, so changing the result does not affect

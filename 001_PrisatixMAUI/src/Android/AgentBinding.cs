@@ -5,7 +5,7 @@ using Prisatix.MAUI.Binding.Android;
 using Prisatix.MAUI.Binding.Android.Conf;
 using Prisatix.MAUI.Native;
 using Org.Json;
-using static Prisatix.MAUI.Binding.Android.Crash;
+using Prisatix.MAUI.Binding.Android.Crash;
 using IDTXActionBinding = Prisatix.MAUI.Native.IActionBinding;
 
 namespace Prisatix.MAUI.Android

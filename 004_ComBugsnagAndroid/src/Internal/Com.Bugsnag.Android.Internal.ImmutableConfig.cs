@@ -690,7 +690,7 @@ namespace Com.Bugsnag.Android.Internal {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Same rule as for breadcrumbs: a null exc reaches Java as null, and the finally
 				// block keeps the wrapper alive for the length of the call.
-				__args [0] = new JniArgumentValue ((exc == null) ? IntPtr.Zero : ((global::Java.Lang.Object) exc).Handle);
+				__args [0] = new JniArgumentValue ((exc == null) ? IntPtr.Zero : exc.Handle);
 				return _members.InstanceMethods.InvokeNonvirtualBooleanMethod (__id, this, __args);
 			} finally {
 				GC.KeepAlive (exc);

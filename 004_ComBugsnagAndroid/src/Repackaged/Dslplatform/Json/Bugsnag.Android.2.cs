@@ -14,7 +14,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
     /// with the same name and JNI signature; the work itself is done on the Java side.
     /// </summary>
     [Register("com/bugsnag/android/repackaged/dslplatform/json/MapConverter", DoNotGenerateAcw=true)]
-    public abstract class MapConverter : Object
+    public abstract class MapConverter : Java.Lang.Object
     {
         /// <summary>
         /// One shared member table per Java class; its name string must match the Register
@@ -246,7 +246,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
     /// values; each member forwards to the Java static method of the same name and signature.
     /// </summary>
     [Register("com/bugsnag/android/repackaged/dslplatform/json/NetConverter", DoNotGenerateAcw=true)]
-    public abstract class NetConverter : Object
+    public abstract class NetConverter : Java.Lang.Object
     {
         static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/bugsnag/android/repackaged/dslplatform/json/NetConverter", typeof (NetConverter));
 

@@ -85,7 +85,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json {
 				__args [0] = new global::Java.Interop.JniArgumentValue (native_reason);
 				// A null cause is passed to Java as a null reference, which leaves the exception
 				// without a cause.
-				__args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? global::System.IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+				__args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? global::System.IntPtr.Zero : cause.Handle);
 				global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/String;Ljava/lang/Throwable;)V", GetType (), __args);
 				SetHandle (__r.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/String;Ljava/lang/Throwable;)V", this, __args);
@@ -107,7 +107,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json {
 				global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [1];
 				// With only a cause given, any message comes from the Java constructor, not from
 				// this code.
-				__args [0] = new global::Java.Interop.JniArgumentValue ((cause == null) ? global::System.IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+				__args [0] = new global::Java.Interop.JniArgumentValue ((cause == null) ? global::System.IntPtr.Zero : cause.Handle);
 				global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Throwable;)V", GetType (), __args);
 				SetHandle (__r.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/Throwable;)V", this, __args);

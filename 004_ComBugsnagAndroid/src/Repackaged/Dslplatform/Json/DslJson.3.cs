@@ -9,8 +9,47 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
 {
     public partial class DslJson : Java.Lang.Object
     {
+        [Register("com/bugsnag/android/repackaged/dslplatform/json/DslJson$Fallback", "", "Com.Bugsnag.Android.Repackaged.Dslplatform.Json.DslJson/IFallbackInvoker")]
+        [global::Java.Interop.JavaTypeParameters(new global::System.String[] {"TContext"})]
+        public partial interface IFallback : IJavaObject, IDisposable, IJavaPeerable
+        {
+            Java.Lang.Object Deserialize(Java.Lang.Object p0, Java.Lang.Reflect.IType p1, byte[] p2, int p3);
+            Java.Lang.Object Deserialize(Java.Lang.Object p0, Java.Lang.Reflect.IType p1, Stream p2);
+            void Serialize(Java.Lang.Object p0, Stream p1);
+        }
+
+        [Register("com/bugsnag/android/repackaged/dslplatform/json/DslJson$ConverterFactory", DoNotGenerateAcw = true)]
+        [global::Java.Interop.JavaTypeParameters(new global::System.String[] {"T"})]
+        public partial interface IConverterFactory : IJavaObject, IDisposable, IJavaPeerable
+        {
+        }
+
         internal partial class IFallbackInvoker : Java.Lang.Object, IFallback
         {
+            IntPtr class_ref;
+            static Delegate cb_deserialize_Ljava_lang_Object_Ljava_lang_reflect_Type_arrayBI;
+            static Delegate cb_deserialize_Ljava_lang_Object_Ljava_lang_reflect_Type_Ljava_io_InputStream_;
+            static Delegate cb_serialize_Ljava_lang_Object_Ljava_io_OutputStream_;
+            IntPtr id_deserialize_Ljava_lang_Object_Ljava_lang_reflect_Type_arrayBI;
+            IntPtr id_deserialize_Ljava_lang_Object_Ljava_lang_reflect_Type_Ljava_io_InputStream_;
+            IntPtr id_serialize_Ljava_lang_Object_Ljava_io_OutputStream_;
+
+            static IntPtr Validate(IntPtr handle)
+            {
+                if (!JNIEnv.IsInstanceOf(handle, _members.JniPeerType.PeerReference.Handle))
+                    throw new InvalidCastException(string.Format("Unable to convert instance of type '{0}' to type '{1}'.",
+                        JNIEnv.GetClassNameFromInstance(handle), "com.bugsnag.android.repackaged.dslplatform.json.DslJson.Fallback"));
+                return handle;
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (class_ref != IntPtr.Zero)
+                    JNIEnv.DeleteGlobalRef(class_ref);
+                class_ref = IntPtr.Zero;
+                base.Dispose(disposing);
+            }
+
             /// <summary>
             /// Validate checks the handle before the base constructor takes ownership according to
             /// transfer.
@@ -215,6 +254,9 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
         [global::Java.Interop.JavaTypeParameters(new global::System.String[] {"TContext"})]
         public partial class Settings : Java.Lang.Object
         {
+            static readonly JniPeerMembers _members = new XAPeerMembers(
+                "com/bugsnag/android/repackaged/dslplatform/json/DslJson$Settings", typeof(Settings));
+
             // class_ref is read from the shared peer members, so no separate global reference has
             // to be managed for Settings.
             internal static new IntPtr class_ref
@@ -592,6 +634,25 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
                     cb_limitDigitsBuffer_I = JNINativeWrapper.CreateDelegate(
                         (_JniMarshal_PPI_L) n_LimitDigitsBuffer_I);
                 return cb_limitDigitsBuffer_I;
+            }
+
+            static IntPtr n_LimitDigitsBuffer_I(IntPtr jnienv, IntPtr native__this, int limit)
+            {
+                return JNIEnv.ToLocalJniHandle(Java.Lang.Object.GetObject <Settings>(jnienv, native__this,
+                    JniHandleOwnership.DoNotTransfer).LimitDigitsBuffer(limit));
+            }
+
+            [Register("limitDigitsBuffer",
+                "(I)Lcom/bugsnag/android/repackaged/dslplatform/json/DslJson$Settings;",
+                "GetLimitDigitsBuffer_IHandler")]
+            public virtual unsafe Com.Bugsnag.Android.Repackaged.Dslplatform.Json.DslJson.Settings LimitDigitsBuffer(int limit)
+            {
+                const string __id = "limitDigitsBuffer.(I)Lcom/bugsnag/android/repackaged/dslplatform/json/DslJson$Settings;";
+                var __args = stackalloc JniArgumentValue[1];
+                __args[0] = new JniArgumentValue(limit);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, __args);
+                return Java.Lang.Object.GetObject <Com.Bugsnag.Android.Repackaged.Dslplatform.Json.DslJson.Settings>(
+                    __rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
 
             // The delegate fields below are caches for handlers that native registration can

@@ -9,6 +9,50 @@ using System.IO;
 
 namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json {
 	public partial class DslJson : Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/bugsnag/android/repackaged/dslplatform/json/DslJson", typeof (DslJson));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers => _members;
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+		protected override global::System.Type ThresholdType => _members.ManagedPeerType;
+
+		protected DslJson (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		static Delegate? cb_deserializeList_Ljava_lang_Class_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonReader_Ljava_io_InputStream_;
+		static Delegate? cb_deserializeList_Ljava_lang_Class_Ljava_io_InputStream_;
+		static Delegate? cb_deserializeList_Ljava_lang_Class_Ljava_io_InputStream_arrayB;
+		static Delegate? cb_deserializeList_Ljava_lang_Class_arrayBI;
+		static Delegate? cb_deserializeWith_Ljava_lang_reflect_Type_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonReader_;
+		static Delegate? cb_deserialize_Ljava_lang_Class_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonReader_Ljava_io_InputStream_;
+		static Delegate? cb_deserialize_Ljava_lang_Class_Ljava_io_InputStream_;
+		static Delegate? cb_deserialize_Ljava_lang_Class_Ljava_io_InputStream_arrayB;
+		static Delegate? cb_deserialize_Ljava_lang_reflect_Type_Ljava_io_InputStream_;
+		static Delegate? cb_deserialize_Ljava_lang_reflect_Type_Ljava_io_InputStream_arrayB;
+		static Delegate? cb_deserialize_Ljava_lang_reflect_Type_arrayBI;
+		static Delegate? cb_iterateOver_Ljava_lang_Class_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonReader_Ljava_io_InputStream_;
+		static Delegate? cb_iterateOver_Ljava_lang_Class_Ljava_io_InputStream_;
+		static Delegate? cb_iterateOver_Ljava_lang_Class_Ljava_io_InputStream_arrayB;
+		static Delegate? cb_iterateOver_Ljava_util_Iterator_Ljava_io_OutputStream_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_;
+		static Delegate? cb_iterateOver_Ljava_util_Iterator_Ljava_lang_Class_Ljava_io_OutputStream_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_;
+		static Delegate? cb_newReader;
+		static Delegate? cb_registerReaderFactory_Lcom_bugsnag_android_repackaged_dslplatform_json_DslJson_ConverterFactory_;
+		static Delegate? cb_registerReader_Ljava_lang_reflect_Type_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonReader_ReadObject_;
+		static Delegate? cb_registerWriterFactory_Lcom_bugsnag_android_repackaged_dslplatform_json_DslJson_ConverterFactory_;
+		static Delegate? cb_registerWriter_Ljava_lang_Class_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_WriteObject_;
+		static Delegate? cb_registerWriter_Ljava_lang_reflect_Type_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_WriteObject_;
+		static Delegate? cb_serialize_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_Ljava_lang_reflect_Type_Ljava_lang_Object_;
+		static Delegate? cb_serialize_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_Ljava_util_Collection_;
+		static Delegate? cb_serialize_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_Ljava_util_List_;
+		static Delegate? cb_serialize_Lcom_bugsnag_android_repackaged_dslplatform_json_JsonWriter_arrayLcom_bugsnag_android_repackaged_dslplatform_json_JsonObject_;
+
+		[Register ("newReader", "()Lcom/bugsnag/android/repackaged/dslplatform/json/JsonReader;", "GetNewReaderHandler")]
+		public virtual unsafe global::Com.Bugsnag.Android.Repackaged.Dslplatform.Json.JsonReader? NewReader ()
+		{
+			var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("newReader.()Lcom/bugsnag/android/repackaged/dslplatform/json/JsonReader;", this, null);
+			return global::Java.Lang.Object.GetObject<global::Com.Bugsnag.Android.Repackaged.Dslplatform.Json.JsonReader> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+		}
+
 
 		/// <summary>
 		/// Java calls this when a managed subclass overrides deserialize(Class, byte[], int). The

@@ -311,7 +311,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
         }
 
         [Register(".ctor", "()V", "")]
-        public NumberConverter() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe NumberConverter() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A non-zero Handle here means the Java side already created this object and the
             // runtime is attaching this managed wrapper to it. Creating a second Java instance

@@ -79,7 +79,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
             try {
                  global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [3];
                 __args [0] = new global::Java.Interop.JniArgumentValue (native_reason);
-                __args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+                __args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : cause.Handle);
                 __args [2] = new global::Java.Interop.JniArgumentValue (withStackTrace);
                 var __rm = _members.StaticMethods.InvokeObjectMethod ("create.(Ljava/lang/String;Ljava/lang/Throwable;Z)Lcom/bugsnag/android/repackaged/dslplatform/json/ParsingException;", __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Bugsnag.Android.Repackaged.Dslplatform.Json.ParsingException> (__rm.Handle, JniHandleOwnership.TransferLocalRef);

@@ -83,7 +83,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
             try {
                  global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [2];
                 __args [0] = new global::Java.Interop.JniArgumentValue (native_reason);
-                __args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+                __args [1] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : cause.Handle);
                 // The allocate, attach, and construct steps run in the same order as in the other
                 // constructors.
                 var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/String;Ljava/lang/Throwable;)V", GetType (), __args);
@@ -107,7 +107,7 @@ namespace Com.Bugsnag.Android.Repackaged.Dslplatform.Json
             try {
                  global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [1];
                 // A null cause is passed to Java as a null reference.
-                __args [0] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : ((global::Java.Lang.Object) cause).Handle);
+                __args [0] = new global::Java.Interop.JniArgumentValue ((cause == null) ? IntPtr.Zero : cause.Handle);
                 var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Throwable;)V", GetType (), __args);
                 // The wrapper takes over the new local reference before the constructor finishes.
                 SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);

@@ -217,7 +217,7 @@ namespace Prisatix.MAUI.Binding.Android
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				__args [0] = new JniArgumentValue ((thread == null) ? IntPtr.Zero : ((global::Java.Lang.Object) thread).Handle);
-				__args [1] = new JniArgumentValue ((t == null) ? IntPtr.Zero : ((global::Java.Lang.Object) t).Handle);
+				__args [1] = new JniArgumentValue ((t == null) ? IntPtr.Zero : t.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("notifyJavaCrash.(Ljava/lang/Thread;Ljava/lang/Throwable;)V", this, __args);
 			} finally {
 				// Prevents collection of the wrappers, and release of their Java objects, while
@@ -234,7 +234,7 @@ namespace Prisatix.MAUI.Binding.Android
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [4];
 				__args [0] = new JniArgumentValue ((thread == null) ? IntPtr.Zero : ((global::Java.Lang.Object) thread).Handle);
-				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				__args [2] = new JniArgumentValue ((session == null) ? IntPtr.Zero : ((global::Java.Lang.Object) session).Handle);
 				// Primitive int goes by value and needs no cleanup.
 				__args [3] = new JniArgumentValue (serverId);

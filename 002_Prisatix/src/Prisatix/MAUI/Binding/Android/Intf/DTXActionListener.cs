@@ -68,7 +68,7 @@ namespace Prisatix.MAUI.Binding.Android.Intf
         static void n_OnLeaveAction_Lcom_prisatix_android_agent_DTXActionImpl_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
             global::Prisatix.MAUI.Binding.Android.Intf.IDTXActionListener __this = global::Java.Lang.Object.GetObject<global::Prisatix.MAUI.Binding.Android.Intf.IDTXActionListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-            global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? p0 = global::Java.Lang.Object.GetObject<global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl> (native_p0, JniHandleOwnership.DoNotTransfer)!;
+            global::Prisatix.MAUI.Binding.Android.DTXActionImpl? p0 = global::Java.Lang.Object.GetObject<global::Prisatix.MAUI.Binding.Android.DTXActionImpl> (native_p0, JniHandleOwnership.DoNotTransfer)!;
             __this.OnLeaveAction (p0);
         }
 #pragma warning restore 0169
@@ -78,7 +78,7 @@ namespace Prisatix.MAUI.Binding.Android.Intf
         /// is held.
         /// </summary>
         IntPtr id_onLeaveAction_Lcom_prisatix_android_agent_DTXActionImpl_;
-        public unsafe void OnLeaveAction (global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? p0)
+        public unsafe void OnLeaveAction (global::Prisatix.MAUI.Binding.Android.DTXActionImpl? p0)
         {
             if (id_onLeaveAction_Lcom_prisatix_android_agent_DTXActionImpl_ == IntPtr.Zero)
                 id_onLeaveAction_Lcom_prisatix_android_agent_DTXActionImpl_ = JNIEnv.GetMethodID (class_ref, "onLeaveAction", "(Lcom/prisatix/android/agent/DTXActionImpl;)V");
@@ -106,14 +106,14 @@ namespace Prisatix.MAUI.Binding.Android.Intf
 
     public partial class DTXActionEventArgs : global::System.EventArgs
     {
-        global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? p0;
+        global::Prisatix.MAUI.Binding.Android.DTXActionImpl? p0;
 
-        public DTXActionEventArgs (global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? p0)
+        public DTXActionEventArgs (global::Prisatix.MAUI.Binding.Android.DTXActionImpl? p0)
         {
             this.p0 = p0;
         }
 
-        public global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? P0 {
+        public global::Prisatix.MAUI.Binding.Android.DTXActionImpl? P0 {
             get { return p0; }
         }
     }
@@ -143,7 +143,7 @@ namespace Prisatix.MAUI.Binding.Android.Intf
         public EventHandler<DTXActionEventArgs>? Handler;
 #pragma warning restore 0649
 
-        public void OnLeaveAction (global::Prisatix.MAUI.Binding.Android.Intf.DTXActionImpl? p0)
+        public void OnLeaveAction (global::Prisatix.MAUI.Binding.Android.DTXActionImpl? p0)
         {
             // Copied to a local first so a handler removed on another thread cannot turn it null
             // between check and call.
