@@ -9,12 +9,15 @@ namespace Lorrivik.SelsaRa.MobileBff.Client
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
 	using Lorrivik.Common.ApiClient.Core;
+	using Lorrivik.Common.ApiClient.Core.Pipeline;
 	using Lorrivik.SelsaRa.MobileBff.Client.Common;
 	using Lorrivik.SelsaRa.MobileBff.Client.Contracts;
 	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Analytics;
+	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Dashboard;
 	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.EveryDollarUserProfile;
 	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
+	using Lorrivik.SelsaRa.MobileBff.Client.Contracts.User;
 	using global::EveryDollar.Common;
 
 	/// <summary>
@@ -397,23 +400,19 @@ namespace Lorrivik.SelsaRa.MobileBff.Client
 			// fields set above.
 			void ConfigurePipeline(HttpClientBuilder httpClientBuilder)
 			{
-				// Interceptors are added in this order: JWT header, legacy user-token header, user
-				// agent, then the supplied handler. Token providers run per request with false as
-				// their argument, while user-agent values are read once here, so later changes to
-				// them are not picked up.
+				// Handlers are added in this order: user agent, JWT, retry, logging, then the supplied
+				// handler. The token is read through authService on every request.
 				httpClientBuilder
-					.AddInterceptor(new JwtHeaderHandler(async () => await this.authService.GetJwtTokenAsync(false)))
-					.AddInterceptor(new UserTokenHeaderHandler(async () => await this.authService.GetUserTokenAsync(false)))
-					.AddInterceptor(
-						new UserAgentHeaderHandler(
-							this.userAttributesProvider.GetProductInformation(),
-							this.userAttributesProvider.GetComments()))
-					.AddInterceptor(this.requestHandler)
-					.SetDefaultHeaders(headerBuilder =>
+					.WithDefaultHeaders(headerBuilder =>
 						headerBuilder
 							.CacheControl("no-cache", 0)
 							.AcceptEncoding("br", "gzip")
-							.AcceptContent("*/*"));
+							.AcceptContent("*/*"))
+					.WithPipelineHandler(new UserAgentAttributesHandler(this.userAttributesProvider))
+					.WithPipelineHandler(JwtAuthenticationHandler.WithTokenFrom(new JwtTokenProvider(this.authService.GetIdToken)))
+					.WithPipelineHandler(new RetryRequestHandler(this.retryPolicy))
+					.WithPipelineHandler(new RequestResponseLoggingHandler(this.clientLogger))
+					.WithRequestHandler(this.requestHandler);
 			}
 		}
 
@@ -458,6 +457,80 @@ namespace Lorrivik.SelsaRa.MobileBff.Client
 
 			var result = await SendAsync(request, cancellationToken);
 			return await result.ToResultAsync<SmartMoneyEnrollmentContract>();
+		}
+	
+
+		/// <summary>
+		/// The signed-in user, with the premium flag the app's feature gates read.
+		/// </summary>
+		public async Task<BffServiceResult<UserContract>> GetUserDataAsync(
+			CorrelationVector cv,
+			CancellationToken cancellationToken)
+		{
+			var request = HttpRequestBuilder
+				.BuildGetRequest()
+				.WithUri($"/api/user")
+				.WithCorrelationVector(cv)
+				.Build();
+
+			var result = await SendAsync(request, cancellationToken);
+			return await result.ToResultAsync<UserContract>();
+		}
+
+		public async Task<BffServiceResult<DashboardContract>> GetDashboardAsync(
+			CorrelationVector cv,
+			CancellationToken cancellationToken)
+		{
+			var request = HttpRequestBuilder
+				.BuildGetRequest()
+				.WithUri($"/api/dashboard")
+				.WithCorrelationVector(cv)
+				.Build();
+
+			var result = await SendAsync(request, cancellationToken);
+			return await result.ToResultAsync<DashboardContract>();
+		}
+
+		public async Task<BffServiceResult<ModuleContract>> GetPersonalizedModuleAsync(
+			CorrelationVector cv,
+			CancellationToken cancellationToken)
+		{
+			var request = HttpRequestBuilder
+				.BuildGetRequest()
+				.WithUri($"/api/smartmoney/personalized/module")
+				.WithCorrelationVector(cv)
+				.Build();
+
+			var result = await SendAsync(request, cancellationToken);
+			return await result.ToResultAsync<ModuleContract>();
+		}
+
+		public async Task<BffServiceResult<List<UnitContract>>> GetPersonalizedUnitsAsync(
+			CorrelationVector cv,
+			CancellationToken cancellationToken)
+		{
+			var request = HttpRequestBuilder
+				.BuildGetRequest()
+				.WithUri($"/api/smartmoney/personalized/units")
+				.WithCorrelationVector(cv)
+				.Build();
+
+			var result = await SendAsync(request, cancellationToken);
+			return await result.ToResultAsync<List<UnitContract>>();
+		}
+
+		public async Task<BffServiceResult<List<UnitContract>>> GetUnifiedPlaylistUnitsAsync(
+			CorrelationVector cv,
+			CancellationToken cancellationToken)
+		{
+			var request = HttpRequestBuilder
+				.BuildGetRequest()
+				.WithUri($"/api/smartmoney/unified-playlist/units")
+				.WithCorrelationVector(cv)
+				.Build();
+
+			var result = await SendAsync(request, cancellationToken);
+			return await result.ToResultAsync<List<UnitContract>>();
 		}
 	}
 }

@@ -1,9 +1,11 @@
 using Microsoft.CorrelationVector;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Analytics;
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Dashboard;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.EveryDollarUserProfile;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.User;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -98,4 +100,15 @@ public interface IBffClient
     
     // Analytics
     Task<BffServiceResult> SendTrackEventAsync(TrackMessageContract trackMessageContract, CorrelationVector correlationVector, CancellationToken cancellationToken);
+
+    // User
+    Task<BffServiceResult<UserContract>> GetUserDataAsync(CorrelationVector cv, CancellationToken cancellationToken);
+
+    // Dashboard
+    Task<BffServiceResult<DashboardContract>> GetDashboardAsync(CorrelationVector cv, CancellationToken cancellationToken);
+
+    // Personalized content
+    Task<BffServiceResult<ModuleContract>> GetPersonalizedModuleAsync(CorrelationVector cv, CancellationToken cancellationToken);
+    Task<BffServiceResult<List<UnitContract>>> GetPersonalizedUnitsAsync(CorrelationVector cv, CancellationToken cancellationToken);
+    Task<BffServiceResult<List<UnitContract>>> GetUnifiedPlaylistUnitsAsync(CorrelationVector cv, CancellationToken cancellationToken);
 }

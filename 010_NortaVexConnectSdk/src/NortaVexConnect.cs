@@ -50,8 +50,12 @@ public class NortaVexConnect : Java.Lang.Object, INortaVexConnect, IEventHandler
         // from an earlier flow would then complete the new one.
         taskCompletionSource = new TaskCompletionSource<ConnectResult>();
         
+#if ANDROID
         // Requires a current Android activity; the null-forgiving operator hides a null here.
         Com.Nortavex.Openbanking.Connect.Connect.Start(Platform.CurrentActivity!, providerUri, this);
+#else
+        Com.Nortavex.Openbanking.Connect.Connect.Start(null!, providerUri, this);
+#endif
 
         return taskCompletionSource.Task;
     }

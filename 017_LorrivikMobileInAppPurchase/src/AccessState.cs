@@ -5,7 +5,7 @@ namespace Lorrivik.Mobile.InAppPurchase
   /// </summary>
   public enum AccessState
   {
-    Access,
+    UserCanAccess,
     NoAccess,
     Unknown
   }

@@ -10,7 +10,6 @@ using EveryDollar.Common.Exceptions;
 using System;
 using System.Collections.Generic;
 using Microsoft.CorrelationVector;
-using Lorrivik.Common.ApiClient.Core.ContentEncoding;
 using System.Net.Http;
 using System.Text;
 using System.Threading;

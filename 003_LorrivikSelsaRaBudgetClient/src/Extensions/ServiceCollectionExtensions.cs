@@ -1,4 +1,4 @@
-using SelsaRa.Common;
+using EveryDollar.Common;
 using Lorrivik.Common.ApiClient.Core;
 using Microsoft.Extensions.DependencyInjection;
 using Lorrivik.SelsaRa.Budget.Client.Clients;

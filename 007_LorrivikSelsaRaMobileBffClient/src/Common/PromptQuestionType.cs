@@ -21,5 +21,10 @@ public enum PromptQuestionType
     [EnumMember(Value = "percentage")]
     Percentage,
     [EnumMember(Value = "freeform_text")]
-    FreeformText
+    FreeformText,
+    [EnumMember(Value = "multiple_selection")]
+    MultipleSelection,
+    [EnumMember(Value = "phone_number")]
+    PhoneNumber,
+    Phone = PhoneNumber
 }

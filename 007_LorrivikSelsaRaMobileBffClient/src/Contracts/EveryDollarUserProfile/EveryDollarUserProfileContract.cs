@@ -26,6 +26,8 @@ public class EveryDollarUserProfileContract
 
     public VacationPlan? VacationPlan { get; init; }
 
+    public TopMoneyGoal? TopMoneyGoal { get; init; }
+
     /// <summary>
     /// Amounts are whole-number longs, so fractional values cannot be held here.
     /// </summary>

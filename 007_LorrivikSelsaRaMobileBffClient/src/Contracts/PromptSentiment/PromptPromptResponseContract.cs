@@ -17,4 +17,7 @@ public class PromptResponseContract : IPromptResponseContract
 {
     [JsonProperty("unitTakingExternalId")]
     public string UnitTakingExternalId { get; init; } = string.Empty;
+
+    [JsonProperty("direction", NullValueHandling = NullValueHandling.Ignore)]
+    public string? Direction { get; init; }
 }

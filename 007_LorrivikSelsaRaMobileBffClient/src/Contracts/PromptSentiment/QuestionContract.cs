@@ -29,4 +29,10 @@ public class QuestionContract
 
     [JsonProperty("max_value")]
     public long? MaxValue { get; init; }
+
+    /// <summary>
+    /// The answer given the last time this question was taken, as JSON gives it (text or number).
+    /// </summary>
+    [JsonProperty("most_recent_taking_value")]
+    public object? MostRecentTakingValue { get; init; }
 }

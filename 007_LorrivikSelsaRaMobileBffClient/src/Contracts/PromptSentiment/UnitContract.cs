@@ -33,5 +33,11 @@ public class UnitContract
     public int TimeEstimateSeconds { get; set; }
 
     [JsonProperty("startUrl")]
-    public string StartUrl { get; set; } = string.Empty;
+    public string StartUri { get; set; } = string.Empty;
+
+    [JsonProperty("imageUri")]
+    public string ImageUri { get; set; } = string.Empty;
+
+    [JsonProperty("isCompleted")]
+    public bool IsCompleted { get; set; }
 }

@@ -38,4 +38,7 @@ public class RecommendationContract
 
     [JsonProperty("isApplicable")]
     public bool? IsApplicable { get; init; }
+
+    [JsonProperty("recommendationType")]
+    public RecommendationType? RecommendationType { get; init; }
 }

@@ -4,10 +4,16 @@ using Newtonsoft.Json;
 namespace Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
 
 /// <summary>
-/// Only Status is sent.
+/// Status and both margins are sent, null ones included.
 /// </summary>
 public class UpdateRecommendationContract
 {
     [JsonProperty("status")]
-    public RecommendationTaskStatus? Status { get; init; }
+    public RecommendationTaskStatus? Status { get; set; }
+
+    [JsonProperty("monthlyMarginAmount")]
+    public decimal? MonthlyMargin { get; init; }
+
+    [JsonProperty("oneTimeMarginAmount")]
+    public decimal? OneTimeMargin { get; init; }
 }
