@@ -1,9 +1,15 @@
 // Stand-in for every remote host the app and its libraries call. It listens on 127.0.0.1 only,
 // keeps its data in memory and computes each answer from the requests it got. One area per remote
 // service (Areas/<Service>/): its endpoints, plus a store class registered here.
+using Server.Areas.BankConnectService;
+using Server.Areas.BudgetService;
 using Server.Areas.DebtSnowballService;
+using Server.Areas.IdentityProvider;
+using Server.Areas.MobileBffUser;
+using Server.Areas.MobileStatus;
 using Server.Areas.Segment;
 using Server.Areas.SubscriptionService;
+using Server.Areas.TransactionService;
 using Server.Areas.UserPreferenceService;
 using Server.Areas.UserService;
 
@@ -28,6 +34,12 @@ public static class Program
         builder.Services.AddSingleton<UserPreferenceStore>();
         builder.Services.AddSingleton<DebtSnowballStore>();
         builder.Services.AddSingleton<SubscriptionStore>();
+        builder.Services.AddSingleton<BudgetStore>();
+        builder.Services.AddSingleton<TransactionStore>();
+        builder.Services.AddSingleton<BankConnectStore>();
+        builder.Services.AddSingleton<MobileStatusStore>();
+        builder.Services.AddSingleton<AccountStore>();
+        builder.Services.AddSingleton<MobileBffUserStore>();
 
         var app = builder.Build();
         app.MapSegment();
@@ -35,6 +47,12 @@ public static class Program
         app.MapUserPreferenceService();
         app.MapDebtSnowballService();
         app.MapSubscriptionService();
+        app.MapBudgetService();
+        app.MapTransactionService();
+        app.MapBankConnectService();
+        app.MapMobileStatus();
+        app.MapIdentityProvider();
+        app.MapMobileBffUser();
         return app;
     }
 
