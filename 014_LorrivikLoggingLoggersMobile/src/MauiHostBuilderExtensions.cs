@@ -4,7 +4,9 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Hosting;
 using Microsoft.Maui.LifecycleEvents;
+#if ANDROID
 using Platform = Microsoft.Maui.LifecycleEvents.AndroidLifecycle;
+#endif
 using Lorrivik.Logging.Loggers.Mobile.Events;
 using Lorrivik.Logging.Core;
 
@@ -81,6 +83,7 @@ public static class MauiHostBuilderExtensions
     
     private static MauiAppBuilder PlatformAutomaticLifeCycleEvents(this MauiAppBuilder builder)
     {
+#if ANDROID
         builder.ConfigureLifecycleEvents(events => events.AddAndroid(android =>
         {
             android
@@ -88,6 +91,7 @@ public static class MauiHostBuilderExtensions
                 .OnResume(_ => new ApplicationOpened{FromBackground = true}.Track())
                 .OnPause(_ => new ApplicationBackgrounded().Track());
         }));
+#endif
 
         return builder;
     }
@@ -95,10 +99,12 @@ public static class MauiHostBuilderExtensions
 #pragma warning disable CA1422
     private static MauiAppBuilder PlatformAutomaticVersionTrackingEvents(this MauiAppBuilder builder)
     {
+#if ANDROID
         builder.ConfigureLifecycleEvents(events => events.AddAndroid(android =>
         {
             android.OnApplicationCreate(_ => ProcessVersionTrackingEvents());
         }));
+#endif
 
         return builder;
     }

@@ -20,7 +20,7 @@ public abstract record ScreenBase : ILogProvider
         : name;
 
     string ILogProvider.EventName => Name;
-    IEnumerable<(string name, object value)> ILogProvider.GetEventProperties()
+    IEnumerable<(string key, object value)> ILogProvider.GetEventProperties()
     {
         // Category is sent first and only when it is non-empty.
         if (!string.IsNullOrEmpty(Category))

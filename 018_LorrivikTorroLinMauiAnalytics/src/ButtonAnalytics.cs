@@ -1,7 +1,7 @@
 using Lorrivik.Logging.Loggers.Mobile;
-using Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+using Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
-namespace Lorrivik.TorroLin.Maui.Analytics;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics;
 
 /// <summary>
 /// Attached properties that let markup tag a Button or ImageButton for tap tracking; any other

@@ -4,5 +4,5 @@
 internal static class Constants
 {
     public const string XamlNamespace = "http://company.example/schemas/2024/analytics";
-    public const string AnalyticsNamespace = "Lorrivik.TorroLin.Maui.Analytics";
+    public const string AnalyticsNamespace = "Lorrivik.LorrivikPlus.Maui.Analytics";
 }

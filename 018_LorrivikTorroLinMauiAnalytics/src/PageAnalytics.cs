@@ -1,8 +1,8 @@
 using Microsoft.Maui.Controls;
 using Lorrivik.Logging.Loggers.Mobile;
-using Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+using Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
-namespace Lorrivik.TorroLin.Maui.Analytics;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics;
 
 /// <summary>
 /// Attached properties that tag a Page for screen-view tracking; all four feed one

@@ -6,7 +6,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Lorrivik.Logging.Core;
 
-namespace Lorrivik.TorroLin.Maui.Analytics
+namespace Lorrivik.LorrivikPlus.Maui.Analytics
 {
     [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
     [ExcludeFromCodeCoverage]
@@ -18,7 +18,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
         [ExcludeFromCodeCoverage]
         protected override string? GetEventId()
         {
-            return $"Lorrivik.TorroLin.Maui.Analytics.PageScreenNotSetError";
+            return $"Lorrivik.LorrivikPlus.Maui.Analytics.PageScreenNotSetError";
         }
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
@@ -31,7 +31,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
         [ExcludeFromCodeCoverage]
-        protected override IEnumerable<(string Name, Func<object?> Getter)> EventPropertyGetters()
+        protected override IEnumerable<(string, Func<object?>)> EventPropertyGetters()
         {
             yield return ("PageFullName", () => this.PageFullName);
         }

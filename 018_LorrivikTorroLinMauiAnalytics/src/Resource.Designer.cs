@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Lorrivik.TorroLin.Maui.Analytics {
+namespace Lorrivik.LorrivikPlus.Maui.Analytics {
 	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource
 	{
 		public Resource()

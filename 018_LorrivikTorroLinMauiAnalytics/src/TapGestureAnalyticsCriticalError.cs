@@ -6,7 +6,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Lorrivik.Logging.Core;
 
-namespace Lorrivik.TorroLin.Maui.Analytics
+namespace Lorrivik.LorrivikPlus.Maui.Analytics
 {
     [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
     [ExcludeFromCodeCoverage]
@@ -22,7 +22,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
         [ExcludeFromCodeCoverage]
         protected override string? GetEventId()
         {
-            return $"Lorrivik.TorroLin.Maui.Analytics.TapGestureAnalyticsCriticalError";
+            return $"Lorrivik.LorrivikPlus.Maui.Analytics.TapGestureAnalyticsCriticalError";
         }
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
@@ -51,7 +51,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
         [ExcludeFromCodeCoverage]
-        protected override IEnumerable<(string Name, Func<object?> Getter)> EventPropertyGetters()
+        protected override IEnumerable<(string, Func<object?>)> EventPropertyGetters()
         {
             yield return ("PageFullName", () => this.PageFullName);
             yield return ("ElementId", () => this.ElementId);

@@ -6,7 +6,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Lorrivik.Logging.Core;
 
-namespace Lorrivik.TorroLin.Maui.Analytics
+namespace Lorrivik.LorrivikPlus.Maui.Analytics
 {
     [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
     [ExcludeFromCodeCoverage]
@@ -20,7 +20,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
         [ExcludeFromCodeCoverage]
         protected override string? GetEventId()
         {
-            return $"Lorrivik.TorroLin.Maui.Analytics.TapGestureAnalyticsNotInitializedError";
+            return $"Lorrivik.LorrivikPlus.Maui.Analytics.TapGestureAnalyticsNotInitializedError";
         }
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
@@ -41,7 +41,7 @@ namespace Lorrivik.TorroLin.Maui.Analytics
 
         [GeneratedCode( "Lorrivik.Logging.Bond.SourceGen", null )]
         [ExcludeFromCodeCoverage]
-        protected override IEnumerable<(string Name, Func<object?> Getter)> EventPropertyGetters()
+        protected override IEnumerable<(string, Func<object?>)> EventPropertyGetters()
         {
             yield return ("PageFullName", () => this.PageFullName);
             yield return ("ElementId", () => this.ElementId);

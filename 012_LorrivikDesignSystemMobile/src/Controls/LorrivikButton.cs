@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Behaviors;
-using CommunityToolkit.Maui.Core.Extensions;
 
 using MauiContentButton;
 

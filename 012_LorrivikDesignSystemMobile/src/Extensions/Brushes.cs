@@ -18,7 +18,7 @@ public class Brushes : IMarkupExtension<Brush> {
     public RdsColors Color { get; set; }
 
     /// <summary>
-    /// Throws KeyNotFoundException when Color has no entry in Colors.Values.
+    /// Every token has an entry in Colors.Values (a placeholder where the palette has none).
     /// </summary>
     public Brush ProvideValue(IServiceProvider serviceProvider) => Values[Color];
 

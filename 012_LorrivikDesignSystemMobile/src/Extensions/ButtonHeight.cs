@@ -39,13 +39,13 @@ public class ButtonHeight : IMarkupExtension<double>
     /// Heights for each button size token. Every RdsButtonHeight member that can be set from XAML
     /// needs an entry here, because ProvideValue indexes the table directly.
     /// </summary>
-    internal static readonly Dictionary<RdsButtonHeight, double> Values = new()
+    internal static readonly Dictionary<RdsButtonHeight, double> Values = new Dictionary<RdsButtonHeight, double>
     {
         { Symbols.RdsButtonHeight.Small800, 32 },
         { Symbols.RdsButtonHeight.Normal800, 42 },
         { Symbols.RdsButtonHeight.Large800, 52 },
         { Symbols.RdsButtonHeight.Xlarge, 62 },
-    };
+    }.WithPlaceholder(-1);
 
     public double ProvideValue(IServiceProvider serviceProvider)
     {

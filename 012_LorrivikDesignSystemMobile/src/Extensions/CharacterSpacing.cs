@@ -36,19 +36,19 @@ public class CharacterSpacing : IMarkupExtension
     public RdsCharacterSpacing RdsCharacterSpacing { get; set; }
 
     /// <summary>
-    /// Letter spacing for each font size token. Only Size800, Size900 and Size1000 have entries, so
-    /// any other RdsCharacterSpacing value fails at lookup.
+    /// Letter spacing for each font size token. Only Size800, Size900 and Size1000 have values; any
+    /// other RdsCharacterSpacing token gets the placeholder.
     /// </summary>
-    internal static readonly Dictionary<RdsCharacterSpacing, double> Values = new()
+    internal static readonly Dictionary<RdsCharacterSpacing, double> Values = new Dictionary<RdsCharacterSpacing, double>
     {
         { Symbols.RdsCharacterSpacing.Size800, 1 },
         { Symbols.RdsCharacterSpacing.Size900, 1.25 },
         { Symbols.RdsCharacterSpacing.Size1000, 1.5 },
-    };
+    }.WithPlaceholder(0);
 
     object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
     {
-        // A token missing from Values makes this throw KeyNotFoundException. The double is boxed
+        // Every token has an entry in Values. The double is boxed
         // because only the non-generic IMarkupExtension is implemented.
         return Values[RdsCharacterSpacing];
     }

@@ -49,7 +49,7 @@ public class Colors : IMarkupExtension<Color>
     /// refers to the property, and the values use Microsoft.Maui.Graphics.Color for the same
     /// reason.
     /// </summary>
-    internal static readonly Dictionary<RdsColors, Color> Values = new()
+    internal static readonly Dictionary<RdsColors, Color> Values = new Dictionary<RdsColors, Color>
     {
         // Amber 100-1100
         { Symbols.RdsColors.Amber100, Microsoft.Maui.Graphics.Color.FromArgb("#fef6e8") },
@@ -219,12 +219,11 @@ public class Colors : IMarkupExtension<Color>
         { Symbols.RdsColors.Yellow900, Microsoft.Maui.Graphics.Color.FromArgb("#b88907") },
         { Symbols.RdsColors.Yellow1000, Microsoft.Maui.Graphics.Color.FromArgb("#805203") },
         { Symbols.RdsColors.Yellow1100, Microsoft.Maui.Graphics.Color.FromArgb("#4d2d02") },
-    };
+    }.WithPlaceholder(Microsoft.Maui.Graphics.Color.FromArgb("#808080"));
 
     public Color ProvideValue(IServiceProvider serviceProvider)
     {
-        // Indexer lookup: a token with no palette entry throws KeyNotFoundException rather than
-        // falling back to a default colour.
+        // Indexer lookup: a token with no palette entry gets the placeholder colour.
         return Values[Color];
     }
 

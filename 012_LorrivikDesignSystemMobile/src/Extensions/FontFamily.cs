@@ -41,7 +41,7 @@ public class FontFamily : IMarkupExtension
     /// "Gibson-Italic", not "Gibson-RegularItalic"; the other entries follow the token name with
     /// the underscore turned into a hyphen.
     /// </summary>
-    internal static readonly Dictionary<RdsFontFamily, string> Values = new()
+    internal static readonly Dictionary<RdsFontFamily, string> Values = new Dictionary<RdsFontFamily, string>
     {
         { Symbols.RdsFontFamily.Gibson_Regular, "Gibson-Regular" },
         { Symbols.RdsFontFamily.Gibson_Medium, "Gibson-Medium" },
@@ -59,11 +59,11 @@ public class FontFamily : IMarkupExtension
         { Symbols.RdsFontFamily.Gibson_HeavyItalic, "Gibson-HeavyItalic" },
         { Symbols.RdsFontFamily.Gibson_ThinItalic, "Gibson-ThinItalic" },
         { Symbols.RdsFontFamily.Gibson_BookItalic, "Gibson-BookItalic" },
-    };
+    }.WithPlaceholder(null);
 
     object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
     {
-        // A token not listed above throws KeyNotFoundException. The string is returned as object
+        // A token not listed above gets the placeholder. The string is returned as object
         // through the non-generic interface.
         return Values[RdsFontFamily];
     }

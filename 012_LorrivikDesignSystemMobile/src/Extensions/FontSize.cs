@@ -37,9 +37,9 @@ public class FontSize : IMarkupExtension
     /// <summary>
     /// Sizes in device-independent units. The step between sizes grows with size: for example
     /// Size500 to Size600 goes from 20 to 24, and Size1100 to Size1200 from 60 to 72. There are no
-    /// Size1300 or Size1400 entries, so those tokens, if defined, would throw at lookup.
+    /// Size1300 or Size1400 entries, so those tokens, if defined, would get the placeholder.
     /// </summary>
-    internal static readonly Dictionary<RdsFontSize, double> Values = new()
+    internal static readonly Dictionary<RdsFontSize, double> Values = new Dictionary<RdsFontSize, double>
     {
         { Symbols.RdsFontSize.Size100, 12 },
         { Symbols.RdsFontSize.Size200, 14 },
@@ -54,12 +54,12 @@ public class FontSize : IMarkupExtension
         { Symbols.RdsFontSize.Size1100, 60 },
         { Symbols.RdsFontSize.Size1200, 72 },
         { Symbols.RdsFontSize.Size1500, 96 },
-    };
+    }.WithPlaceholder(14);
 
     object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider)
     {
-        // Lookup by indexer, so an unmapped RdsFontSize throws instead of falling back to a
-        // default size. The double is boxed because only the non-generic interface is implemented.
+        // Lookup by indexer; an unmapped RdsFontSize gets the placeholder size. The double is
+        // boxed because only the non-generic interface is implemented.
         return Values[RdsFontSize];
     }
 }

@@ -16,13 +16,13 @@ public class LineHeight : IMarkupExtension
         => Values[RdsLineHeight];
 
     /// <summary>
-    /// A token missing here throws KeyNotFoundException at XAML load.
+    /// A token with no value here gets the placeholder.
     /// </summary>
-    internal static readonly Dictionary<RdsLineHeight, double> Values = new()
+    internal static readonly Dictionary<RdsLineHeight, double> Values = new Dictionary<RdsLineHeight, double>
     {
         { RdsLineHeight.Tight, 1d },
         { RdsLineHeight.Condensed, 1.1 },
         { RdsLineHeight.Relaxed, 1.25 },
         { RdsLineHeight.Loose, 1.5 },
-    };
+    }.WithPlaceholder(1d);
 }

@@ -20,10 +20,10 @@ public class Radius : IMarkupExtension<int>
     /// <summary>
     /// Whole numbers only; ToRadius widens these to double, so sm gives 4.0 there.
     /// </summary>
-    internal static readonly Dictionary<RdsRadius, int> Values = new()
+    internal static readonly Dictionary<RdsRadius, int> Values = new Dictionary<RdsRadius, int>
     {
         { RdsRadius.sm, 4 },
         { RdsRadius.md, 8 },
         { RdsRadius.lg, 16 },
-    };
+    }.WithPlaceholder(0);
 }

@@ -3,7 +3,7 @@ using Lorrivik.DesignSystem.Mobile.Symbols;
 namespace Lorrivik.DesignSystem.Mobile.Extensions;
 
 /// <summary>
-/// Each lookup throws KeyNotFoundException when the token has no entry in its table.
+/// Each lookup finds an entry for every token (a placeholder where its table has no value).
 /// </summary>
 public static class SymbolsExtensions
 {

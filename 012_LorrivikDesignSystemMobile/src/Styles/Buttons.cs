@@ -1,6 +1,7 @@
 using Microsoft.Maui.Controls.Xaml;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
+using Colors = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 
 namespace Lorrivik.DesignSystem.Mobile.Styles;
 
@@ -353,6 +354,11 @@ public class Buttons : IMarkupExtension<Style>
         };
 
     /// <summary>
+    /// The one placeholder for the looks that no source gives setters: a plain button.
+    /// </summary>
+    public static readonly Style PlaceholderButton = new(typeof(Button));
+
+    /// <summary>
     /// This is the look to hand out. If markup never sets it, the enum's default member is used.
     /// </summary>
     public RdsButtons Style { get; set; }
@@ -394,6 +400,12 @@ public class Buttons : IMarkupExtension<Style>
             RdsButtons.DangerSubtleSmall => DangerSubtleSmallButton,
             RdsButtons.DangerSubtleLarge => DangerSubtleLargeButton,
             RdsButtons.DangerSubtleXLarge => DangerSubtleXLargeButton,
+            RdsButtons.Button or RdsButtons.CTASecondary or RdsButtons.Cancel or RdsButtons.Contained or
+                RdsButtons.Destructive or RdsButtons.Filled or RdsButtons.Link or RdsButtons.PrimaryButton or
+                RdsButtons.PrimarySmallTextOnLight or RdsButtons.Secondary or RdsButtons.Solid or
+                RdsButtons.Tertiary or RdsButtons.TertiaryDestructive or RdsButtons.Text or
+                RdsButtons.TextOnly or RdsButtons.Warning or RdsButtons.primary or
+                RdsButtons.rdsButton_Teal_Native_Small => PlaceholderButton,
             _ => throw new ArgumentOutOfRangeException()
         };
     }

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Controls.Xaml;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
+using Colors = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 
 namespace Lorrivik.DesignSystem.Mobile.Styles;
 
@@ -26,6 +27,7 @@ public class Labels : IMarkupExtension<Style>
             RdsLabels.Default => DefaultLabel,
             RdsLabels.Bold => BoldLabel,
             RdsLabels.Link => LinkLabel,
+            RdsLabels.Body => PlaceholderLabel,
             _ => throw new ArgumentOutOfRangeException()
         };
     }
@@ -80,4 +82,8 @@ public class Labels : IMarkupExtension<Style>
                 new Setter { Property = Label.TextColorProperty, Value = Colors.Values[RdsColors.RdsColorBluePrimary500] },
             }
         };
+    /// <summary>
+    /// The one placeholder for the looks that no source gives setters: a plain label.
+    /// </summary>
+    public static readonly Style PlaceholderLabel = new(typeof(Label));
 }

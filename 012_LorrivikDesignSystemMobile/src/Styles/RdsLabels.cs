@@ -7,5 +7,6 @@ public enum RdsLabels
 {
     Default,
     Bold,
-    Link
+    Link,
+    Body
 }

@@ -15,7 +15,7 @@ namespace Lorrivik.Logging.Loggers.Mobile.Events
         protected override string EventName => "ApplicationBackgrounded";
     	[GeneratedCode("Lorrivik.Logging.Bond.SourceGen", null)]
         [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-        protected override IEnumerable<(string name, Func<object> getter)> EventPropertyGetters()
+        protected override IEnumerable<(string, Func<object>)> EventPropertyGetters()
         {
             yield break;
         }

@@ -77,7 +77,7 @@ namespace Lorrivik.Logging.Loggers.Mobile.Events
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
         [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
-        protected override global::System.Collections.Generic.IEnumerable<(string member, global::System.Func<object?> getter)> EventPropertyGetters()
+        protected override global::System.Collections.Generic.IEnumerable<(string, global::System.Func<object?>)> EventPropertyGetters()
         {
             // No properties of its own are reported; any crash detail comes only from what the
             // base yields.

@@ -132,7 +132,7 @@ namespace Lorrivik.Logging.Loggers.Mobile.Events
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
         [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
-        protected override global::System.Collections.Generic.IEnumerable<(string member, global::System.Func<object?> getter)> EventPropertyGetters()
+        protected override global::System.Collections.Generic.IEnumerable<(string, global::System.Func<object?>)> EventPropertyGetters()
         {
             // FromBackground is boxed to object by the getter; the member names yielded here are
             // the reported keys and must match the properties.

@@ -77,7 +77,7 @@ namespace Lorrivik.Logging.Loggers.Mobile.Events
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lorrivik.Logging.Bond.SourceGen", null)]
         [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute]
-        protected override global::System.Collections.Generic.IEnumerable<(string member, global::System.Func<object?> getter)> EventPropertyGetters()
+        protected override global::System.Collections.Generic.IEnumerable<(string, global::System.Func<object?>)> EventPropertyGetters()
         {
             // This event has no properties of its own, so nothing beyond what the base reports is
             // yielded.

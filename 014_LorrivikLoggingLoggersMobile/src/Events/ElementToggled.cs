@@ -113,7 +113,7 @@ public record ElementToggled : TrackBase
         /// </summary>
         [GeneratedCode(@"Lorrivik.Logging.Bond.SourceGen", null)]
         [ExcludeFromCodeCoverage]
-        protected override IEnumerable<(System.String PropertyName, System.Func<object> Getter)> EventPropertyGetters()
+        protected override IEnumerable<(System.String, System.Func<object>)> EventPropertyGetters()
         {
             yield return (@"Element", () => Element);
             yield return (@"Label", () => Label);

@@ -94,7 +94,7 @@ public record ExperimentViewed : TrackBase
         /// </summary>
         [GeneratedCode(@"Lorrivik.Logging.Bond.SourceGen", null)]
         [ExcludeFromCodeCoverage]
-        protected override IEnumerable<(System.String PropertyName, System.Func<object> Getter)> EventPropertyGetters()
+        protected override IEnumerable<(System.String, System.Func<object>)> EventPropertyGetters()
         {
             yield return (@"ExperimentId", () => ExperimentId);
             yield return (@"VariationId", () => VariationId);

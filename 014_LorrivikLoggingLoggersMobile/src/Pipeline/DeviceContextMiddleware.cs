@@ -48,9 +48,13 @@ internal class DeviceContextMiddleware
 
     private static string GetCarrier()
     {
+#if ANDROID
         TelephonyManager? telTelephonyManager = (TelephonyManager?)Platform.CurrentActivity?.GetSystemService(Context.TelephonyService);
         // When there is no current activity or no telephony service, the carrier is "unknown".
         return telTelephonyManager?.NetworkOperatorName
                 ?? "unknown";
+#else
+        return "unknown";
+#endif
     }
 }

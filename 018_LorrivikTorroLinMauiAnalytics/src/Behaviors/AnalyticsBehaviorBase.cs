@@ -2,7 +2,7 @@ using System.Text;
 using Microsoft.Maui.Controls;
 using Lorrivik.Logging.Core;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 public abstract partial class AnalyticsBehaviorBase<T> : Behavior<T> where T : View
 {

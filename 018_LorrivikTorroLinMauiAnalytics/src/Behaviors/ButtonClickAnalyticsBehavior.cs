@@ -1,6 +1,6 @@
 using Microsoft.Maui.Controls;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 /// <summary>
 /// Records a tap event each time the button raises Clicked.

@@ -1,7 +1,7 @@
 using Lorrivik.Logging.Core;
 using Lorrivik.Logging.Loggers.Mobile;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 /// <summary>
 /// Records a screen view every time the page appears, from Screen if set, otherwise from

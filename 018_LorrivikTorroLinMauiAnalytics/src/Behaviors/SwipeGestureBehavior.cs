@@ -3,7 +3,7 @@ using Lorrivik.Logging.Loggers.Mobile.Events;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 /// <summary>
 /// Adds its own swipe recognizer to the view, records each swipe with its direction, then re-raises

@@ -2,7 +2,7 @@ using Microsoft.Maui.Controls;
 using Lorrivik.Logging.Core;
 using Lorrivik.Logging.Loggers.Mobile.Events;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 /// <summary>
 /// Shared tap tracking: ElementId is required, and the event's label comes from Label or the tapped

@@ -2,7 +2,7 @@ using System.Windows.Input;
 using Microsoft.Maui.Controls;
 using Page = Microsoft.Maui.Controls.Page;
 
-namespace Lorrivik.TorroLin.Maui.Analytics.Behaviors;
+namespace Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 
 /// <summary>
 /// Adds a tap recognizer that tracks the tap, runs the bound Command if it can execute, then raises

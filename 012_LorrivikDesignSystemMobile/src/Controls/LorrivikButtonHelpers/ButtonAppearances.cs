@@ -85,6 +85,8 @@ internal sealed record ButtonAppearances
             RdsButtonAppearance.Subtle => Subtle,
             RdsButtonAppearance.Danger => Danger,
             RdsButtonAppearance.DangerSubtle => DangerSubtle,
+            // No source gives these a look; the default appearance stands in for them.
+            RdsButtonAppearance.Destructive or RdsButtonAppearance.DestructiveSecondary or RdsButtonAppearance.Secondary => Primary,
             _ => throw new ArgumentOutOfRangeException(nameof(appearance), appearance, null)
         };
     }

@@ -53,7 +53,7 @@ internal class ButtonSizes
     }
 
     /// <summary>
-    /// Regular maps to Medium; any value not listed throws.
+    /// Regular and Medium map to Medium; any value not listed throws.
     /// </summary>
     public static ButtonSizes SelectSize(RdsButtonHeight height)
     {
@@ -61,6 +61,7 @@ internal class ButtonSizes
         {
             RdsButtonHeight.Small => Small,
             RdsButtonHeight.Regular => Medium,
+            RdsButtonHeight.Medium => Medium,
             RdsButtonHeight.Large => Large,
             RdsButtonHeight.XLarge => XLarge,
             _ => throw new ArgumentOutOfRangeException(nameof(height), height, null)
