@@ -75,7 +75,7 @@ public class ClientLibrariesTests
 
         var offers = await client.GetSubscriptionsAsync(Provider.Google, Product.EveryDollar);
         var unpaid = await client.CreateGoogleSubscriptionAsync("user-1", subscriptionId, "ed_premium_monthly", "token-1", "com.everydollar.android");
-        await http.PostAsJsonAsync("stub/store-purchases", new { token = "token-1" });
+        await PayForStorePurchaseAsync("token-1");
         var created = await client.CreateGoogleSubscriptionAsync("user-1", subscriptionId, "ed_premium_monthly", "token-1", "com.everydollar.android");
         var eligibility = await client.GetPurchaseEligibilityAsync(subscriptionId, "user-1");
 
@@ -95,7 +95,7 @@ public class ClientLibrariesTests
     public async Task UserFinalizeExchangesTheAccessTokenForAJwt()
     {
         var server = await AddressAsync();
-        var accessToken = await AddAccountAsync(new { email = "premium@example.com", is_premium = true });
+        var accessToken = await AddAccountAsync(new { email = "free@example.com", is_premium = true });
         var client = new UserFinalizeClient(new UserFinalizeServiceClientConfig(server.Host, server.Port, Timeout), Retry, Log, Attributes, new LoopbackHandler(server));
 
         var finalized = await client.FinalizeAccessTokenAsync(accessToken, new CorrelationVector(), CancellationToken.None);
@@ -103,7 +103,7 @@ public class ClientLibrariesTests
 
         Assert.True(finalized.IsSuccessful);
         Assert.NotEmpty(finalized.Data.UserToken);
-        Assert.True(finalized.Data.IsPremium);
+        Assert.False(finalized.Data.IsPremium);
         Assert.Equal(401, refused.StatusCode);
     }
 

@@ -1,15 +1,21 @@
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Lorrivik.Common.ApiClient.Core;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Libraries.Tests;
 
 /// <summary>One server stand-in for the whole test run, and what every client test needs to reach it.</summary>
 internal static class StandInServer
 {
-    private static readonly Lazy<Task<Uri>> Started = new(async () => new Uri((await Server.Program.StartAsync()).Urls.First()));
+    private static readonly Lazy<Task<WebApplication>> Started = new(Server.Program.StartAsync);
 
-    public static Task<Uri> AddressAsync() => Started.Value;
+    public static async Task<Uri> AddressAsync() => new((await Started.Value).Urls.First());
+
+    /// <summary>The test's own call that makes the store purchase with this token a paid one.</summary>
+    public static async Task PayForStorePurchaseAsync(string token) =>
+        (await Started.Value).Services.GetRequiredService<Server.Areas.SubscriptionService.SubscriptionStore>().AddPaidPurchase(token);
 
     public static readonly IRetryPolicy Retry = new ExponentialBackoffRetryPolicy(3, 10, 10, 50);
 

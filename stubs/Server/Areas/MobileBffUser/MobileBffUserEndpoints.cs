@@ -9,7 +9,7 @@ namespace Server.Areas.MobileBffUser;
 /// presence, email verification code, permissions cache, subscriptions. The caller is the account
 /// of the id token sent as Bearer token. An account is premium only through a subscription
 /// recorded here, and one is recorded only for a store purchase known to be paid
-/// (POST /stub/store-purchases). Stand-in route: GET /stub/accounts/{email} shows an account,
+/// (SubscriptionStore.AddPaidPurchase, a test's own in-process call). Stand-in route: GET /stub/accounts/{email} shows an account,
 /// its pending verification code and last presence, for a host or a test.
 /// </summary>
 public static class MobileBffUserEndpoints

@@ -4,8 +4,8 @@ namespace Server.Areas.SubscriptionService;
 
 /// <summary>
 /// The subscription service of part 019 (/subscription/...); errors name their reason in the
-/// x-rs-error-code header. Stand-in routes: POST /subscription/offers adds an offer, POST
-/// /stub/store-purchases {"token"} marks a store purchase token or receipt as paid (tests only).
+/// x-rs-error-code header. Stand-in route: POST /subscription/offers adds an offer. A store purchase
+/// is unpaid unless a test's own call registers it paid (SubscriptionStore.AddPaidPurchase, in-process).
 /// </summary>
 public static class SubscriptionServiceEndpoints
 {
@@ -15,12 +15,6 @@ public static class SubscriptionServiceEndpoints
         {
             store.AddOffer(offer);
             return Results.Json(offer, statusCode: StatusCodes.Status201Created);
-        });
-
-        app.MapPost("/stub/store-purchases", (JsonObject purchase, SubscriptionStore store) =>
-        {
-            store.AddPaidPurchase((string)purchase["token"]!);
-            return Results.NoContent();
         });
 
         app.MapGet("/subscription/offers", (string? provider, string? product, SubscriptionStore store) =>

@@ -5,6 +5,7 @@ namespace Server.Areas.UserService;
 /// <summary>
 /// The user service (parts 008, 020, 022): finalize a sign-in, read the user, SmartDollar status.
 /// POST /stub/users adds an account (the stand-in's own route) and answers its user_id and access token.
+/// A new account is free: nothing posted here makes it premium.
 /// </summary>
 public static class UserServiceEndpoints
 {
@@ -12,6 +13,7 @@ public static class UserServiceEndpoints
     {
         app.MapPost("/stub/users", (JsonObject user, UserStore store) =>
         {
+            user.Remove("is_premium");
             var (userId, accessToken) = store.Add(user);
             return Results.Json(new { user_id = userId, access_token = accessToken }, statusCode: 201);
         });
