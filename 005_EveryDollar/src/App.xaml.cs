@@ -13,7 +13,6 @@ using EveryDollar.Shared.Extensions;
 using EveryDollar.Shared.Logging;
 using EveryDollar.Shared.Navigation;
 using EveryDollar.Shared.Outage;
-using EveryDollar.Shared.Tracking.Braze;
 using EveryDollar.Shared.Utilities;
 using LiveChartsCore;
 using LiveChartsCore.SkiaSharpView;

@@ -1,5 +1,7 @@
+#if ANDROID
 using Android.App;
 using Android.Content.PM;
+#endif
 using EveryDollar.Common;
 using EveryDollar.Shared.AppsFlyer;
 using System;
@@ -51,6 +53,7 @@ namespace EveryDollar
 		}
 	}
 
+#if ANDROID
 	/// <summary>
 	/// NoHistory keeps the callback screen off the back stack once sign-in or logout returns.
 	/// </summary>
@@ -63,8 +66,9 @@ namespace EveryDollar
 	public class WebAuthenticatorActivity : Microsoft.Maui.Authentication.WebAuthenticatorCallbackActivity
 	{
 	}
+#endif
 
-	public class ResetableServiceProviderFactory : Microsoft.Extensions.DependencyInjection.IServiceProviderFactory<object>, IResetableServiceProvider, IServiceProvider
+	public class ResetableServiceProviderFactory : Microsoft.Extensions.DependencyInjection.IServiceProviderFactory<object>, IResetableServiceProvider, IServiceProvider, IKeyedServiceProvider
 	{
 		private IServiceCollection services;
 		private Microsoft.Extensions.DependencyInjection.ServiceProvider serviceProvider;
@@ -135,5 +139,12 @@ namespace EveryDollar
 		{
 			return serviceProvider.GetService(serviceType)!;
 		}
+
+		// MAUI looks up keyed services (such as the alert handlers) through the provider it is given.
+		public object GetKeyedService(Type serviceType, object serviceKey) =>
+			serviceProvider.GetKeyedService(serviceType, serviceKey);
+
+		public object GetRequiredKeyedService(Type serviceType, object serviceKey) =>
+			serviceProvider.GetRequiredKeyedService(serviceType, serviceKey);
 	}
 }

@@ -586,5 +586,6 @@ public enum RdsColors
     support_tips_03,
     surface_background_03,
     surface_text_05,
-    ui_background_special_03
+    ui_background_special_03,
+    Opposite_White
 }

@@ -7,7 +7,9 @@ using Server.Areas.DebtSnowballService;
 using Server.Areas.IdentityProvider;
 using Server.Areas.MobileBffUser;
 using Server.Areas.MobileStatus;
+using Server.Areas.Profile;
 using Server.Areas.Segment;
+using Server.Areas.SmartMoney;
 using Server.Areas.SubscriptionService;
 using Server.Areas.TransactionService;
 using Server.Areas.UserPreferenceService;
@@ -40,6 +42,8 @@ public static class Program
         builder.Services.AddSingleton<MobileStatusStore>();
         builder.Services.AddSingleton<AccountStore>();
         builder.Services.AddSingleton<MobileBffUserStore>();
+        builder.Services.AddSingleton<ProfileStore>();
+        builder.Services.AddSingleton<SmartMoneyStore>();
 
         var app = builder.Build();
         app.MapSegment();
@@ -53,6 +57,8 @@ public static class Program
         app.MapMobileStatus();
         app.MapIdentityProvider();
         app.MapMobileBffUser();
+        app.MapProfile();
+        app.MapSmartMoney();
         return app;
     }
 

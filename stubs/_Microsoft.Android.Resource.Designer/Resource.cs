@@ -6,4 +6,8 @@ namespace _Microsoft.Android.Resource.Designer
     public class Resource
     {
     }
+
+    public class ResourceConstant
+    {
+    }
 }

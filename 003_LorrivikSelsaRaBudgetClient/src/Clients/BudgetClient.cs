@@ -89,14 +89,14 @@ internal partial class BudgetClient : Lorrivik.Common.ApiClient.Core.ApiClient, 
         return await (await SendAsync(request, cancellationToken)).ToResultAsync<BudgetContract>();
     }
 
-    public async Task<BudgetServiceResult> ConvertBudgetItemToFundAsync(string budgetId, long budgetItemId, CorrelationVector cv, CancellationToken cancellationToken)
+    public async Task<BudgetServiceResult> ConvertBudgetItemToFundAsync(string budgetId, long budgetItemId, BudgetItemConvertRequest convertRequest, CorrelationVector cv, CancellationToken cancellationToken)
     {
         if (string.IsNullOrWhiteSpace(budgetId))
         {
             return BudgetServiceResult.Failure(-42, InvalidBudgetIdMessage);
         }
 
-        var request = HttpRequestBuilder.BuildPutRequest().WithUri($"/api/budgets/{budgetId}/items/{budgetItemId}/convert").WithCorrelationVector(cv).Build();
+        var request = HttpRequestBuilder.BuildPutRequest().WithUri($"/api/budgets/{budgetId}/items/{budgetItemId}/convert").WithJsonContent(convertRequest).WithCorrelationVector(cv).Build();
 
         // No body is read; only the success and status are returned.
         return (await SendAsync(request, cancellationToken)).ToResult();

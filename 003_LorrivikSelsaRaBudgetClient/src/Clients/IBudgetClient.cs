@@ -64,6 +64,7 @@ public interface IBudgetClient
     Task<BudgetServiceResult> ConvertBudgetItemToFundAsync(
         string budgetId,
         long budgetItemId,
+        BudgetItemConvertRequest convertRequest,
         CorrelationVector cv,
         CancellationToken cancellationToken
     );

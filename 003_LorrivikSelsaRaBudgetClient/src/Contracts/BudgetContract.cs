@@ -45,4 +45,10 @@ public record BudgetContract
     /// </summary>
     [JsonProperty("migrated")]
     public bool AreDebtsMigrated { get; set; }
+
+    /// <summary>
+    /// Whether the budget itself was migrated; read by the app, absent (false) when not sent.
+    /// </summary>
+    [JsonProperty("isBudgetMigrated")]
+    public bool IsBudgetMigrated { get; set; }
 }

@@ -82,6 +82,18 @@ namespace Lorrivik.SelsaRa.Budget.Client.Contracts
         public DebtType DebtType { get; init; }
 
         /// <summary>
+        /// Snowball debts only: the simulated payoff date; null when not paid off in the plan.
+        /// </summary>
+        [JsonProperty("payoffDate")]
+        public DateTime? PayoffDate { get; init; }
+
+        /// <summary>
+        /// Snowball debts only: the payment the snowball recommends this month.
+        /// </summary>
+        [JsonProperty("recommendedPayment")]
+        public decimal? RecommendedPayment { get; init; }
+
+        /// <summary>
         /// Null when the payload has no allocations; check for null before iterating.
         /// </summary>
         [JsonProperty("allocations")]

@@ -7,6 +7,17 @@ using EveryDollar.Shared.Controls.Navigation;
 public partial class ApiEnvironmentSwitcherPage: ContentPage {
     readonly ApiEnvironmentSwitcherViewModel viewModel;
 
+    /// <summary>
+    /// Pushed modally (from the start page) the page shows its own bar to close it.
+    /// </summary>
+    public ApiEnvironmentSwitcherPage(ApiEnvironmentSwitcherViewModel viewModel, bool isModal = false)
+    {
+        GoBackCommand = new AsyncRelayCommand(() => Navigation.PopModalAsync());
+        InitializeComponent();
+        BindingContext = this.viewModel = viewModel;
+        ModalNavigation.IsVisible = isModal;
+    }
+
     public IAsyncRelayCommand GoBackCommand { get; }
         private async void SwitchApiEnvironments(object sender, System.EventArgs e)
         {

@@ -3,7 +3,6 @@ using EveryDollar.Common;
 using EveryDollar.DebugMenu.ViewModels;
 using EveryDollar.Loading;
 using Microsoft.Extensions.DependencyInjection;
-using Lorrivik.Logging.MobileLogger;
 
 namespace EveryDollar.DebugMenu;
 

@@ -1,11 +1,9 @@
 using Microsoft.Maui.Controls.Xaml;
-using Lorrivik.DesignSystem.Core.Extensions;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
 using static Lorrivik.DesignSystem.Mobile.Extensions.SymbolsExtensions;
 namespace EveryDollar.DebugMenu;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ControlSandboxPage : ContentPage
 {
     /// <summary>

@@ -4,7 +4,6 @@ using EveryDollar.Configuration;
 using EveryDollar.DebugMenu.ViewModels;
 using EveryDollar.Domains.Budget.Services.DueDates;
 using EveryDollar.Shared.ErrorHandling;
-using EveryDollarNext.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Xaml;
 using Lorrivik.SelsaRa.MobileBff.Client;

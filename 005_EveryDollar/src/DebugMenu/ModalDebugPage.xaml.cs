@@ -1,9 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Common;
 using EveryDollar.Shared.Controls;
-using EveryDollar.Shared.Modals.Controllers;
-using EveryDollar.Shared.Modals.Interfaces;
-using EveryDollar.Shared.Modals.View;
+using EveryDollar.Domains.BankConnect.Pages;
 using EveryDollar.Shared.User.Pages;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;

@@ -1,7 +1,6 @@
 using System;
 using EveryDollar.Domains.SmartMoney.ViewModels;
 using EveryDollar.Shared.Controls;
-using EveryDollar.Shared.Views.Budget.SmartMoney;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -19,35 +18,8 @@ namespace EveryDollar.DebugMenu;
 
 public partial class SmartMoneyDebugPage : ContentPage
 {
-    private readonly SmartMoneyDebugViewModel viewModel;
-
     private Style listViewCardStyle;
     private Style listViewHeaderStyle;
-
-    public SmartMoneyDebugPage()
-    {
-        InitializeComponent();
-        this.viewModel = App.Current.Handler.MauiContext.Services.GetService<SmartMoneyDebugViewModel>();
-    }
-
-    /// <summary>
-    /// Event handlers must return void, so this is async void; an exception from the awaited call
-    /// is not caught here.
-    /// </summary>
-    private async void OptInAsync(object sender, EventArgs e) =>
-        await this.viewModel.TempOptInCurrentUserAsync();
-
-    private async void OptOutAsync(object sender, EventArgs e) =>
-        await this.viewModel.TempOptOutCurrentUserAsync();
-
-    /// <summary>
-    /// The dialog text comes from the view-model flag rather than from e, so the Enable/Disable
-    /// wording follows whatever the binding has written by the time Toggled fires.
-    /// </summary>
-    private async void ToggleSmartMoneyPreviewAsync(object sender, ToggledEventArgs e) =>
-        await SmartMoneyHandler.ShowConfirmDialogToReset(
-            this.viewModel.IsSmartMoneyPreviewEnabled ? "Enable" : "Disable",
-            "Preview Smart Money");
 
     /// <summary>
     /// The two styles are built first because CreateCard and CreateHeader read these fields;

@@ -1,5 +1,6 @@
 using Android.OS;
 using Android.Views;
+using View = Android.Views.View;
 
 namespace EveryDollar.Extensions;
 

@@ -16,7 +16,7 @@ public class MauiSecureStorage : ISecureStorage<string>
 {
     private static void ClearEncryptedSharedPreferences([CallerMemberName] string caller = null)
     {
-        new AndroidSecureStorageAccessError { Method = caller }.LogWarning(null);
+        new AndroidSecureStorageAccessError { Method = caller }.LogWarning(default(TraceId));
         Android.App.Application.Context.DeleteSharedPreferences("com.everydollar.android.microsoft.maui.essentials.preferences");
     }
 

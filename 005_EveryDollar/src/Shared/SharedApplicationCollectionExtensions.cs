@@ -24,7 +24,7 @@ public static class SharedApplicationCollectionExtensions
     {
         services.AddSharedApplication();
         services.AddBffClientConfig();
-        services.AddViewServices();
+        AddViewServices(services);
         services.AddSharedUtilities();
         services.AddErrorHandling();
         services.AddSharedNavigation();
@@ -51,6 +51,7 @@ public static class SharedApplicationCollectionExtensions
         // replaced in tests.
         services.AddSingleton(Launcher.Default);
         services.AddSingleton(DeviceInfo.Current);
+        services.AddSingleton<Common.IDeviceNotifications, DeviceNotifications>();
 
         return services;
     }
@@ -62,6 +63,9 @@ public static class SharedApplicationCollectionExtensions
         // injected.
         services.AddSingleton(TimeProvider.System);
         services.AddSingleton<ITransactionSuggestionService, TransactionSuggestionService>();
+        services.AddSingleton<IStatusBarService, StatusBarService>();
+        services.AddSingleton<IAppTrackingTransparencyService, AppTrackingTransparencyService>();
+        services.AddSingleton<Common.IKeyboardVisibilityService, KeyboardVisibilityService>();
         return services;
     }
 }

@@ -25,6 +25,7 @@ public static class BudgetServiceCollectionExtensions
         services.AddSingleton<IBudgetItemCellViewModelFactory, BudgetItemCellViewModelFactory>();
         services.AddSingleton<IRemindersRepository, RemindersRepository>();
         services.AddSingleton<IScheduleReminderService, ScheduleReminderService>();
+        services.AddSingleton<IScheduleNotifications, ScheduleNotifications>();
         services.AddTransient<IRatingAlertService, RatingAlertService>();
         services.AddSingleton<IBudgetsModel, BudgetsModel>();
         services.AddSingleton<BudgetsViewModel>();
@@ -44,14 +45,14 @@ public static class BudgetServiceCollectionExtensions
                     sp.GetRequiredService<IBudgetItemCellViewModelFactory>(),
                     features,
                     sp.GetRequiredService<Common.CustomerEngagement.IContentCardsModel>(),
-                    sp.GetRequiredService<Shared.Navigation.INavigationService>(),
+                    sp.GetRequiredService<global::EveryDollar.Shared.Navigation.INavigationService>(),
                     sp.GetRequiredService<ILocalDataService>())
                 : new BudgetItemsRefreshViewModelOld(
                     sp.GetRequiredService<IBudgetsModel>(),
                     sp.GetRequiredService<IBudgetItemCellViewModelFactory>(),
                     features,
                     sp.GetRequiredService<Common.CustomerEngagement.IContentCardsModel>(),
-                    sp.GetRequiredService<Shared.Navigation.INavigationService>(),
+                    sp.GetRequiredService<global::EveryDollar.Shared.Navigation.INavigationService>(),
                     sp.GetRequiredService<ILocalDataService>());
         });
         services.AddSingleton<IBudgetViewStateViewModel, BudgetViewStateViewModel>();

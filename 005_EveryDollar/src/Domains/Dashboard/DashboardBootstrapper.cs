@@ -7,6 +7,7 @@ using EveryDollar.Domains.Dashboard.ViewModels.Factories;
 using EveryDollar.Domains.Dashboard.Views;
 using EveryDollar.Domains.SmartMoney.Models;
 using EveryDollar.Shared.PersonalizedContent.ViewModels;
+using EveryDollar.Shared.User.ViewModels.Profile;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace EveryDollar.Domains.Dashboard;
@@ -21,7 +22,7 @@ public static class DashboardBootstrapper
     public static IServiceCollection AddDashboard(this IServiceCollection services)
     {
         services.AddTransient<DashboardHeaderViewModel>();
-        services.AddTransient<ProfileIconViewModel>();
+        services.AddTransient<HeaderIconViewModel>();
         services.AddTransient<IDashboardViewModel, DashboardViewModel>();
 
         //MODELS

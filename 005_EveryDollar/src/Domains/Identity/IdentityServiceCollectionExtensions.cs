@@ -15,7 +15,7 @@ public static class IdentityServiceCollectionExtensions
     public static IServiceCollection AddIdentity(this IServiceCollection services)
     {
         services.AddSingleton<IIdentityApiClient, IdentityApiClient>();
-        services.AddSingleton<IIdentityModel, IdentityModel>();
+        services.AddSingleton<IIdentityModel, Models.IdentityModel>();
         services.AddSingleton<IIdentityRepository, IdentityRepository>();
 
         return services;

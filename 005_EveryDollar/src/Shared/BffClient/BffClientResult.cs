@@ -1,5 +1,4 @@
 using System.Net;
-using EveryDollar.Shared.Budget;
 
 namespace EveryDollar.Shared.BffClient;
 

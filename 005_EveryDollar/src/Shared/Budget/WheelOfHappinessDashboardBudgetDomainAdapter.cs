@@ -11,7 +11,7 @@ namespace EveryDollar.Shared.Budget;
 /// Exposes the current month's budget to the dashboard through a single adapter built once at
 /// construction.
 /// </summary>
-public class WheelOfHappinessDashboardBudgetDomainAdapter : IWheelOfHappinessDashboardBudgetDomainAdapter
+public partial class WheelOfHappinessDashboardBudgetDomainAdapter : IWheelOfHappinessDashboardBudgetDomainAdapter
 {
     public WheelOfHappinessDashboardBudgetDomainAdapter(IBudgetsModel budgetsModel)
     {

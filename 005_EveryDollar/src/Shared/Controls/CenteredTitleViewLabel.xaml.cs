@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
-using Lorrivik.DesignSystem.Mobile.Layouts;
 using Microsoft.Maui.Handlers;
 using System.Runtime.CompilerServices;
 

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
-using Lorrivik.DesignSystem.Mobile.Colors;
 using System.Collections.Generic;
 using System.Linq;
 

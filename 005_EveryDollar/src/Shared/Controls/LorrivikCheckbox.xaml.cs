@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui.Controls.Shapes;
 using Lorrivik.DesignSystem.Mobile.Extensions;
+using Rds = Lorrivik.DesignSystem.Mobile.Symbols.RdsColors;
 
 namespace EveryDollar.Shared.Controls;
 

@@ -14,14 +14,14 @@ namespace EveryDollar.Shared.Converters
                 // A missing or unknown mode falls through to the plain currency string at the end.
                 if (parameter is CurrencyConverterMode mode)
                 {
-                    if (mode == CurrencyConverterMode.Absolute)
+                    if (mode == CurrencyConverterMode.AbsoluteValue)
                     {
                         return decimalValue.ToAbsoluteValueCurrencyString();
                     }
 
-                    // The AbsoluteSum mode uses the positive-and-negative formatter, not the
+                    // The PositiveAndNegative mode uses the positive-and-negative formatter, not the
                     // absolute-value one.
-                    if (mode == CurrencyConverterMode.AbsoluteSum)
+                    if (mode == CurrencyConverterMode.PositiveAndNegative)
                     {
                         return decimalValue.ToPositiveAndNegativeCurrencyString();
                     }
@@ -31,7 +31,7 @@ namespace EveryDollar.Shared.Converters
                         return decimalValue.ToWholeDollarCurrencyString();
                     }
 
-                    if (mode == CurrencyConverterMode.WholeDollarAbsolute)
+                    if (mode == CurrencyConverterMode.WholeDollarAbsoluteValue)
                     {
                         return decimalValue.ToWholeDollarAbsoluteValueCurrencyString();
                     }

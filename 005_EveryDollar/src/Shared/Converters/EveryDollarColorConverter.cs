@@ -30,7 +30,7 @@ namespace EveryDollar.Shared.Converters
 
             // Values that are unrecognized or null fall back to white instead of failing the
             // binding.
-            return Colors.White;
+            return Microsoft.Maui.Graphics.Colors.White;
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace EveryDollar.Shared.CustomerEngagement
         {
             services.AddSingleton<IContentCardsModel, ContentCardsModel>();
             services.AddSingleton<InAppTask>();
+            services.AddSingleton<Services.IBrazeService, Services.BrazeService>();
 
             services.AddTransient<IContentFeedViewModel, ContentFeedViewModel>();
             services.AddTransient<BudgetAdSlotViewModel>();

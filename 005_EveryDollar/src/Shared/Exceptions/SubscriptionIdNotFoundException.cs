@@ -1,6 +1,3 @@
-using EveryDollar.Shared.Services.WebViewPageServices;
-using EveryDollar.Shared.ViewModels;
-
 namespace EveryDollar.Shared.Exceptions
 {
     public class SubscriptionIdNotFoundException : Exception

@@ -37,7 +37,9 @@ public class AuthenticatedWebViewHandler : Microsoft.Maui.Handlers.WebViewHandle
         };
 
         // The header is sent only with this first request, not with links the page opens later.
+#if ANDROID
         handler.PlatformView.LoadUrl(url, headers);
+#endif
     }
 
     /// <summary>

@@ -38,7 +38,7 @@ public class MauiSecureStorage : ISecureStorage<AuthData>
     try
     {
       string serialized = JsonSerializer.Serialize (value, AuthDataSerializerContext.Default.AuthData);
-      await SecureStorage.SetAsync (key, serialized).ConfigureAwait (false);
+      await Microsoft.Maui.Storage.SecureStorage.SetAsync (key, serialized).ConfigureAwait (false);
     }
     catch (GeneralSecurityException)
     {
@@ -46,13 +46,13 @@ public class MauiSecureStorage : ISecureStorage<AuthData>
       // the caller.
       ClearEncryptedSharedPreferences ();
       string serialized = JsonSerializer.Serialize (value, AuthDataSerializerContext.Default.AuthData);
-      await SecureStorage.SetAsync (key, serialized).ConfigureAwait (false);
+      await Microsoft.Maui.Storage.SecureStorage.SetAsync (key, serialized).ConfigureAwait (false);
     }
   }
 
   public Task DeleteAsync (string key)
   {
-    SecureStorage.Remove (key);
+    Microsoft.Maui.Storage.SecureStorage.Remove (key);
     return Task.CompletedTask;
   }
 
@@ -60,7 +60,7 @@ public class MauiSecureStorage : ISecureStorage<AuthData>
   {
     try
     {
-      string rawData = await SecureStorage.GetAsync (key).ConfigureAwait (false);
+      string rawData = await Microsoft.Maui.Storage.SecureStorage.GetAsync (key).ConfigureAwait (false);
       // A missing key gives null without attempting to deserialize.
       return rawData is null
         ? null

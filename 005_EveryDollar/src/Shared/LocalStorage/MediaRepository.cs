@@ -6,6 +6,7 @@ using EveryDollar.Common;
 using EveryDollar.Common.Exceptions;
 using EveryDollar.Shared.Exceptions;
 using EveryDollar.Clients.ContentDeliveryNetwork;
+using EveryDollar.Clients.Exceptions;
 
 namespace EveryDollar.Shared.LocalStorage
 {
@@ -56,7 +57,7 @@ namespace EveryDollar.Shared.LocalStorage
                 var statusCode = (int)(cdnResult.RawResponse?.StatusCode ?? System.Net.HttpStatusCode.RequestTimeout);
                 // Some exception must be present to wrap, so an empty HTTP exception stands in
                 // when the client gave none.
-                var error = cdnResult.Exception ?? new EveryDollarHttpException();
+                var error = cdnResult.Exception ?? new EveryDollarHttpException("Failed to load media", cdnResult.RawResponse?.StatusCode, $"{mediaUri}", null, correlationVector);
                 return RepositoryResult<Stream>.Failure(statusCode, new MediaLoadingException($"Failed to load media from {mediaUri}", error));
             }
 

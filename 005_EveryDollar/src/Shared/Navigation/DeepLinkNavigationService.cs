@@ -3,7 +3,6 @@ using EveryDollar.Domains.PaycheckPlanning.Pages;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.User.Pages;
-using EveryDollar.Webviews;
 
 namespace EveryDollar.Shared.Navigation;
 

@@ -1,5 +1,5 @@
 using EveryDollar.Shared.Controls.BottomSheet;
-using EveryDollar.Webviews;
+using EveryDollar.Shared.Controls.Navigation;
 
 namespace EveryDollar.Shared.Navigation;
 

@@ -13,21 +13,12 @@ public class OutageService : IOutageService
     }
 
     /// <summary>
-    /// The same XML response is fetched once and parsed twice, once for the summary status and once
-    /// for the details.
+    /// The outage document is fetched as JSON and read into the status the loading flow checks.
     /// </summary>
     public async Task<OutageStatus> GetOutageStatus()
     {
-        var outageStatusXml = await _outageClient.GetOutageStatus();
+        var outageStatusJson = await _outageClient.GetOutageStatusAsync();
 
-        var highLevelStatus = OutageStatusParser.ParseHighLevelStatus(outageStatusXml);
-
-        var detailStatus = OutageStatusParser.ParseDetailStatus(outageStatusXml);
-        
-        return new OutageStatus
-        {
-            HighLevelStatus = highLevelStatus,
-            DetailStatus = detailStatus
-        };
+        return OutageStatusParser.Parse(outageStatusJson);
     }
 }

@@ -1,4 +1,4 @@
-using EveryDollar.Common.Extensions;
+using SelsaRa.Common.Extensions;
 
 namespace EveryDollar.Shared.SecureStorage;
 

@@ -13,6 +13,7 @@ public static class SettingsServiceCollectionExtensions
         // Singleton so every consumer shares one set of cached settings and change notifications
         // for the app's lifetime.
         services.AddSingleton<ISettingsRepository, SettingsRepository>();
+        services.AddSingleton<IDeviceSettings, Services.DeviceSettings>();
         services.AddSingleton<ISubscriptionRepository, SubscriptionRepository>();
         services.AddBffClient<IUserPreferenceClient>(UserPrefenceSerializationContext.Default);
 

@@ -49,7 +49,7 @@ public partial class CoinView
 	    if (coinDrawerViewModel is {IsBudgetItemReorderActive: false, IsCoinDragActive: false})
 	    {
 		    coinDrawerViewModel.TransactionOpenedFromDrawer();
-		    await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(() =>Shell.Current.GoToAsync($"EditTransactionPage?{nameof(ViewModels.EditTransactionBrowserViewModel.TransactionId)}={transaction.Id}"));
+		    await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(() =>Shell.Current.GoToAsync($"EditTransactionPage?{nameof(Domains.Transactions.Pages.EditTransactionPage.TransactionId)}={transaction.Id}"));
 	    }
 	    
     }

@@ -39,7 +39,7 @@ public class AppVersionLockoutService : IAppVersionLockoutService
 
             // A build is locked when below the minimum or listed on the blacklist, e.g. minimum
             // 500 locks 499 but not 500.
-            if (devicePlatform == UserPlatformType.iOS
+            if (devicePlatform == UserPlatformType.Ios
                 && (appBuildNumber < settings.IosMinimumRequiredBuildNumber
                     || settings.IosBlacklistBuildNumbers.Contains(appBuildNumber)))
             {

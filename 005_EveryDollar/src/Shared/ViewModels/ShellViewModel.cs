@@ -63,18 +63,18 @@ public class ShellViewModel : ObservableObject, IDisposable
         {
             if (_appFeatures.IsSmartMoneyEnabled || _appFeatures.IsDashboardEnabled)
             {
-                return TabBarVariant.WheelOfHappinessDashboard;
+                return TabBarVariant.Dashboard;
             }
 
             if (_budgetsModel.HasCreatedAnyBudget || _onboardingModel.HasPreviouslyShownOnboarding)
             {
-                return TabBarVariant.OriginalBudget;
+                return TabBarVariant.Default;
             }
 
             // Reading this getter for a new user turns the dashboard flag on, so later reads take
             // the first branch.
             _appFeatures.SetIsDashboardEnabled(true);
-            return TabBarVariant.WheelOfHappinessDashboard;
+            return TabBarVariant.Dashboard;
         }
     }
 

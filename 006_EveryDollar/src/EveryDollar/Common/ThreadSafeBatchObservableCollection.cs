@@ -33,4 +33,18 @@ public class ThreadSafeBatchObservableCollection<T> : BatchObservableCollection<
     {
         lock (gate) { base.RemoveRange(Items.Where(match).ToList()); }
     }
+
+    /// <summary>
+    /// Holds the batch lock until disposed, so a reader sees no batch change half done.
+    /// </summary>
+    public IDisposable GetReadLock()
+    {
+        System.Threading.Monitor.Enter(gate);
+        return new ReadLock(gate);
+    }
+
+    private sealed class ReadLock(object gate) : IDisposable
+    {
+        public void Dispose() => System.Threading.Monitor.Exit(gate);
+    }
 }

@@ -8,5 +8,6 @@ public enum UserPlatformType
     Ios,
     Android,
     Web,
+    MacCatalyst,
     Unknown
 }

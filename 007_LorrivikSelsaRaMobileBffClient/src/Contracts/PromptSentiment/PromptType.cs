@@ -23,5 +23,7 @@ public enum PromptType
     [EnumMember(Value = "question")]
     Question,
     [EnumMember(Value = "done")]
-    Done
+    Done,
+    [EnumMember(Value = "phone_opt_in")]
+    PhoneOptIn
 }

@@ -56,8 +56,8 @@ namespace EveryDollar.Domains.BankConnect.Models
             this.transactionsModel = transactionsModel;
             this.authService = authService;
             
-            this.AccountGroups = new ObservableCollectionOptimized<AccountGroup>();
-            this.FlattenedAccounts = new ObservableCollectionOptimized<FlattenedAccount>();
+            this.AccountGroups = new BatchObservableCollection<AccountGroup>();
+            this.FlattenedAccounts = new BatchObservableCollection<FlattenedAccount>();
         }
 
         public bool Connected
@@ -68,9 +68,9 @@ namespace EveryDollar.Domains.BankConnect.Models
 
         public bool HasBankConnect => this.userModel.IsPremium;
 
-        public ObservableCollectionOptimized<AccountGroup> AccountGroups { get; }
+        public BatchObservableCollection<AccountGroup> AccountGroups { get; }
 
-        public ObservableCollectionOptimized<FlattenedAccount> FlattenedAccounts { get; }
+        public BatchObservableCollection<FlattenedAccount> FlattenedAccounts { get; }
 
         public DateTime? InstitutionLastUpdatedAt(string institutionId)
         {

@@ -14,9 +14,9 @@ public interface IAccountsRepository : INotifyPropertyChanged
 
     bool HasBankConnect { get; }
 
-    ObservableCollectionOptimized<AccountGroup> AccountGroups { get; }
+    BatchObservableCollection<AccountGroup> AccountGroups { get; }
 
-    ObservableCollectionOptimized<FlattenedAccount> FlattenedAccounts { get; }
+    BatchObservableCollection<FlattenedAccount> FlattenedAccounts { get; }
 
     Task RefreshAccountsAsync();
 

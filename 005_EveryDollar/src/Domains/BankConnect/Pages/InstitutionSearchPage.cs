@@ -6,6 +6,10 @@ namespace EveryDollar.Domains.BankConnect.Pages
 {
     public partial class InstitutionSearchPage
     {
+        // Named elements of the code-built InitializeComponent (InstitutionSearchPage.g.cs).
+        private ContentPage InstitutionSearchPageRef;
+        private Grid LoadingIndicatorGrid;
+
         /// <summary>
         /// Builds one search-result view whose tap runs the page's select command with the view
         /// itself as the parameter.

@@ -106,7 +106,7 @@ namespace EveryDollar.Domains.BankConnect.Pages
             var institutionsStack = new StackLayout();
             institutionsStack.SetBinding(BindableLayout.ItemsSourceProperty, "InstitutionViewModels");
             institutionsStack.Spacing = 1;
-            BindableLayout.SetItemTemplate(institutionsStack, new DataTemplate(() => new InstitutionView()));
+            BindableLayout.SetItemTemplate(institutionsStack, new DataTemplate(CreateInstitutionResultView));
             institutionsCard.SetValue(Border.ContentProperty, institutionsStack);
             contentStack.Children.Add(institutionsCard);
 

@@ -8,8 +8,8 @@ using Microsoft.CorrelationVector;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics.Text;
 using Platforms.Android.Helpers;
-using Shared.BffClient;
-using Shared.Controls;
+using global::EveryDollar.Shared.BffClient;
+using global::EveryDollar.Shared.Controls;
 using ApiClient;
 using Events;
 using NortaVex.Connect.Sdk;
@@ -17,9 +17,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Lorrivik.Logging.Core;
 using Lorrivik.Logging.Loggers.Mobile;
 using Lorrivik.Logging.Loggers.Mobile.Events;
-using PageFactory = Shared.PageFactory;
-using Shared.ErrorHandling;
-using Shared.Navigation;
+using global::EveryDollar.Shared.ErrorHandling;
+using global::EveryDollar.Shared.Navigation;
 using ViewModels;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
@@ -152,7 +151,7 @@ public partial class InstitutionSearchPage : ContentPage
             PullAccounts();
             await Shell.Current.GoToAsync("..");
         }
-        else if (nortaVexConnectResult.Status == ConnectionStatus.AuthError)
+        else if (nortaVexConnectResult.Status == ConnectionStatus.Error)
         {
             new NortaVexConnectError
                 {
@@ -161,7 +160,7 @@ public partial class InstitutionSearchPage : ContentPage
                 }
                 .LogError();
 
-            // Only auth errors get an alert. Other failure statuses just hide the overlay and
+            // Only errors get an alert. Other failure statuses just hide the overlay and
             // return.
             await DisplayAlert("Something went wrong", "Sorry, we had trouble logging in to your financial institution. Please try again later.", "OK");
         }

@@ -26,7 +26,7 @@ public class InstitutionsViewModel : ObservableObject
         this.institutionsRepository = institutionsRepository;
         this.institutionSync = institutionSync;
         this.institutionsRepository.CollectionChanged += CollectionPropertyChanged;
-        this.institutionsRepository.PropertyChanged += this.OnInstitutionsRepositoryPropertyChanged;
+        ((INotifyPropertyChanged)this.institutionsRepository).PropertyChanged += this.OnInstitutionsRepositoryPropertyChanged;
     }
 
     public bool IsEmpty => this.InstitutionViewModels.Count == 0;

@@ -45,7 +45,7 @@ public class BudgetGroupFooterTemplateBehavior
             // Every EditText containing the point is focused and given the soft keyboard, not just
             // the first match.
             editText.RequestFocus();
-            if (this.Context!.GetSystemService(Context.InputMethodService) is InputMethodManager imm)
+            if (this.Context!.GetSystemService(Android.Content.Context.InputMethodService) is InputMethodManager imm)
             {
                 imm.ShowSoftInput(
                     editText,

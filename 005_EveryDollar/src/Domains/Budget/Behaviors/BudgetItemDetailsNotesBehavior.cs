@@ -1,6 +1,6 @@
 namespace EveryDollar.Domains.Budget.Behaviors;
 
-using Shared.Controls;
+using global::EveryDollar.Shared.Controls;
 using Views.BudgetItem;
 
 /// <summary>

@@ -1,7 +1,7 @@
 namespace EveryDollar.Domains.Budget.Behaviors;
 
 using Events;
-using Shared.Controls;
+using global::EveryDollar.Shared.Controls;
 using Views.BudgetItem;
 
 /// <summary>

@@ -5,7 +5,7 @@ using EveryDollar.Events;
 using Microsoft.Extensions.DependencyInjection;
 using Lorrivik.Logging.Core;
 using Lorrivik.Logging.Loggers.Mobile;
-using Shared.Exceptions;
+using global::EveryDollar.Shared.Exceptions;
 using Syncfusion.Maui.DataSource.Extensions;
 using Syncfusion.Maui.ListView;
 using Syncfusion.Maui.ListView.Helpers;

@@ -863,16 +863,16 @@ public class BudgetModel : ObservableObject, IBudgetModel, IDisposable
             { nameof(IBudgetItemModel.PlannedAmount), NotifyBudgetItemPlannedAmountChanged },
 
             // Budget Item fields which influence the total spent field
-            { nameof(ExpenseBudgetItem.TrackedAmount), NotifyBudgetItemTrackedAmountChanged },
+            { nameof(ExpenseBudgetItemModel.TrackedAmount), NotifyBudgetItemTrackedAmountChanged },
 
             // Budget Item fields which may potentially influence the total allocation amount
-            { nameof(ExpenseBudgetItem.AllocationAmountSummed), NotifyBudgetItemAllocationAmountSummedChanged },
+            { nameof(ExpenseBudgetItemModel.AllocationAmountSummed), NotifyBudgetItemAllocationAmountSummedChanged },
 
             // Budget Item fields which influence the HasValidFillSchedule field
-            { nameof(BudgetItemModel.FillSchedule), NotifyFillScheduleChanged },
+            { nameof(BudgetItemModelBase.FillSchedule), NotifyFillScheduleChanged },
 
             // Budget Item fields which influence the FavoriteBudgetItems  Field
-            { nameof(BudgetItemModel.IsFavorite), NotifyFavoriteBudgetItemsChanged },
+            { nameof(BudgetItemModelBase.IsFavorite), NotifyFavoriteBudgetItemsChanged },
         };
     }
 

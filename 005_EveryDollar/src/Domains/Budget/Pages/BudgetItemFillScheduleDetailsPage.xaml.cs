@@ -78,7 +78,7 @@ public partial class BudgetItemFillScheduleDetailsPage
 
         await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
         {
-            await viewModel?.LoadBudgetItemFillScheduleAsync(budgetItemId);
+            await SetBudgetItemAsync(budgetItemId);
         });
     }
 

@@ -1,9 +1,6 @@
-using EveryDollar.Common.Extensions;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
 using EveryDollar.Shared.Controls;
 using EveryDollar.Shared.Converters;
-using EveryDollar.Shared.Extensions.ShellExtensions;
-using EveryDollar.SharedViewModels.ViewModels;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Lorrivik.DesignSystem.Mobile.Symbols;

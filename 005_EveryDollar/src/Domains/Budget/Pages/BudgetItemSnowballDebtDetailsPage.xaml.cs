@@ -1,7 +1,6 @@
 using System.Reactive.Linq;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Budget;
-using EveryDollar.Common.Primitives;
 using EveryDollar.Domains.Budget.Exceptions.Budget;
 using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
@@ -223,11 +222,11 @@ public partial class BudgetItemSnowballDebtDetailsPage
         if (viewModel!.IsCreatingDebt)
         {
             // A new debt is presented modally, so the debt type page is opened as a modal too.
-            Shell.Current.GoToAsync($"./{nameof(SelectDebtTypePage)}?{nameof(SelectDebtType.DebtType)}={(int)viewModel!.DebtType}&{nameof(SelectDebtType.IsModal)}=true");
+            Shell.Current.GoToAsync($"./{nameof(SelectDebtTypePage)}?{nameof(SelectDebtTypePage.DebtType)}={(int)viewModel!.DebtType}&{nameof(SelectDebtTypePage.IsModal)}=true");
         }
         else
         {
-            Shell.Current.GoToAsync($"./{nameof(SelectDebtTypePage)}?{nameof(SelectDebtType.DebtType)}={(int)viewModel!.DebtType}");
+            Shell.Current.GoToAsync($"./{nameof(SelectDebtTypePage)}?{nameof(SelectDebtTypePage.DebtType)}={(int)viewModel!.DebtType}");
         }
     }
 

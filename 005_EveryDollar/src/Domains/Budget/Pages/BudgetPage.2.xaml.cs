@@ -7,11 +7,8 @@ using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.Views.Budget;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.Behaviors;
-using EveryDollar.Shared.Constants;
 using EveryDollar.Shared.Controls;
-using EveryDollar.Shared.Controls.DisplayEngine.Loading;
 using EveryDollar.Shared.Controls.DragAndDrop;
-using EveryDollar.Shared.Enums;
 using EveryDollar.Shared.Extensions;
 using EveryDollar.Shared.Transactions;
 using Microsoft.Maui.Controls;
@@ -42,36 +39,6 @@ public partial class BudgetPage : ContentPage
     private BudgetPickerContentView BudgetPickerContainer;
     private UndoBannerView UndoBanner;
     private SuggestedItemView SuggestedItemDropZone;
-
-    public BudgetPage()
-    {
-        InitializeComponent();
-    }
-
-    /// <summary>
-    /// Shell navigation writes this through the QueryProperty attribute. The getter always returns
-    /// null, so the value only flows in and is never read back from the page.
-    /// </summary>
-    public string? SelectedIds
-    {
-        get
-        {
-            return null;
-        }
-
-        set
-        {
-            // A null query value leaves the current selection unchanged instead of clearing it.
-            if (value == null)
-            {
-                return;
-            }
-
-            // BudgetPageContext is this page, assigned in InitializeComponent, so it is set before
-            // Shell can apply a query value.
-            BudgetPageContext.BudgetsViewModel.SelectedIds = value;
-        }
-    }
 
     /// <summary>
     /// MemberNotNull lets the constructor satisfy non-nullable analysis for every field assigned
@@ -189,7 +156,7 @@ public partial class BudgetPage : ContentPage
         {
             SnapPointsType = SnapPointsType.None
         };
-        CoinDrawer.ItemTemplate = new DataTemplate(LoadCoinDrawerItemTemplate);
+        CoinDrawer.ItemTemplate = new DataTemplate(new CoinTemplateLoader(this).LoadDataTemplate);
         var coinDrawerVisibilityBehavior = new CoinDrawerVisibilityBehavior();
         coinDrawerVisibilityBehavior.SetBinding(VisibilityBehaviorBase.IsAnimationEnabledProperty, new Binding("IsAnimationEnabled"));
         coinDrawerVisibilityBehavior.SetBinding(VisibilityBehaviorBase.IsVisibleProperty, new Binding("IsCoinDrawerVisible"));

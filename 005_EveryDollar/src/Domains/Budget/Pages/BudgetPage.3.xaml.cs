@@ -1,11 +1,9 @@
 using EveryDollar.Domains.Budget.ViewModels;
 using CommunityToolkit.Maui.Alerts;
 using EveryDollar.Domains.Budget.Controls;
-using EveryDollar.Services;
 using EveryDollar.Domains.Budget.Models;
 using Microsoft.Maui;
 using Microsoft.Maui.Handlers;
-using EveryDollar.Shared.ReusableViews;
 using EveryDollar.Shared.Transactions;
 using Microsoft.Maui.Controls.Internals;
 
@@ -15,6 +13,10 @@ public partial class BudgetPage : ContentPage
 {
     private sealed partial class CoinTemplateLoader
     {
+        private readonly BudgetPage root;
+
+        internal CoinTemplateLoader(BudgetPage root) => this.root = root;
+
         internal object LoadDataTemplate()
         {
             var coinView = new CoinView();

@@ -4,7 +4,6 @@ using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Controls.BudgetScrollView;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.Views.Budget;
-using EveryDollar.Domains.Navigation.Constants;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.Services;
@@ -30,7 +29,7 @@ public partial class BudgetPage : ContentPage
 
     public BudgetScrollView BudgetScrollView => RefreshView;
 
-    protected partial void PlatformOnAppearing();
+    partial void PlatformOnAppearing();
 
     public BudgetPage()
     {
@@ -201,6 +200,8 @@ public partial class BudgetPage : ContentPage
 
     private void StopAutoScrolling(object? sender, EventArgs e)
     {
+#if __ANDROID__
         ((BudgetScrollViewHandler)RefreshView?.Handler!).StopScrolling();
+#endif
     }
 }

@@ -91,20 +91,13 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
             });
 
     /// <summary>
-    /// Two-way binding so the view can hide or show the suggestion by writing IsVisible back to the
-    /// view model.
+    /// Reads the suggestion's visibility from the view model.
     /// </summary>
     private static BindingBase TransactionSuggestionIsVisibleBinding() =>
         new TypedBinding<TransactionSuggestionViewModel, bool>(
             suggestion => suggestion != null ? (suggestion.IsVisible, true) : default,
-            (suggestion, isVisible) =>
-            {
-                // A null source makes the write a no-op rather than an exception.
-                if (suggestion != null)
-                {
-                    suggestion.IsVisible = isVisible;
-                }
-            },
+            // TransactionSuggestionViewModel.IsVisible has a private setter: the view can't write it back.
+            null,
             new[]
             {
                 new Tuple<Func<TransactionSuggestionViewModel, object>, string>(suggestion => suggestion, nameof(TransactionSuggestionViewModel.IsVisible))

@@ -1,21 +1,11 @@
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Mvvm.Input;
-using EveryDollar.Common.Interfaces;
-using EveryDollar.Common.Models;
-using EveryDollar.Common.Models.BudgetCategory;
-using EveryDollar.Common.Models.Transactions;
-using EveryDollar.Converters;
 using EveryDollar.Domains.Budget.Behaviors;
-using EveryDollar.Domains.Budget.Interfaces;
-using EveryDollar.Domains.Budget.Messages;
 using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.ViewModels;
 using EveryDollar.Extensions;
-using EveryDollar.Helpers;
-using EveryDollar.Shared.BaseClasses;
 using EveryDollar.Shared.Transactions;
 using Lorrivik.Logging.Core;
-using Lorrivik.Mobile.InAppPurchase.Messages;
 using Syncfusion.Maui.Calendar;
 using DateTime = System.DateTime;
 

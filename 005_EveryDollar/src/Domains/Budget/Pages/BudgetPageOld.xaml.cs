@@ -182,7 +182,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         {
             SnapPointsType = SnapPointsType.None
         };
-        CoinDrawer.ItemTemplate = new DataTemplate(LoadCoinDrawerItemTemplate);
+        CoinDrawer.ItemTemplate = TransactionCoinTemplate;
 
         var coinDrawerVisibility = new CoinDrawerVisibilityBehavior();
         coinDrawerVisibility.SetBinding(VisibilityBehaviorBase.IsAnimationEnabledProperty, "IsAnimationEnabled");

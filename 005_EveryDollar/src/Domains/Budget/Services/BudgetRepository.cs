@@ -2,7 +2,6 @@ using Lorrivik.SelsaRa.Budget.Client;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 using Lorrivik.SelsaRa.Budget.Client.Contracts.FillSchedule;
-using Lorrivik.SelsaRa.Budget.Client.Contracts.LinkedPayment;
 using EveryDollar.Domains.Budget.Extensions;
 using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
@@ -11,7 +10,6 @@ using EveryDollar.Domains.Budget.Services.DueDates;
 using EveryDollar.Shared.Allocations.Services;
 using EveryDollar.Shared.DebtSnowball.ApiClient;
 using EveryDollar.Shared.DebtSnowball.ApiClient.Contracts;
-using Segment;
 using EveryDollar.Common;
 using static Lorrivik.SelsaRa.Budget.Client.Contracts.BudgetItemType;
 using Microsoft.CorrelationVector;
@@ -107,7 +105,7 @@ public class BudgetRepository : IBudgetRepository
         return new RepositoryResult<IEnumerable<IBudgetGroupItemModel>>(result.StatusCode, ToBudgetItems(result.Data, fillSchedulesResult?.Data));
     }
 
-    public async Task<RepositoryResult<(string BudgetId, IEnumerable<IBudgetGroupItemModel> Model)>> CreateBudgetAsync(DateTime destinationDate, CancellationToken cancellationToken)
+    public async Task<RepositoryResult<(string budgetId, IEnumerable<IBudgetGroupItemModel> groups)>> CreateBudgetAsync(DateTime destinationDate, CancellationToken cancellationToken)
     {
         var result = await budgetClient.CreateBudgetAsync(destinationDate, new CorrelationVector(), cancellationToken);
         if (!result.IsSuccessful)
@@ -130,7 +128,7 @@ public class BudgetRepository : IBudgetRepository
     {
         var result = await budgetClient.CreateBudgetItemAsync(budgetItemContract.BudgetId, budgetItemContract, new CorrelationVector(), cancellationToken);
         return result.IsSuccessful
-            ? new RepositoryResult<IBudgetItemModel>(result.StatusCode, budgetItemModelFactory.Create(budgetGroupContract, result.Data, position, budgetMonth, groupPosition))
+            ? new RepositoryResult<IBudgetItemModel>(result.StatusCode, budgetItemModelFactory.Create(budgetGroupContract, result.Data, position, budgetMonth, groupPosition, null))
             : RepositoryResult<IBudgetItemModel>.Failure(result.StatusCode, result.Error);
     }
 
@@ -452,7 +450,7 @@ public class BudgetRepository : IBudgetRepository
         return await ReloadBudgetAsync(resetBudgetTask, budgetId, cancellationToken);
     }
 
-    public async Task<RepositoryResult<(string BudgetId, IEnumerable<IBudgetGroupItemModel> Model)>> CloneBudgetAsync(string budgetIdToCloneFrom, DateTime budgetMonthToCloneTo, CancellationToken cancellationToken)
+    public async Task<RepositoryResult<(string budgetId, IEnumerable<IBudgetGroupItemModel> budgetItems)>> CloneBudgetAsync(string budgetIdToCloneFrom, DateTime budgetMonthToCloneTo, CancellationToken cancellationToken)
     {
         // Fill schedules are cloned only after the budget clone succeeds, because they need the id
         // of the new budget. If the budget clone fails, no fill schedule call is made.

@@ -10,7 +10,7 @@ public static class DashboardExtensions
         // null contract list stays null.
         var components = contract.Components?
             .Select(c => c.ToModel())
-            .Where(c => c.Type != Models.Components.DashboardComponentType.Unknown)
+            .Where(c => c.Type != DashboardComponentType.Unknown)
             .ToList();
 
         return new Models.Dashboard()

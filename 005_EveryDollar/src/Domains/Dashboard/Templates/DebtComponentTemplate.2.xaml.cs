@@ -48,7 +48,7 @@ namespace EveryDollar.Domains.Dashboard.Templates
             progressBar.SetValue(CircularProgressBar.IconSizeProperty, 16d);
             // The icon comes from the debt type through the converter, so a type the converter
             // does not map gives no icon image.
-            progressBar.SetBinding(CircularProgressBar.IconSourceProperty, new Binding("DebtType", converter: new DebtTypeToImageConverter()));
+            progressBar.SetBinding(CircularProgressBar.IconSourceProperty, new Binding("DebtType", converter: new EveryDollar.Shared.DebtSnowball.Converters.DebtTypeToImageConverter()));
             progressBar.SetBinding(CircularProgressBar.ProgressProperty, new Binding("PayoffProgress"));
             // The ring's size and track thickness are floats while the icon size is a double. Each
             // value is set with the type its bindable property takes.
@@ -70,7 +70,7 @@ namespace EveryDollar.Domains.Dashboard.Templates
             var amountPaidSpan = CreateSpan(RdsFontFamily.SemiBold, RdsColors.SuccessText);
             // NoDecimals renders whole dollars, so the paid amount and the starting balance read
             // in the same format.
-            amountPaidSpan.SetBinding(Span.TextProperty, new Binding("AmountPaid", converter: new CurrencyConverter(), converterParameter: CurrencyConverterMode.NoDecimals));
+            amountPaidSpan.SetBinding(Span.TextProperty, new Binding("AmountPaid", converter: new CurrencyConverter(), converterParameter: CurrencyConverterMode.WholeDollar));
 
             var paidSpan = CreateSpan(RdsFontFamily.SemiBold, RdsColors.SuccessText);
             paidSpan.Text = " paid";
@@ -79,7 +79,7 @@ namespace EveryDollar.Domains.Dashboard.Templates
             ofSpan.Text = " of ";
 
             var initialBalanceSpan = CreateSpan(RdsFontFamily.Regular, RdsColors.TextPrimary);
-            initialBalanceSpan.SetBinding(Span.TextProperty, new Binding("InitialBalance", converter: new CurrencyConverter(), converterParameter: CurrencyConverterMode.NoDecimals));
+            initialBalanceSpan.SetBinding(Span.TextProperty, new Binding("InitialBalance", converter: new CurrencyConverter(), converterParameter: CurrencyConverterMode.WholeDollar));
 
             // The span order makes up the sentence, for example "$1,200 paid of $5,000". The
             // leading and trailing spaces in the literal spans are the only separators between the

@@ -63,7 +63,7 @@ public partial class DebtComponentTemplate : LorrivikCard
 		BackgroundColor = RdsColor(CardBackgroundColor);
 		this.SetBinding(IsVisibleProperty, nameof(DebtComponentViewModel.HasDebt));
 		StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(8) };
-		Resources.Add("DebtsKey", new DataTemplate(LoadDataTemplate));
+		Resources.Add("DebtsKey", new DataTemplate(CreateDebtItemView));
 
 		var titleLabel = new Label
 		{

@@ -16,6 +16,10 @@ namespace EveryDollar.Domains.Dashboard.Templates
     {
         private sealed partial class arw
         {
+            private readonly LessonsComponentTemplate owner;
+
+            public arw(LessonsComponentTemplate owner) => this.owner = owner;
+
             /// <summary>
             /// Builds the visual tree for one lesson row; the row's binding context is the lesson
             /// item, so every relative binding below resolves against that item.
@@ -166,7 +170,7 @@ namespace EveryDollar.Domains.Dashboard.Templates
             {
                 // Scopes are searched innermost first, and the first match wins; a null scope is
                 // skipped, and a name found nowhere yields null.
-                foreach (INameScope scope in new INameScope[] { _scope57, _scope48, _scope46, _scope9, _scope0 })
+                foreach (INameScope scope in new INameScope[] { NameScope.GetNameScope(owner) })
                 {
                     object value = scope?.FindByName(name);
                     if (value != null)

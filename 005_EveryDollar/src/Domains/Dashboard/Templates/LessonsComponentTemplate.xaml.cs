@@ -22,6 +22,16 @@ public partial class LessonsComponentTemplate : LorrivikCard
         InitializeComponent();
     }
 
+	public LessonsComponentTemplate(ILessonsComponentViewModel viewModel) : this()
+	{
+        BindingContext = viewModel;
+    }
+
+    private LessonsComponentTemplate LessonsComponentTemplateRef;
+    private StackLayout LessonsStackLayout;
+
+    private object LoadLessonTemplate() => new arw(this).LoadDataTemplate();
+
     /// <summary>
     /// Builds the card in code. The title, lesson list and shimmer placeholders are toggled by the
     /// IsLoading binding, and the congratulation grid by IsEmptyState, all against the inherited

@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
+using EveryDollar.Domains.PersonalizedContent.Pages;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.PersonalizedContent.Models;

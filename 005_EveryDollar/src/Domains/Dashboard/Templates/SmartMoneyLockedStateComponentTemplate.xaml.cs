@@ -7,7 +7,7 @@ using Microsoft.Extensions.DependencyInjection;
 namespace EveryDollar.Domains.Dashboard.Templates;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
-public partial class SmartMoneyLockedStateComponentTemplate : Shared.Controls.LorrivikCard
+public partial class SmartMoneyLockedStateComponentTemplate : EveryDollar.Shared.Controls.LorrivikCard
 {
 	public SmartMoneyLockedStateComponentTemplate()
 	{

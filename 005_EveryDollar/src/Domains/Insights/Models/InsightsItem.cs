@@ -1,4 +1,3 @@
-using EveryDollar.Common.Contracts;
 
 namespace EveryDollar.Domains.Insights.Models;
 

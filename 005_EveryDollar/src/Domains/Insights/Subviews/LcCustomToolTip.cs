@@ -1,6 +1,5 @@
 using LiveChartsCore;
 using LiveChartsCore.Drawing;
-using LiveChartsCore.EasingFunctions;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Sketches;
 using LiveChartsCore.SkiaSharpView;
@@ -17,7 +16,7 @@ namespace EveryDollar.Domains.Insights.Subviews;
 /// Tooltip that lists the currency amount for each hovered slice with a positive value. It reuses
 /// one panel across calls to Show.
 /// </summary>
-public class LcCustomToolTip : IChartTooltip<SkiaSharpDrawingContext>
+public class LcCustomToolTip : IChartTooltip
 {
     /// <summary>
     /// A high z-index keeps the tooltip above the chart. The text paint sits one level higher so it
@@ -31,7 +30,7 @@ public class LcCustomToolTip : IChartTooltip<SkiaSharpDrawingContext>
 
     private readonly SolidColorPaint fontPaint = new(new SKColor(230, 230, 230)) { ZIndex = SzIndex + 1 };
 
-    public void Show(IEnumerable<ChartPoint> foundPoints, Chart<SkiaSharpDrawingContext> chart)
+    public void Show(IEnumerable<ChartPoint> foundPoints, Chart chart)
     {
         // The panel is built and animated only once. Later X/Y changes slide it with a bounce
         // instead of jumping.
@@ -46,7 +45,7 @@ public class LcCustomToolTip : IChartTooltip<SkiaSharpDrawingContext>
                 BackgroundPaint = this.backgroundPaint
             };
 
-            var animation = new Animation(EasingFunctions.BounceOut, TimeSpan.FromSeconds(1));
+            var animation = new LiveChartsCore.Drawing.Animation(EasingFunctions.BounceOut, TimeSpan.FromSeconds(1));
 
             stackPanel.Animate(animation, nameof(stackPanel.X), nameof(stackPanel.Y));
         }
@@ -77,7 +76,7 @@ public class LcCustomToolTip : IChartTooltip<SkiaSharpDrawingContext>
                 continue;
             }
 
-            var localPaint = ((IChartSeries<SkiaSharpDrawingContext>)point.Context.Series).GetMiniaturesSketch();
+            var localPaint = point.Context.Series.GetMiniaturesSketch();
 
             var marker = localPaint.AsDrawnControl(SzIndex);
 
@@ -120,7 +119,7 @@ public class LcCustomToolTip : IChartTooltip<SkiaSharpDrawingContext>
         chart.AddVisual(this.stackPanel);
     }
 
-    public void Hide(Chart<SkiaSharpDrawingContext> chart)
+    public void Hide(Chart chart)
     {
         // Hide can run before Show has ever created the panel.
         if (chart is null || stackPanel is null)

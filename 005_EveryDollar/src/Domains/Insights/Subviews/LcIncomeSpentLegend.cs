@@ -17,7 +17,7 @@ using Lorrivik.DesignSystem.Mobile.Extensions;
 
 namespace EveryDollar.Domains.Insights.Subviews
 {
-    public class LcIncomeSpentLegend : IChartLegend<SkiaSharpDrawingContext>
+    public class LcIncomeSpentLegend : IChartLegend
     {
         private const int SzIndex = 10_050;
         private readonly SolidColorPaint fontPaint;
@@ -38,7 +38,7 @@ namespace EveryDollar.Domains.Insights.Subviews
             fontPaint = paint;
         }
 
-        public void Draw(Chart<SkiaSharpDrawingContext> chart)
+        public void Draw(Chart chart)
         {
             var lp = chart.GetLegendPosition();
             stackPanel.X = lp.X;
@@ -54,7 +54,9 @@ namespace EveryDollar.Domains.Insights.Subviews
             }
         }
 
-        public LvcSize Measure(Chart<SkiaSharpDrawingContext> chart)
+        public void Hide(Chart chart) => chart.RemoveVisual(stackPanel);
+
+        public LvcSize Measure(Chart chart)
         {
             var i = 0;
             var theme = LiveCharts.DefaultSettings.GetTheme<SkiaSharpDrawingContext>();

@@ -49,7 +49,7 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 
 	public override IEnumerable<Axis>? YAxes => GetYAxes();
 
-	public override IEnumerable<ChartElement<SkiaSharpDrawingContext>>? VisualElements => GetAverageLine();
+	public override IEnumerable<ChartElement>? VisualElements => GetAverageLine();
 
 	private void OnViewModelPropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
 	{
@@ -107,7 +107,7 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 
 			list.Add(new StackedColumnSeries<decimal>()
 			{
-				Values = values,
+				Values = values.ToList(),
 				Name = incomeName,
 				Fill = GetChartColor(seriesIndex).ToSolidColorPaint(),
 			});
@@ -156,7 +156,7 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 	/// chart units, so its dashed outline crosses every column. Its height spans |min| + |max| of
 	/// the axis, so for a 0..5000 axis the height is 5000.
 	/// </summary>
-	private IEnumerable<ChartElement<SkiaSharpDrawingContext>> GetAverageLine()
+	private IEnumerable<ChartElement> GetAverageLine()
 	{
 		var seriesTotalValue = (double)(System.Math.Abs(viewModel.MinimumNumericAxisValue) + System.Math.Abs(viewModel.MaximumNumericAxisValue));
 
@@ -197,6 +197,6 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 			VerticalAlignment = Align.Middle
 		};
 
-		return new List<ChartElement<SkiaSharpDrawingContext>>() { averageLineGeometry, label };
+		return new List<ChartElement>() { averageLineGeometry, label };
 	}
 }

@@ -73,7 +73,7 @@ public partial class LcSpendingBreakdownView : LcSubviewBase
     /// <summary>
     /// Chart visual elements
     /// </summary>
-    public override IEnumerable<ChartElement<SkiaSharpDrawingContext>> VisualElements => GetAverageLine();
+    public override IEnumerable<ChartElement> VisualElements => GetAverageLine();
 
     /// <summary>
     /// React to view model property changes that may require notifying the view
@@ -273,7 +273,7 @@ public partial class LcSpendingBreakdownView : LcSubviewBase
         };
     }
 
-    IEnumerable<ChartElement<SkiaSharpDrawingContext>> GetAverageLine()
+    IEnumerable<ChartElement> GetAverageLine()
     {
         // The stroked rectangle's top edge at Y = Average draws the dashed average line. Its
         // height is the full axis span, e.g. min -100 and max 500 give 600, so the other edges
@@ -284,10 +284,10 @@ public partial class LcSpendingBreakdownView : LcSubviewBase
         {
             X = -1,
             Y = (float)viewModel.Average,
-            LocationUnit = LiveChartsCore.Measure.MeasureUnit.Data,
+            LocationUnit = LiveChartsCore.Measure.MeasureUnit.ChartValues,
             Width = viewModel.ChartData.Count() + 1,
             Height = totalLineHeight,
-            SizeUnit = LiveChartsCore.Measure.MeasureUnit.Data,
+            SizeUnit = LiveChartsCore.Measure.MeasureUnit.ChartValues,
             Stroke = new SolidColorPaint()
             {
                 Color = DesignSystemExtensions.ToColor(RdsColors.Shared_Stroke_1).AsSKColor(),
@@ -304,7 +304,7 @@ public partial class LcSpendingBreakdownView : LcSubviewBase
             Text = $"{viewModel.Average.ToWholeDollarCurrencyString()} (avg)",
             X = -.5,
             Y = (double)viewModel.Average + ((double)viewModel.MinimumNumericAxisStepValue * .15), // Data unit - Add small space to move label up away from linear
-            LocationUnit = LiveChartsCore.Measure.MeasureUnit.Data,
+            LocationUnit = LiveChartsCore.Measure.MeasureUnit.ChartValues,
             BackgroundColor = DesignSystemExtensions.ToColor(RdsColors.Shared_Stroke_1).AsSKColor().AsLvcColor(),
             Paint = new SolidColorPaint(DesignSystemExtensions.ToColor(RdsColors.Ui_Foreground_2).AsSKColor())
             {

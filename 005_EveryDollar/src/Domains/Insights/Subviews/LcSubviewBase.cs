@@ -6,7 +6,6 @@ using Microsoft.Maui.Graphics.Skia;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
 using SkiaSharp;
-using EveryDollar.Domains.Insights.Formatters;
 using EveryDollar.Domains.Insights.Models;
 using EveryDollar.Domains.Insights.ViewModels;
 
@@ -50,7 +49,7 @@ public abstract class LcSubviewBase : ContentView
             return index < 0 ? chartColors[0] : chartColors[index % chartColors.Count];
         }
         // Used when the resource is missing or is not a colour list.
-        return Colors.Black;
+        return Microsoft.Maui.Graphics.Colors.Black;
     }
 
     /// <summary>
@@ -60,5 +59,5 @@ public abstract class LcSubviewBase : ContentView
 
     public virtual IEnumerable<Axis> XAxes { get; }
     public virtual IEnumerable<Axis> YAxes { get; }
-    public virtual IEnumerable<LiveChartsCore.Kernel.ChartElement<SkiaSharpDrawingContext>> VisualElements { get; }
+    public virtual IEnumerable<LiveChartsCore.Kernel.ChartElement> VisualElements { get; }
 }

@@ -1,13 +1,6 @@
 using System.Collections.Concurrent;
 using EveryDollar.Domains.Insights.Models;
-using EveryDollar.Domains.Insights.Stores;
 using EveryDollar.Domains.Insights.Subviews;
-using EveryDollar.Domains.Insights.Subviews.DateSelector;
-using EveryDollar.Domains.Insights.ViewModels.Elements;
-using EveryDollar.Extensions.Exceptions;
-using EveryDollar.Models;
-using EveryDollar.ViewModels;
-using EveryDollar.ViewModels.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 

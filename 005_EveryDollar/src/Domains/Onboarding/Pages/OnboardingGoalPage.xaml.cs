@@ -49,7 +49,7 @@ public partial class OnboardingGoalPage : ContentPage
 
         // Navigation failures go to the shared error handler instead of escaping the async
         // command.
-        await EveryDollarErrorHandler.ExecuteWithErrorHandling(async () =>
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
         {
             await Startup.ServiceProvider.GetRequiredService<IAppLaunchFlowRouter>().GoToNextAsync();
         });

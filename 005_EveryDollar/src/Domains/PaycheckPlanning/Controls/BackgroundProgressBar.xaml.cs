@@ -43,7 +43,7 @@ public partial class BackgroundProgressBar : AbsoluteLayout
     {
         // Only the magnitude sets the width, capped at 1, so a fill is never wider than the track.
         var progress = Math.Abs(Progress) > 1 ? 1 : Math.Abs(Progress);
-        SetLayoutBounds(progressBar, new Rect(0, 0, progress, 1));
+        AbsoluteLayout.SetLayoutBounds(progressBar, new Rect(0, 0, progress, 1));
     }
 
     private void UpdateColor()

@@ -15,5 +15,15 @@ public enum GuidanceStep
 	/// <summary>
 	/// It comes after Completed, so stepping past Completed reaches this step.
 	/// </summary>
-	SafeToSpendStep
+	SafeToSpendStep,
+	// The step names the fill-plan rows and the guidance model use.
+	AvailableFundsStep,
+	Good,
+	Done,
+	Expenses,
+	PayThemselves,
+	CompletedPlanning,
+	ConfirmedFundingSource,
+	ConfirmedTransactions,
+	CompletedFill
 }

@@ -3,6 +3,7 @@ namespace EveryDollar.Domains.PaycheckPlanning.Pages;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Common;
 using Microsoft.Extensions.DependencyInjection;
+using MauiControl = Microsoft.Maui.Controls;
 
 /// <summary>
 ///     A form for showing a free trial primer for upgrading

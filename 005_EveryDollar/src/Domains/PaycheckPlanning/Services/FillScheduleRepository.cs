@@ -58,6 +58,6 @@ public class FillScheduleRepository : IFillScheduleRepository
     /// </summary>
     private static BudgetItemType GetBudgetItemType(FillPlanBudgetItemContract? item)
     {
-        return item?.Type ?? BudgetItemType.Expense;
+        return (BudgetItemType?)item?.Type ?? BudgetItemType.Expense;
     }
 }

@@ -16,6 +16,9 @@ namespace EveryDollar.Domains.PaycheckPlanning.Subviews
 {
     public partial class PaycheckPlanningGuidanceView : ContentView
     {
+        private PaycheckPlanningGuidanceView PaycheckPlanningGuidanceViewRef;
+        private CurrencyEntry CurrencyEntryRef;
+
         /// <summary>
         /// Builds the view in code: the tip block shows only while IsGuidanceActive is false and
         /// the guidance card only while it is true, so exactly one is visible. Step-specific parts

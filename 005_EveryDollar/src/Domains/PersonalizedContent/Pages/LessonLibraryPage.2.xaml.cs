@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Behaviors;
-using CommunityToolkit.Maui.Layouts;
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -10,6 +9,7 @@ using EveryDollar.Shared.Controls;
 using EveryDollar.Shared.Converters;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using Lorrivik.DesignSystem.Mobile.Symbols;
@@ -34,10 +34,18 @@ public partial class LessonLibraryPage : ContentPage
 	private const RdsFontSize HeadingFontSize = (RdsFontSize)3;
 	private const RdsLineHeight DefaultLineHeight = (RdsLineHeight)3;
 
-	public LessonLibraryPage()
-	{
-		InitializeComponent();
-	}
+	private LessonLibraryPage LessonLibraryPageRef;
+	private Expander IncompleteExpanderRef;
+	private SvgImage IncompleteLessonExpanderImage;
+	private VerticalStackLayout UnitListRef;
+	private Expander CompleteExpanderRef;
+	private SvgImage CompleteLessonExpanderImage;
+	private VerticalStackLayout CompleteUnitRef;
+
+	private object LoadIncompleteUnitTemplate() => new UnitTemplateLoader(this).LoadDataTemplate();
+
+	private object LoadCompleteUnitTemplate() => new UnitTemplateLoader(this).LoadDataTemplate();
+
 
 	/// <summary>
 	/// Builds the whole view tree in code; the element references are assigned only after every
@@ -174,6 +182,12 @@ public partial class LessonLibraryPage : ContentPage
 		CompleteExpanderRef = completeExpander;
 		CompleteLessonExpanderImage = completeChevron;
 		CompleteUnitRef = completeList;
+
+		// The row templates find the page's command and the list by these names.
+		INameScope nameScope = new NameScope();
+		NameScope.SetNameScope(this, nameScope);
+		nameScope.RegisterName(nameof(LessonLibraryPageRef), this);
+		nameScope.RegisterName(nameof(UnitListRef), incompleteList);
 
 		Content = new ScrollView { Content = stack };
 	}

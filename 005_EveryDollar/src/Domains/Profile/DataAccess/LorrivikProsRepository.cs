@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Lorrivik.SelsaRa.MobileBff.Client;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Analytics;
 using Lorrivik.Logging.Loggers.Mobile;
-using EveryDollar.Shared.Analytics.People;
 using EveryDollar.Shared.Exceptions;
 using Microsoft.CorrelationVector;
 

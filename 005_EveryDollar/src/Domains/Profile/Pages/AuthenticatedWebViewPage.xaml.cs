@@ -51,9 +51,9 @@ public class ContentCardDataTemplateSelector : DataTemplateSelector
     {
         return item switch
         {
-            Shared.CustomerEngagement.ViewModels.CaptionedCardViewModel => captionedImageCardTemplate,
-            Shared.CustomerEngagement.ViewModels.ImageCardViewModel => imageCardTemplate,
-            Shared.CustomerEngagement.ViewModels.ClassicCardViewModel => classicCardTemplate,
+            EveryDollar.Shared.CustomerEngagement.ViewModels.CaptionedCardViewModel => captionedImageCardTemplate,
+            EveryDollar.Shared.CustomerEngagement.ViewModels.ImageCardViewModel => imageCardTemplate,
+            EveryDollar.Shared.CustomerEngagement.ViewModels.ClassicCardViewModel => classicCardTemplate,
             _ => base.SelectTemplate(item, container)
         };
     }

@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.Input;
 using Lorrivik.Logging.Loggers.Mobile;
-using EveryDollar.Shared.Util;
 using EveryDollar.Shared.CustomerEngagement.ViewModels;
 using Syncfusion.Maui.ListView;
 using Microsoft.Maui.Graphics;

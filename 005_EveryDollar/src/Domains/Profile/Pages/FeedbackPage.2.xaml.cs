@@ -17,10 +17,8 @@ using UIModalPresentationStyle = Microsoft.Maui.Controls.PlatformConfiguration.i
 
 public partial class FeedbackPage : ContentPage
 {
-    public FeedbackPage()
-    {
-        InitializeComponent();
-    }
+    private FeedbackPage FeedbackPageView;
+    private SfRating RatingControl;
 
     /// <summary>
     /// Form and thank-you grids share one cell; IsSubmitted shows one and its inverse the other, so

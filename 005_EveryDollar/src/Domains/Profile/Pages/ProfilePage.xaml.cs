@@ -1,9 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
-using EveryDollar.Bugsnag.Pages;
 using EveryDollar.Common;
 using EveryDollar.Configuration;
 using EveryDollar.Domains.Profile.ViewModels;
-using EveryDollar.Services.SyncServices;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.Utilities;
 using Microsoft.Extensions.DependencyInjection;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using EveryDollar.Domains.SmartMoney.Models;
-using EveryDollar.Domains.SmartMoney.Models.Unit;
 using EveryDollar.Domains.SmartMoney.Services;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 

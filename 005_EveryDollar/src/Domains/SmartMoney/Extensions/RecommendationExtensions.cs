@@ -1,6 +1,5 @@
 using EveryDollar.Common;
 using EveryDollar.Common.SmartMoney;
-using EveryDollar.Domains.SmartMoney.Managers;
 using EveryDollar.Domains.SmartMoney.Models;
 using EveryDollar.Domains.SmartMoney.Models.TextContent;
 using EveryDollar.Domains.SmartMoney.Services;
@@ -36,8 +35,8 @@ public static class RecommendationExtensions
             Title = contract.Title ?? string.Empty,
             Description = description,
             Status = contract.Status ?? default(RecommendationTaskStatus),
-            ConvinceUnitUri = contract.ConvinceUnitUri,
-            DeclineUnitUri = contract.DeclineUnitUri,
+            ConvinceUnitUri = contract.ConvinceUnitUri?.ToString(),
+            DeclineUnitUri = contract.DeclineUnitUri?.ToString(),
             MonthlyMargin = contract.MonthlyMarginAmount,
             OneTimeMargin = contract.OneTimeMarginAmount,
             IsApplicable = contract.IsApplicable ?? true,

@@ -18,6 +18,11 @@ public class RecommendationModel : ObservableObject, IRecommendationModel
     private decimal? monthlyMargin;
     private decimal? oneTimeMargin;
 
+    public RecommendationModel(IRecommendationsRepository recommendationsRepository)
+    {
+        this.recommendationsRepository = recommendationsRepository;
+    }
+
     public string Id { get; init; }
 
     public string Title { get; init; }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using EveryDollar.Domains.SmartMoney.Models;
-using EveryDollar.Domains.SmartMoney.ViewModels.Models;
 
 namespace EveryDollar.Domains.SmartMoney.ViewModels;
 

@@ -70,7 +70,7 @@ public sealed class ProjectedExtraAmountViewModel : ObservableObject, IDisposabl
         // Only committed items count here, because a completed one-time saving is not counted as
         // projected extra money.
         return recommendations.Recommendations
-            .Where(recommendation => recommendation.Status == RecommendationTaskStatus.committed)
+            .Where(recommendation => recommendation.Status == RecommendationTaskStatus.Committed)
             .Sum(recommendation => recommendation.OneTimeMargin) ?? 0;
     }
 
@@ -78,7 +78,7 @@ public sealed class ProjectedExtraAmountViewModel : ObservableObject, IDisposabl
     {
         // Monthly margins count once committed and keep counting after completion.
         return recommendations.Recommendations
-            .Where(recommendation => recommendation.Status is RecommendationTaskStatus.committed or RecommendationTaskStatus.completed)
+            .Where(recommendation => recommendation.Status is RecommendationTaskStatus.Committed or RecommendationTaskStatus.Completed)
             .Sum(recommendation => recommendation.MonthlyMargin) ?? 0;
     }
 

@@ -1,6 +1,5 @@
 using EveryDollar.Common;
 using EveryDollar.Domains.SmartMoney.Models;
-using EveryDollar.Domains.SmartMoney.ViewModels.Models;
 using Microsoft.Maui.Controls;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;

@@ -40,7 +40,7 @@ public sealed class SmartMoneyDashboardViewModel : ObservableObject, IDisposable
     void UpdateRecommendations()
     {
         CommittedAndCompletedRecommendations = recommendationsModel.Recommendations
-            .Where(r => r.Status is RecommendationTaskStatus.committed or RecommendationTaskStatus.completed)
+            .Where(r => r.Status is RecommendationTaskStatus.Committed or RecommendationTaskStatus.Completed)
             .OrderBy(r => r.Status)
             .ToList();
     }

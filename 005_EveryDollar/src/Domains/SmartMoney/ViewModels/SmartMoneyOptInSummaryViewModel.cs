@@ -44,17 +44,17 @@ public sealed partial class SmartMoneyOptInSummaryViewModel : ObservableObject, 
         GetOutOfDebtMotivation.StopLivingPaycheckToPaycheck => "I want to stop living paycheck to paycheck.",
         GetOutOfDebtMotivation.BuildWealth => "I want to build wealth.",
         GetOutOfDebtMotivation.RetireComfortably => "I want to retire comfortably.",
-        GetOutOfDebtMotivation.SpendMoreOnFun => "I want to spend more on fun things.",
+        GetOutOfDebtMotivation.HaveFun => "I want to spend more on fun things.",
         _ => ""
     };
 
     public string GetOutOfDebtEstimateMessage => everyDollarUserProfileModel.Profile?.DebtPayoffTimeframeEstimate switch
     {
-        DebtPayoffTimeframeEstimate.WithinOneYear => "I think it’ll take me less than 1 year to get out of debt.",
+        DebtPayoffTimeframeEstimate.LessThanOneYear => "I think it’ll take me less than 1 year to get out of debt.",
         DebtPayoffTimeframeEstimate.OneToTwoYears => "I think it’ll take me 1 – 2 years to get out of debt.",
         DebtPayoffTimeframeEstimate.TwoToThreeYears => "I think it’ll take me 2 – 3 years to get out of debt.",
         DebtPayoffTimeframeEstimate.ThreeToFiveYears => "I think it’ll take me 3 – 5 years to get out of debt.",
-        DebtPayoffTimeframeEstimate.OverFiveYears => "I think it’ll take me over 5 years to get out of debt.",
+        DebtPayoffTimeframeEstimate.FiveYearsOrMore => "I think it’ll take me over 5 years to get out of debt.",
         _ => string.Empty,
     };
 
@@ -63,7 +63,7 @@ public sealed partial class SmartMoneyOptInSummaryViewModel : ObservableObject, 
     /// profile or commitment counts as the normal screen.
     /// </summary>
     public string ScreenName =>
-        everyDollarUserProfileModel.Profile?.DailyLessonCommitment == DailyLessonCommitment.CouldNotMakeTime
+        everyDollarUserProfileModel.Profile?.DailyLessonCommitment == DailyLessonCommitment.NoCommitment
             ? "SmartMoneyOptInNoDailyLessonCommitment"
             : "SmartMoneyOptIn";
 
@@ -72,19 +72,19 @@ public sealed partial class SmartMoneyOptInSummaryViewModel : ObservableObject, 
         DailyLessonCommitment.FiveMinutes => "I can commit to 5 minutes a day to daily lessons.",
         DailyLessonCommitment.TenMinutes => "I can commit to 10 minutes a day to daily lessons.",
         DailyLessonCommitment.FifteenMinutes => "I can commit to 15 minutes a day to daily lessons.",
-        DailyLessonCommitment.CouldNotMakeTime => "I can’t commit time every day.",
+        DailyLessonCommitment.NoCommitment => "I can’t commit time every day.",
         _ => string.Empty
     };
 
     /// <summary>
     /// A missing commitment is shown the same way as CouldNotMakeTime, with the no-entry icon.
     /// </summary>
-    public string DailyCommitmentIcon => everyDollarUserProfileModel.Profile?.DailyLessonCommitment is null or DailyLessonCommitment.CouldNotMakeTime ? "no_entry" : "check_filled";
+    public string DailyCommitmentIcon => everyDollarUserProfileModel.Profile?.DailyLessonCommitment is null or DailyLessonCommitment.NoCommitment ? "no_entry" : "check_filled";
 
     /// <summary>
     /// Must use the same condition as DailyCommitmentIcon so the icon and its colour always agree.
     /// </summary>
-    public RdsColors DailyCommitmentIconColor => everyDollarUserProfileModel.Profile?.DailyLessonCommitment is null or DailyLessonCommitment.CouldNotMakeTime ? RdsColors.ColorNeutralGray : RdsColors.ColorBrandBlue;
+    public RdsColors DailyCommitmentIconColor => everyDollarUserProfileModel.Profile?.DailyLessonCommitment is null or DailyLessonCommitment.NoCommitment ? RdsColors.ColorNeutralGray : RdsColors.ColorBrandBlue;
 
     public async Task LoadAsync()
     {

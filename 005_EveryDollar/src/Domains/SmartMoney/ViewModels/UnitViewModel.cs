@@ -143,7 +143,7 @@ namespace EveryDollar.Domains.SmartMoney.ViewModels
 			{
 				// ModuleSlug wins over the selected module, so a slug from the route is used even
 				// when a module is already selected.
-				await unitsModel.LoadUnitAsync(ModuleSlug, UnitSlug);
+				await unitsModel.LoadUnitAsync(ModuleSlug, UnitSlug, CancellationToken.None);
 				await StartAsync();
 			}
 			else if (modulesModel.SelectedModule is not null)
@@ -163,7 +163,7 @@ namespace EveryDollar.Domains.SmartMoney.ViewModels
 		/// </summary>
 		public async Task LoadUnitFromUriAsync(Uri unitUri)
 		{
-			await unitsModel.LoadUnitAsync(unitUri);
+			await unitsModel.LoadUnitAsync(unitUri, CancellationToken.None);
 			await StartAsync();
 		}
 

@@ -1,10 +1,8 @@
 using System.Collections.Specialized;
 using System.ComponentModel;
-using Budget.Client;
 using CommunityToolkit.Mvvm.ComponentModel;
 using EveryDollar.Common;
 using EveryDollar.Domains.Transactions.Exceptions;
-using EveryDollar.Domains.Transactions.Models.States;
 using EveryDollar.Domains.Transactions.Services;
 using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.Allocations.Services;

@@ -10,6 +10,7 @@ using EveryDollar.Domains.Transactions.Views;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Styles;
 using Lorrivik.DesignSystem.Mobile.Symbols;
+using Colors = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 
 namespace EveryDollar.Domains.Transactions.Pages
 {
@@ -78,7 +79,7 @@ namespace EveryDollar.Domains.Transactions.Pages
 
 			// Page content
 			var contentGrid = new Grid();
-			contentGrid.SetValue(Layout.PaddingProperty, new Thickness(16d, 0d));
+			contentGrid.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(16d, 0d));
 			contentGrid.SetValue(VisualElement.BackgroundColorProperty, ProvideValue(new Colors { Color = RdsColors.Grey_100 }));
 			contentGrid.SetValue(Grid.RowDefinitionsProperty, new RowDefinitionCollection(new RowDefinition(GridLength.Auto), new RowDefinition(GridLength.Star)));
 			contentGrid.SetValue(Grid.RowSpacingProperty, 0d);

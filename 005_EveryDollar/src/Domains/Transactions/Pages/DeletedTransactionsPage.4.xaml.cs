@@ -10,7 +10,6 @@ using RdsFontSizeExtension = Lorrivik.DesignSystem.Mobile.Extensions.FontSize;
 namespace EveryDollar.Domains.Transactions.Pages
 {
     [global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Domains/Transactions/Pages/DeletedTransactionsPage.xaml")]
-    [global::Microsoft.Maui.Controls.Xaml.XamlCompilationAttribute(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
     public partial class DeletedTransactionsPage : global::Microsoft.Maui.Controls.ContentPage
     {
         private const RdsColors MonthHeaderBackgroundColor = (RdsColors)131;

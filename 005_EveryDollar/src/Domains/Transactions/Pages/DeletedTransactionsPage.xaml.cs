@@ -71,7 +71,7 @@ public partial class DeletedTransactionsPage : ContentPage
             // The indicator is shown inside the handled action, so showing it is covered by the
             // same error handling.
             RestoreIndicatorGrid.IsVisible = true;
-            await ViewModel.RestoreMultipleTransactionsAsync();
+            await ViewModel.RestoreMultipleTransactionsAsync(CancellationToken.None);
          },
          () =>
          {

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using CommunityToolkit.Maui.Core.Platform;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.Budget.Pages;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
 using EveryDollar.Domains.Transactions.Models;
 using EveryDollar.Domains.Transactions.Services;

@@ -1,5 +1,4 @@
 using EveryDollar.Domains.Transactions.Controls.TransactionListView;
-using EveryDollar.Domains.Transactions.Controls.TransactionListView.Models;
 using EveryDollar.Domains.Transactions.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;

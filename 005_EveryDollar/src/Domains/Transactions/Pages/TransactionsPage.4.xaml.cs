@@ -1,26 +1,12 @@
 #nullable enable
 using System.Runtime.CompilerServices;
-using EveryDollar.Shared.Common.Logging;
-using EveryDollar.Domains.Common.Enums;
-using EveryDollar.Domains.Common.Interfaces;
-using EveryDollar.Domains.ManageMonth.ViewModels;
-using EveryDollar.Domains.Shared.Resources;
-using EveryDollar.Domains.Shared.Resources.Brazeable;
-using EveryDollar.Domains.Shared.Services.Interfaces;
-using EveryDollar.Domains.Shared.ViewModels.Interfaces;
 using EveryDollar.Domains.Transactions.ViewModels;
-using EveryDollar.Shared.Common;
-using EveryDollar.Shared.Dialogs;
-using EveryDollar.Shared.Dialogs.Interfaces;
-using EveryDollar.Shared.Partners;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Controls.Xaml.Internals;
 using Lorrivik.DesignSystem.Mobile.Symbols;
 using Lorrivik.Logging.Core;
-using ITransaction = EveryDollar.Shared.Transactions.ITransaction;
 using RdsColorsExtension = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
-using Transaction = EveryDollar.Shared.Transactions.Transaction;
 
 namespace EveryDollar.Domains.Transactions.Pages;
 

@@ -2,6 +2,7 @@ using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.Budget.Pages;
 using EveryDollar.Domains.Transactions.Controls.TransactionListView;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.Controls;
@@ -39,6 +40,7 @@ public partial class TransactionsPage
     ToggleMultiSelectCommand = new RelayCommand(ToggleMultiSelect);
     statusBarService = Startup.ServiceProvider.GetRequiredService<IStatusBarService>();
     InitializeComponent();
+    VirtualTransactionList.ItemTemplate = CreateTransactionItemTemplate();
     BindingContext = ViewModel = Startup.ServiceProvider.GetRequiredService<TransactionsViewModel>();
   }
 
@@ -69,7 +71,7 @@ public partial class TransactionsPage
   protected override void OnAppearing()
   {
     // The status bar colour is reapplied each time this page appears.
-    statusBarService.SetStatusBarColor(CustomColors.NeutralPrimary.ToColor());
+    statusBarService.SetStatusBarColor(RdsColors.V_White_02.ToColor());
     base.OnAppearing();
 
     ShowOneTapPopup();

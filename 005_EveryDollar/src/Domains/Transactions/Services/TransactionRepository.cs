@@ -4,8 +4,11 @@ using EveryDollar.Domains.Transactions.ApiClient.Contracts;
 using EveryDollar.Domains.Transactions.Models;
 using Microsoft.CorrelationVector;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
+using TransactionContract = EveryDollar.Domains.Transactions.ApiClient.Contracts.TransactionContract;
 
 namespace EveryDollar.Domains.Transactions.Services;
+
+using Shared = global::EveryDollar.Shared;
 
 /// <summary>
 /// Converts between app models and API contracts. Every call sends a fresh CorrelationVector, and

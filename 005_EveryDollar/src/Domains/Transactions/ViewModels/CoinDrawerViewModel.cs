@@ -110,7 +110,7 @@ public class CoinDrawerViewModel : ObservableObject, ICoinDrawerViewModel
             transactions = transactionsModel.Transactions.ToList();
             UnallocatedTransactions.AddRange(GetUnallocatedTransactions(transactions));
             transactionsModel.Transactions.CollectionChanged += OnTransactionsCollectionChange;
-            UnallocatedTransactions.PropertyChanged += (_, e) =>
+            ((INotifyPropertyChanged)UnallocatedTransactions).PropertyChanged += (_, e) =>
             {
                 if (e.PropertyName == nameof(UnallocatedTransactions.Count))
                 {

@@ -66,7 +66,7 @@ public class EditRemoteTransactionViewModel : EditTransactionViewModelBase
             AbsoluteAmount = Math.Abs(model.Amount);
             // A zero amount is treated as a withdrawal, the same rule the deleted-transaction
             // cells use.
-            TransactionType = model.Amount <= 0 ? TransactionType.Withdrawal : TransactionType.Deposit;
+            TransactionType = model.Amount <= 0 ? TransactionType.Expense : TransactionType.Income;
             AddAllocations(model.Allocations, false);
         }
         catch (Exception ex)

@@ -32,7 +32,7 @@ public class EditTransactionViewModel : EditTransactionViewModelBase
         CheckNumber = model.CheckNumber;
         Note = model.Note;
         AbsoluteAmount = Math.Abs(model.Amount);
-        TransactionType = model.Amount <= 0 ? TransactionType.Withdrawal : TransactionType.Deposit;
+        TransactionType = model.Amount <= 0 ? TransactionType.Expense : TransactionType.Income;
         this.timeProvider = timeProvider;
         AddAllocations(this.model.Allocations, false);
     }

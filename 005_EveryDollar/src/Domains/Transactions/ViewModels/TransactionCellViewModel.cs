@@ -8,7 +8,6 @@ using EveryDollar.Common.Budget;
 using EveryDollar.Domains.Transactions.Models;
 using EveryDollar.Domains.Transactions.Services;
 using EveryDollar.Shared.Behaviors;
-using Lorrivik.Logging.MobileLogger;
 
 namespace EveryDollar.Domains.Transactions.ViewModels;
 

@@ -9,6 +9,8 @@ namespace EveryDollar.Domains.Transactions.ViewModels;
 
 public sealed partial class TransactionsViewModel : ObservableObject, IDisposable
 {
+    public const string ScreenName = "Transactions";
+    public const string DeleteAction = "Delete";
     private const string Select = "Select";
     private const string Done = "Done";
 

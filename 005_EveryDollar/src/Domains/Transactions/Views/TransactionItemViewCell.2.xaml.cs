@@ -17,6 +17,12 @@ namespace EveryDollar.Domains.Transactions.Views
 {
     public partial class TransactionItemViewCell : Grid
     {
+        // Named elements of the code-built InitializeComponent below.
+        private TransactionItemViewCell TransactionItemGridRef;
+        private SfCheckBox TransactionCheckbox;
+        private Label TransactionMerchantLabelRef;
+        private Border SuggestedBorderRef;
+
         /// <summary>
         /// Builds the row in code. Checkbox and date badge share rows 0–1 in columns 0 and 1;
         /// column 0 is zero width, so the checkbox's negative margin and 1.25 scale let it overlap

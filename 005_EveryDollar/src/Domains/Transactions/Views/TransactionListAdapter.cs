@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Reactive.Concurrency;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Runtime.CompilerServices;
 using DynamicData;
 using DynamicData.Binding;
@@ -65,11 +66,7 @@ public sealed class TransactionListAdapter : VirtualListViewAdapterBase<DateTime
         disposable.Add(transactionsChangeSet
             .GroupOnProperty(t => t.Month)
             .Throttle(TimeSpan.FromMilliseconds(200), taskpoolThreadScheduler)
-            .Transform(group =>
-            {
-                IReadOnlyList<ITransactionCellViewModel> allocations = group.Cache.Items.ToList();
-                return new GroupedTransactions(group.Key, allocations);
-            })
+            .Transform(group => new GroupedTransactions(group, InvalidateData, mainThreadScheduler))
             .SortBy(group => group.Month, SortDirection.Descending, resetThreshold: 100)
             .Bind(transactionGroups)
             .DisposeMany()

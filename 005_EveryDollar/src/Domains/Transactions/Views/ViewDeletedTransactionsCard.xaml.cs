@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.Transactions.Models;
+using EveryDollar.Domains.Transactions.Pages;
 using EveryDollar.Shared.Controls;
 using Microsoft.Extensions.DependencyInjection;
 

@@ -22,7 +22,7 @@ public static class BudgetItemExtensions
                 BudgetItemStatus.OverTracked => RdsColors.DataVisFlatGem,
                 _ => RdsColors.DataVisFlatPacificLight
             },
-            RemainingAmountFormatted = currencyConverterMode == CurrencyConverterMode.WholeDollarsAbbreviatedNoCents
+            RemainingAmountFormatted = currencyConverterMode == CurrencyConverterMode.WholeDollar
                 ? budgetItem.RemainingAmount.AbbreviateCurrencyNegativeSignedWithoutCents()
                 : budgetItem.RemainingAmount.AbbreviateCurrencyNegativeSignedWithCents(),
             SpentAmountProgress = budgetItem.SpentAmountProgress

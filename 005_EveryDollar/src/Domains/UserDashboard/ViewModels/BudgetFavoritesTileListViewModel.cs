@@ -37,8 +37,8 @@ public class BudgetFavoritesTileListViewModel : ObservableObject, IDisposable
     public bool HasFavorites => favoritesDashboardModel.Favorites.Count > 0;
 
     public CurrencyConverterMode CurrencyConverterMode => appFeatures.IsWholeNumbersEnabled
-        ? CurrencyConverterMode.WholeDollarsAbbreviatedNoCents
-        : CurrencyConverterMode.AbbreviatedWithCents;
+        ? CurrencyConverterMode.WholeDollar
+        : CurrencyConverterMode.Standard;
 
     public void Dispose()
     {

@@ -1,4 +1,6 @@
+#if ANDROID
 using Android.Views;
+#endif
 
 namespace EveryDollar.Platforms.Android.Helpers;
 
@@ -10,12 +12,16 @@ public static class AndroidSoftInputHelpers
     public static void SetSoftInputResize()
     {
         // Does nothing when there is no current activity or window.
+#if ANDROID
         Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.SetSoftInputMode(SoftInput.AdjustResize);
+#endif
     }
 
     public static void SetSoftInputPan()
     {
         // AdjustPan moves the window instead of resizing it.
+#if ANDROID
         Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.SetSoftInputMode(SoftInput.AdjustPan);
+#endif
     }
 }

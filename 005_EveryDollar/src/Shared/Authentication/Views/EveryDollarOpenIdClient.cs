@@ -3,6 +3,7 @@ using EveryDollar.Shared.Authentication.Exceptions;
 using IdentityModel.Jwk;
 using static EveryDollar.Configuration.EnvironmentSettings;
 using IdentityModel.OidcClient.Browser;
+using IBrowser = IdentityModel.OidcClient.Browser.IBrowser;
 using EveryDollar.Common.Exceptions;
 using EveryDollar.Configuration;
 using EveryDollar.Common;

@@ -1,5 +1,6 @@
 using IdentityModel.Client;
 using IdentityModel.OidcClient.Browser;
+using IBrowser = IdentityModel.OidcClient.Browser.IBrowser;
 using Microsoft.Maui.Authentication;
 using EveryDollar.UnitTests.Shared.Authentication;
 

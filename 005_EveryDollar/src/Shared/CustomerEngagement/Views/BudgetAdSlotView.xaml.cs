@@ -36,7 +36,7 @@ public partial class BudgetAdSlotView : LorrivikCard
         // context changes.
         if (BindingContext != null && !hasLoggedImpression)
         {
-            viewModel.LogImpression();
+            this.viewModel.LogImpression();
             hasLoggedImpression = true;
         }
 

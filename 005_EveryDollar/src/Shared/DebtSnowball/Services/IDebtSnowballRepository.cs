@@ -9,11 +9,11 @@ namespace EveryDollar.Shared.DebtSnowball.Services;
 /// </summary>
 public interface IDebtSnowballRepository
 {
-    Task<RepositoryResult<DebtSnowball>> LoadAsync(CancellationToken cancellationToken);
+    Task<RepositoryResult<Models.DebtSnowball>> LoadAsync(CancellationToken cancellationToken);
 
-    Task<RepositoryResult<DebtSnowball>> GetBaselineDebtSnowballAsync(CancellationToken cancellationToken);
+    Task<RepositoryResult<Models.DebtSnowball>> GetBaselineDebtSnowballAsync(CancellationToken cancellationToken);
 
-    Task<RepositoryResult<DebtSnowball>> SimulateDebtSnowballUsingAllRecommendationsAsync(CancellationToken cancellationToken);
+    Task<RepositoryResult<Models.DebtSnowball>> SimulateDebtSnowballUsingAllRecommendationsAsync(CancellationToken cancellationToken);
 
-    Task<RepositoryResult<DebtSnowball>> SimulateDebtSnowballUsingCommittedRecommendationsAsync(CancellationToken cancellationToken);
+    Task<RepositoryResult<Models.DebtSnowball>> SimulateDebtSnowballUsingCommittedRecommendationsAsync(CancellationToken cancellationToken);
 }

@@ -82,7 +82,7 @@ public class PersonalizedContentModel(
 
   private static bool DetermineUnitIsStarted(Unit unitContract)
   {
-    return unitContract.Takings.Exists(t => t.StartedAt.HasValue);
+    return unitContract.Takings.Exists(t => t.StartedAt != default);
   }
 
   private static string DetermineUnitEstimatedDurationInMinutes(

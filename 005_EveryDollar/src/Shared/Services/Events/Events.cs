@@ -13,7 +13,7 @@ public record SignUpCancelled : EventBase
     protected override string GetEventId()
         => "EveryDollar.Shared.Services.Events.SignUpCancelled";
 
-    protected override IEnumerable<(string PropertyName, Func<object?> PropertyValueGetter)> EventPropertyGetters()
+    protected override IEnumerable<(string, Func<object?>)> EventPropertyGetters()
     {
         yield break;
     }
@@ -24,7 +24,7 @@ public record SignInCancelled : EventBase
     protected override string GetEventId()
         => "EveryDollar.Shared.Services.Events.SignInCancelled";
 
-    protected override IEnumerable<(string PropertyName, Func<object?> PropertyValueGetter)> EventPropertyGetters()
+    protected override IEnumerable<(string, Func<object?>)> EventPropertyGetters()
     {
         yield break;
     }

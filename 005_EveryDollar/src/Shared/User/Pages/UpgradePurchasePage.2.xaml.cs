@@ -2,13 +2,9 @@ using System.Diagnostics.CodeAnalysis;
 using Bugsnag;
 using CommunityToolkit.Maui.Alerts;
 using EveryDollar.Common;
-using EveryDollar.Common.ApplePromo;
 using EveryDollar.Shared.Controls.Buttons;
-using EveryDollar.Shared.Snowplow;
-using EveryDollar.Shared.ViewModels;
 using EveryDollar.Shared.User.Views;
 using EveryDollar.Shared.User.ViewModels.Purchase;
-using EveryDollarMobileBff.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -19,11 +15,7 @@ using Lorrivik.DesignSystem.Mobile.Styles;
 using Lorrivik.DesignSystem.Mobile.Symbols;
 using Lorrivik.Logging;
 using Lorrivik.Mobile.InAppPurchase;
-using Lorrivik.LorrivikPlus.Logger;
 using Lorrivik.LorrivikPlus.Maui.Analytics;
-using Lorrivik.LorrivikPlus.Maui.Analytics.Events;
-using Lorrivik.WhiskeyMike.Mobile.Common.Controls.Popups;
-using Maui.ContentButton;
 using Syncfusion.Maui.ListView;
 using IosPage = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.Page;
 using UIModalPresentationStyle = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.UIModalPresentationStyle;
@@ -45,10 +37,6 @@ public partial class UpgradePurchasePage : ContentPage
     private Grid PurchaseLoadingIndicator;
     private Grid AlreadyPurchasedView;
 
-    public UpgradePurchasePage()
-    {
-        InitializeComponent();
-    }
 
     /// <summary>
     /// MemberNotNull tells the compiler these fields are set here, which lets the constructor

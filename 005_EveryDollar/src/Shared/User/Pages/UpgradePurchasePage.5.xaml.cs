@@ -1,5 +1,3 @@
-using EveryDollar.Shared.User.ViewModels.Storefront;
-using EveryDollar.Shared.User.ViewModels.Subscription;
 using EveryDollar.Shared.User.Views;
 using EveryDollar.Shared.User.ViewModels.Purchase;
 using EveryDollar.Shared.Controls.Buttons;
@@ -17,12 +15,6 @@ namespace EveryDollar.Shared.User.Pages;
 
 public partial class UpgradePurchasePage
 {
-    public UpgradePurchasePage(UpgradePurchaseViewModel UpgradePurchaseViewModel)
-    {
-        InitializeComponent();
-        BindingContext = UpgradePurchaseViewModel;
-    }
-
     private DataTemplate CreatePurchaseFooterTemplate()
     {
         // The factory runs each time the template is inflated, so every footer instance gets its

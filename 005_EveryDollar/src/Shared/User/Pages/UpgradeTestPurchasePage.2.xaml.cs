@@ -1,11 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Shared.Controls;
-using EveryDollar.Shared.User.Library.PropertiesProvider;
-using EveryDollar.Shared.User.Services.Logging;
-using EveryDollarMobileBff.Client;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using LorrivikPlus.Optimizely.Features;
 
 namespace EveryDollar.Shared.User.Pages;
 

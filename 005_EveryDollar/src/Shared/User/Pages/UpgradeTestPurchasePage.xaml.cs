@@ -166,7 +166,7 @@ namespace EveryDollar.Shared.User.Pages
 
             if (PurchaseOptions.SelectedItem is PurchaseOptionViewModel option)
             {
-                await Shell.Current.GoToAsync($"{nameof(ConfirmSubscriptionPage)}?{nameof(ConfirmSubscriptionViewModel.SubscriptionId)}={option.SubscriptionId}");
+                await Shell.Current.GoToAsync($"{nameof(ConfirmSubscriptionPage)}?{nameof(ConfirmSubscriptionPage.SubscriptionId)}={option.SubscriptionId}");
             }
             PurchaseLoadingIndicator.IsVisible = false;
         }

@@ -12,7 +12,7 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 
 using Controls;
-using Controls.Buttons;
+using EveryDollar.Shared.Controls.Buttons;
 
 [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
 public partial class UpgradeHeaderView : Grid 

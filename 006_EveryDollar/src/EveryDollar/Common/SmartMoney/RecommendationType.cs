@@ -27,5 +27,8 @@ public enum RecommendationType
     ProviderPropertyAndCasualty,
 
     [EnumMember(Value = "BUDGET_ACTIVITY")]
-    BudgetActivity
+    BudgetActivity,
+
+    [EnumMember(Value = "UNAVAILABLE")]
+    Unavailable
 }

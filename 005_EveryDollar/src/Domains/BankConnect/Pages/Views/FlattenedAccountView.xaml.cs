@@ -35,7 +35,7 @@ public partial class FlattenedAccountView : ContentView
             async () =>
             {
                 // For account 42 this builds "AccountPage?AccountId=42".
-                await Shell.Current.GoToAsync($"{nameof(AccountPage)}?{nameof(AccountPageViewModel.AccountId)}={accountViewModel.Id}");
+                await Shell.Current.GoToAsync($"{nameof(AccountPage)}?{nameof(AccountPage.AccountId)}={accountViewModel.Id}");
             },
             () =>
             {

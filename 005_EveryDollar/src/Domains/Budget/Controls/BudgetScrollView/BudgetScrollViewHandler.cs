@@ -1,4 +1,3 @@
-using AndroidX.RecyclerView.Widget;
 using Lorrivik.Logging.Loggers.Mobile;
 
 namespace EveryDollar.Domains.Budget.Controls.BudgetScrollView;

@@ -1,5 +1,3 @@
-using EveryDollar.Common.Services.ApiClients.Models.EveryDollarBff;
-using EveryDollar.Common.Services.ApiClients.Models.Exceptions;
 
 namespace EveryDollar.Domains.Budget.Exceptions.Budget;
 

@@ -1,9 +1,4 @@
-using EveryDollar.Common.Services.ApiClients.EveryDollarBff;
-using EveryDollar.Common.Services.ApiClients.Models.EveryDollarBff;
-using EveryDollar.Common.Services.ApiClients.Models.Exceptions;
-using EveryDollar.Domains.Utils.Budgets;
 
-using LorrivikMobile.ApiClient;
 
 namespace EveryDollar.Domains.Budget.Exceptions.Budget;
 

@@ -7,6 +7,15 @@ public abstract class BudgetGroupFooterModelBase : ICreateBudgetItemModel, IBudg
 {
     private BudgetGroupContract groupContract;
 
+    protected BudgetGroupFooterModelBase(BudgetGroupContract contract, int position, int groupPosition)
+    {
+        groupContract = contract;
+        Id = contract.Id.ToString();
+        GroupName = contract.Label;
+        SortOrder = position;
+        GroupOrder = groupPosition;
+    }
+
     public abstract BudgetItemType Type { get; }
     public string Id { get; }
     public string GroupName { get; }

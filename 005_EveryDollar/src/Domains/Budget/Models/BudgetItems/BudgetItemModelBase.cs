@@ -8,7 +8,6 @@ using EveryDollar.Domains.Budget.Extensions;
 using EveryDollar.Domains.Budget.Services;
 using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.Allocations.Services;
-using EveryDollar.Shared.Common.Extensions;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 
 namespace EveryDollar.Domains.Budget.Models.BudgetItems;
@@ -414,7 +413,7 @@ public abstract class BudgetItemModelBase : ObservableObject, IBudgetItemModel
         var fillSchedule = fillScheduleDates.BuildFillScheduleFromDays(newAmount);
         // A single automatic fill on the budget month is the default, so no schedule is created
         // for it.
-        if (fillSchedule is { Interval: FillScheduleInterval.Automatic, FillRates.Count: 1 } &&
+        if (fillSchedule is { Interval: FillScheduleInterval.DayOfMonth, FillRates.Count: 1 } &&
             fillSchedule.FillRates[0].Date == BudgetMonth)
         {
             return;

@@ -1,3 +1,5 @@
+using Lorrivik.SelsaRa.Budget.Client.Contracts;
+
 namespace EveryDollar.Domains.Budget.Models.BudgetItems;
 
 /// <summary>
@@ -5,6 +7,14 @@ namespace EveryDollar.Domains.Budget.Models.BudgetItems;
 /// </summary>
 public class DebtBudgetGroupFooterModel : IBudgetGroupItemModel
 {
+    public DebtBudgetGroupFooterModel(BudgetGroupContract contract, int position, int groupPosition)
+    {
+        Id = contract.Id.ToString();
+        GroupName = contract.Label;
+        SortOrder = position;
+        GroupOrder = groupPosition;
+    }
+
     public string Id { get; }
 
     public string GroupName { get; }

@@ -1,6 +1,5 @@
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 using EveryDollar.Common;
-using EveryDollar.Domains.Budget.Models.BudgetItems.Groups;
 using EveryDollar.Domains.Budget.Services;
 using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.Allocations.Services;

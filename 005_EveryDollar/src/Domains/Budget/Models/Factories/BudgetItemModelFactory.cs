@@ -7,6 +7,8 @@ using EveryDollar.Domains.Budget.Models.BudgetItems;
 
 namespace EveryDollar.Domains.Budget.Models.Factories;
 
+using BudgetItemType = Lorrivik.SelsaRa.Budget.Client.Contracts.BudgetItemType;
+
 /// <summary>
 /// Chooses the concrete item model from the item's type and from its debt, goal and label fields.
 /// </summary>
@@ -90,7 +92,7 @@ public class BudgetItemModelFactory : IBudgetItemModelFactory
                         groupPosition,
                         fillSchedule,
                         settingsRepository),
-            BudgetItemType.Saving when itemContract.Goal is not null =>
+            BudgetItemType.SinkingFund when itemContract.Goal is not null =>
                 new GoalBudgetItemModel(itemContract,
                     groupContract,
                     budgetRepository,
@@ -103,7 +105,7 @@ public class BudgetItemModelFactory : IBudgetItemModelFactory
                     fillSchedule,
                     settingsRepository),
 
-            BudgetItemType.Saving when itemContract.Label == EmergencyFundLabel => new EmergencyFundBudgetItemModel(
+            BudgetItemType.SinkingFund when itemContract.Label == EmergencyFundLabel => new EmergencyFundBudgetItemModel(
                 itemContract,
                 groupContract,
                 budgetRepository,
@@ -116,7 +118,7 @@ public class BudgetItemModelFactory : IBudgetItemModelFactory
                 fillSchedule,
                 settingsRepository),
 
-            BudgetItemType.Saving => new SinkingFundBudgetItemModel(
+            BudgetItemType.SinkingFund => new SinkingFundBudgetItemModel(
                 itemContract,
                 groupContract,
                 budgetRepository,

@@ -1,23 +1,13 @@
-using Lorrivik.Logging.Extensions;
 using EveryDollar.Common;
-using EveryDollar.Common.Contracts.V1;
-using EveryDollar.Domains.Budget.Templates.BudgetDashboard;
-using EveryDollar.Domains.Budget.Templates.TransactionCell;
-using EveryDollar.Domains.Budget.Tracking.ViewModels.BudgetItem;
 using EveryDollar.Domains.Budget.ViewModels.Budget.BudgetItemCell;
-using EveryDollar.Shared.AppFeature;
 using EveryDollar.Shared.Controls;
 using EveryDollar.Shared.Controls.DragAndDrop;
 using EveryDollar.Shared.SmartMoney;
 using EveryDollar.Shared.ViewModels;
-using EveryDollar.Ui.Services;
-using EveryDollar.Ui.Translation.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using Lorrivik.Mobile.Analytics;
-using Lorrivik.Logging.Core.Extensions;
 using System;
 using System.Threading.Tasks;
 

@@ -89,7 +89,7 @@ public class DroppableBudgetItemCell
 
     private void HandleUpdateAmountLabelWidthForAndroid(object? sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(IBudgetItemViewModel.Amount))
+        if (e.PropertyName == nameof(IEditableBudgetItemViewModel.Amount))
         {
             UpdateAmountLabelWidthForAndroid();
         }

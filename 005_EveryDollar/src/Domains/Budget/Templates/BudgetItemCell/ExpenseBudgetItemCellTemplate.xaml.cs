@@ -2,7 +2,6 @@ namespace EveryDollar.Domains.Budget.Templates.BudgetItemCell;
 
 using EveryDollar.Domains.Budget.ViewModels.Budget.BudgetItemCell;
 using EveryDollar.Shared.Controls;
-using EveryDollarMobileBff.Client.Models;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.ProgressBar;
 

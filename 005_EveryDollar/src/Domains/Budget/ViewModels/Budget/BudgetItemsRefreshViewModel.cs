@@ -29,7 +29,7 @@ using Microsoft.Maui.Controls;
 
 namespace EveryDollar.Domains.Budget.ViewModels.Budget;
 
-public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable, IBudgetItemsRefreshViewModel
+public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable, IBudgetItemsRefreshViewModel, Microsoft.Maui.Adapters.IVirtualListViewAdapter
 {
     private const string ShowReminderOptionKey = "DeleteBudgetItemShowReminder";
     

@@ -41,7 +41,7 @@ public sealed class BudgetItemsRefreshViewModelOld : ObservableObject, IBudgetIt
     private readonly IContentCardsModel contentCardsModel;
     private readonly INavigationService navigationService;
     private readonly ILocalDataService localDataService;
-    private Shared.Controls.CheckBox.LabeledCheckBox reminderCheckBox = null!;
+    private global::EveryDollar.Shared.Controls.CheckBox.LabeledCheckBox reminderCheckBox = null!;
     private readonly BatchObservableCollection<IBudgetItemCellViewModel> budgetItemViewModels = new();
     private readonly List<INotifyPropertyChanged> cachedBudgetItems = new();
 
@@ -199,7 +199,7 @@ public sealed class BudgetItemsRefreshViewModelOld : ObservableObject, IBudgetIt
 
         // One checkbox instance is created lazily and reused by every later confirmation sheet, so
         // its checked state carries over between sheets.
-        reminderCheckBox ??= new Shared.Controls.CheckBox.LabeledCheckBox
+        reminderCheckBox ??= new global::EveryDollar.Shared.Controls.CheckBox.LabeledCheckBox
         {
             Label = "Don't remind me again"
         };

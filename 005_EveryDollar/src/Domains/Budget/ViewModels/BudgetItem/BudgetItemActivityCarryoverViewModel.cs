@@ -1,4 +1,7 @@
+using EveryDollar.Resources;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
+using Lorrivik.DesignSystem.Mobile.Extensions;
+using Lorrivik.DesignSystem.Mobile.Symbols;
 
 namespace EveryDollar.Domains.Budget.ViewModels.BudgetItem;
 /// <summary>
@@ -19,4 +22,6 @@ public class BudgetItemActivityCarryoverViewModel : ActivityViewModelBase
     /// A missing starting balance is shown as zero rather than hiding the row.
     /// </summary>
     public override decimal Amount => _model.StartingBalance ?? 0M;
+
+    public override Color AmountColor => RdsColors.Gray10.ToColor();
 }

@@ -141,8 +141,8 @@ public class BudgetItemEditFillScheduleViewModel : ObservableObject
     private void UpdateIntervalText()
     {
         var interval = dates.AreDatesAllTheDayOfWeekInMonth()
-            ? FillScheduleInterval.DayOfTheMonth
-            : FillScheduleInterval.EveryWeek;
+            ? FillScheduleInterval.DayOfWeek
+            : FillScheduleInterval.DayOfMonth;
 
         var count = Dates.Count;
 

@@ -42,7 +42,7 @@ public class BudgetItemFillScheduleGridViewModel : ObservableObject, IDisposable
 	public string SelectedFrequency =>
 		(budgetItemModel.FillSchedule?.Interval ?? FillScheduleInterval.DayOfMonth)
 		.ToIntervalText(
-			count:  budgetItemModel.FillSchedule?.FillRates.Count ?? 0,
+			dateCount:  budgetItemModel.FillSchedule?.FillRates.Count ?? 0,
 			countFormat: CountFormat)
 		.ToLower();
 

@@ -62,13 +62,13 @@ public class BudgetItemFundDetailsPageViewModel : ObservableObject, IDisposable
 		if (budgetItemModel.RemainingAmount != CurrentBalance)
 		{
 			var deltaAmount = CurrentBalance - budgetItemModel.RemainingAmount;
-			saveTasks.Add(budgetItemModel.AdjustCurrentBalanceAsync(deltaAmount));
+			saveTasks.Add(budgetItemModel.AdjustCurrentBalanceAsync(deltaAmount, CancellationToken.None));
 		}
 
 		// When the model has no target, a zero entry still differs from null and is saved.
 		if (budgetItemModel.TargetAmount != TargetAmount)
 		{
-			saveTasks.Add(budgetItemModel.SaveTargetAmountAsync(targetAmount));
+			saveTasks.Add(budgetItemModel.SaveTargetAmountAsync(targetAmount, CancellationToken.None));
 		}
 
 		// Both saves run together; IsEditing stays true if either one throws.

@@ -56,7 +56,7 @@ public class BudgetItemFundPrimerPageViewModel : ObservableObject
 	public async Task ConvertExpenseBudgetItemToFundAsync()
 	{
 		// Passes the values as entered; zero is sent if the user never set them.
-		await budgetModel.ConvertExpenseToFund(budgetItem, currentBalance, targetAmount);
+		await budgetModel.ConvertExpenseToFund(budgetItem, currentBalance, targetAmount, CancellationToken.None);
 	}
 
 	private async Task OnStartConvertingAsync()

@@ -130,17 +130,17 @@ public class BudgetItemGoalDetailsPageViewModel : ObservableObject, IDisposable
 		// A null model balance differs from a local zero, so zero is saved in that case.
 		if (budgetItemModel.StartingBalance != StartingAmount)
 		{
-			saveTasks.Add(budgetItemModel.SaveStartingBalanceAsync(startingAmount));
+			saveTasks.Add(budgetItemModel.SaveStartingBalanceAsync(startingAmount, CancellationToken.None));
 		}
 
 		if (budgetItemModel.PlannedAmount != PlannedAmount)
 		{
-			saveTasks.Add(budgetItemModel.SavePlannedAmountAsync(plannedAmount));
+			saveTasks.Add(budgetItemModel.SavePlannedAmountAsync(plannedAmount, CancellationToken.None));
 		}
 
 		if (budgetItemModel.TargetAmount != GoalAmount)
 		{
-			saveTasks.Add(budgetItemModel.SaveTargetAmountAsync(goalAmount));
+			saveTasks.Add(budgetItemModel.SaveTargetAmountAsync(goalAmount, CancellationToken.None));
 		}
 
 		await Task.WhenAll(saveTasks);

@@ -1,6 +1,4 @@
 using EveryDollar.Common;
-using EveryDollar.Mobile.Mobile;
-using EveryDollar.Shared.Constants;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Xaml;
 

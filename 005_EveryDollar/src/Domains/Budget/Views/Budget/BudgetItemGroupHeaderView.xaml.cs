@@ -2,7 +2,7 @@ namespace EveryDollar.Domains.Budget.Views.Budget;
 
 using Exceptions;
 using Microsoft.Extensions.DependencyInjection;
-using Shared.ErrorHandling;
+using global::EveryDollar.Shared.ErrorHandling;
 using ViewModels.Budget;
 using ViewModels.Budget.BudgetItemCell;
 using ViewModels.SelectBudgetItems;

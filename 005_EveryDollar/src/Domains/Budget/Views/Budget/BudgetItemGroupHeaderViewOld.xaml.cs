@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Converters;
-using EveryDollar.Domains.Budget.Constants;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.ViewModels.Budget.BudgetItemCell;
 using EveryDollar.Domains.Budget.ViewModels.SelectBudgetItems;

@@ -1,7 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
-using EveryDollar.Services.NavigationService;
-using EveryDollar.Views.ContentViews;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Platform;
 using Syncfusion.Maui.ListView;

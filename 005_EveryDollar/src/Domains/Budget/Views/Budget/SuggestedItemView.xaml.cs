@@ -45,7 +45,7 @@ public partial class SuggestedItemView : LorrivikCard
     public async Task SendDropped(TransactionDragAndDropEventArgs eventArgs)
     {
         SlideBack();
-        await undoAllocationViewModel.TrackTransactionAsync(eventArgs.Transaction.Id, ViewModel.Suggestion.BudgetId, ViewModel.Suggestion.BudgetItemId, ViewModel.Suggestion.BudgetItemName);
+        await undoAllocationViewModel.TrackTransactionAsync(eventArgs.Transaction.Id, ViewModel.Suggestion.BudgetId, ViewModel.Suggestion.BudgetItemId, ViewModel.Suggestion.BudgetItemName, CancellationToken.None);
 
         if (ratingAlertService.IsRatingCriteriaMet())
         {

@@ -1,3 +1,4 @@
+using EveryDollar.Domains.Budget.Pages;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Events;
@@ -68,7 +69,7 @@ public partial class BudgetItemFillScheduleGrid
             {
                 await Task.Delay(50);
                 await Shell.Current.GoToAsync(
-                    $"./{nameof(BudgetItemFillScheduleDetailsPage)}?{nameof(BudgetItemWithFillScheduleModel.BudgetItemId)}={viewModel.Id}");
+                    $"./{nameof(BudgetItemFillScheduleDetailsPage)}?{nameof(BudgetItemFillScheduleDetailsPage.BudgetItemId)}={viewModel.Id}");
             }
             catch (Exception)
             {

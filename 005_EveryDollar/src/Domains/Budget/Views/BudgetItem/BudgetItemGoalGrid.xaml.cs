@@ -1,3 +1,4 @@
+using EveryDollar.Domains.Budget.Pages;
 using Lorrivik.LorrivikPlus.Maui.Analytics.Behaviors;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.Budget.Models.BudgetItems;

@@ -42,7 +42,7 @@ public partial class BudgetItemProgressFrame : LorrivikCard, IDisposable
 
         // Any other line kind throws; since this method is async void, the exception surfaces on
         // the UI thread.
-        var tempViewModel = model switch
+        BudgetItemProgressViewModelBase tempViewModel = model switch
         {
             IIncomeBudgetItemModel income => new IncomeBudgetItemProgressViewModel(income),
             IExpenseBudgetItemModel expense => new ExpenseBudgetItemProgressViewModel(expense),

@@ -1,3 +1,4 @@
+using EveryDollar.Domains.Budget.Pages;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
@@ -45,6 +46,6 @@ public partial class BudgetItemSnowballDebtGrid
         // Short delay before navigating, likely so the tap highlight can render first.
         await Task.Delay(50);
 
-        await Shell.Current.GoToAsync($"./{nameof(BudgetItemSnowballDebtDetailsPage)}?{nameof(BudgetItemSnowballDebtDetailsViewModel.BudgetItemId)}={viewModel.Id}");
+        await Shell.Current.GoToAsync($"./{nameof(BudgetItemSnowballDebtDetailsPage)}?{nameof(BudgetItemSnowballDebtDetailsPage.BudgetItemId)}={viewModel.Id}");
     }
 }

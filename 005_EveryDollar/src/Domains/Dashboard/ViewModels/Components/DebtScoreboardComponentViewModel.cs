@@ -216,7 +216,7 @@ public sealed class DebtScoreboardComponentViewModel : BaseLoadingViewModel, IDe
         // Committed counts both pending and completed recommendations, so it is never less than
         // the completed count.
         return recommendationsModel.Recommendations
-            .Count(r => r.Status is RecommendationTaskStatus.Pending or RecommendationTaskStatus.Completed)
+            .Count(r => r.Status is RecommendationTaskStatus.Committed or RecommendationTaskStatus.Completed)
             .ToString();
     }
 
@@ -234,7 +234,7 @@ public sealed class DebtScoreboardComponentViewModel : BaseLoadingViewModel, IDe
         // from zero, e.g. 12.5 gives 13 and -12.5 gives -13.
         var result = Math.Round(
             recommendationsModel.Recommendations
-                .Where(r => r.Status == RecommendationTaskStatus.Pending)
+                .Where(r => r.Status == RecommendationTaskStatus.Committed)
                 .Sum(r => r.MonthlyMargin) ?? 0,
             0,
             MidpointRounding.AwayFromZero);

@@ -1,4 +1,4 @@
-using CommunityToolkit.Maui.Extensions;
+using EveryDollar.Domains.Profile.Pages;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 

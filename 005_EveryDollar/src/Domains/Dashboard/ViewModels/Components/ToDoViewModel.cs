@@ -81,7 +81,7 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
             {
                 // Counts only status None. Committed and completed items are excluded, so 2 None,
                 // 1 Committed and 3 Complete reads "2 other recommendation(s)".
-                var remainingRecommendations = recommendationsModel.Recommendations.Count(r => r.Status == RecommendationTaskStatus.None);
+                var remainingRecommendations = recommendationsModel.Recommendations.Count(r => r.Status == RecommendationTaskStatus.Available);
                 return $"Nice work! You have {remainingRecommendations} other recommendation(s), too – let’s go find more margin!";
             }
         }
@@ -119,8 +119,8 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
                 .Where(r => r.Status == RecommendationTaskStatus.Committed).Take(MaxVisibleRecommendations).ToList();
             CommittedRecommendations = newCommittedRecommendations.ToList();
 
-            var hasCompleted = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Complete);
-            var hasAvailable = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.None);
+            var hasCompleted = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Completed);
+            var hasAvailable = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Available);
 
             var newState = DetermineState(newCommittedRecommendations.Count, hasCompleted, hasAvailable);
 
@@ -134,8 +134,8 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
                 // Same condition that selects CelebrationWithAdditionalRecs. It is kept as a
                 // separate flag that is only assigned when its value differs, so bindings are not
                 // notified needlessly.
-                var newHasCompletedAndAvailable = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Complete) &&
-                                                recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.None);
+                var newHasCompletedAndAvailable = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Completed) &&
+                                                recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Available);
 
                 if (HasCompletedRecommendationsAndAvailableRecommendations != newHasCompletedAndAvailable)
                 {

@@ -235,7 +235,7 @@ public partial class WheelOfHappinessComponentViewModel : BaseLoadingViewModel, 
             // Text colour follows sorted position, so it lines up with the chart colour the same
             // group gets at that index.
             var textColor = GetTextColor(budgetGroupSummaries.Count);
-            var budgetGroupSummary = new BudgetGroupSummary(group, plannedAmount, percentage, textColor);
+            var budgetGroupSummary = new BudgetGroupSummary(group, plannedAmount, percentage, textColor, false);
 
             budgetGroupSummaries.Add(budgetGroupSummary);
         }
@@ -253,11 +253,11 @@ public partial class WheelOfHappinessComponentViewModel : BaseLoadingViewModel, 
         TopThreeBudgetGroups = budgetGroupSummaries.Take(3).ToList();
     }
 
-    public IPaint<SkiaSharpDrawingContext> GetChartColor(int index)
+    public LiveChartsCore.Painting.Paint GetChartColor(int index)
     {
         if (chartColors.Count == 0)
         {
-            return new SolidColorPaint { Color = SKColors.Gray, IsFill = true, StrokeThickness = 0f, IsAntialias = true };
+            return new SolidColorPaint { Color = SKColors.Gray, IsStroke = false, StrokeThickness = 0f, IsAntialias = true };
         }
 
         // Indices past the palette wrap around to the start, so the eleventh group reuses the
@@ -270,7 +270,7 @@ public partial class WheelOfHappinessComponentViewModel : BaseLoadingViewModel, 
         return new SolidColorPaint
         {
             Color = color,
-            IsFill = true,
+            IsStroke = false,
             StrokeThickness = 0f,
             IsAntialias = true,
         };

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using Lorrivik.DesignSystem.Mobile.BindingContexts;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
 

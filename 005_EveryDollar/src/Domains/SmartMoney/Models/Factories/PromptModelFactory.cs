@@ -11,6 +11,7 @@ using Microsoft.CorrelationVector;
 using Microsoft.Maui.Controls;
 using Lorrivik.SelsaRa.MobileBff.Client.Common;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
+using PromptType = Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment.PromptType;
 
 namespace EveryDollar.Domains.SmartMoney.Models.Factories
 {
@@ -123,7 +124,7 @@ namespace EveryDollar.Domains.SmartMoney.Models.Factories
                 UnitTakingExternalId = promptContract.Metadata.UnitTakingExternalId,
                 Body = promptContract.Body,
                 TimeEstimate = promptContract.Metadata.UnitTimeEstimateSeconds != null
-                    ? TimeSpan.FromSeconds(promptContract.Metadata.UnitTimeEstimateSeconds.Value)
+                    ? TimeSpan.FromSeconds(promptContract.Metadata.UnitTimeEstimateSeconds)
                     : null
             };
         }

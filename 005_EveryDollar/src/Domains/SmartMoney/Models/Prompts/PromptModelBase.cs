@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
 namespace EveryDollar.Domains.SmartMoney.Models.Prompts;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 namespace EveryDollar.Domains.SmartMoney.Models.Questions;
 
 /// <summary>
@@ -31,8 +32,8 @@ public class FreeformTextQuestionModel : QuestionModelBase, IFreeformTextQuestio
     private void PopulateWithPreviousTaking(QuestionContract questionContract)
     {
         // A null or empty earlier answer leaves Text null, so the question starts unanswered.
-        if (string.IsNullOrEmpty(questionContract.MostRecentTakingLabel)) return;
+        if (string.IsNullOrEmpty((questionContract.MostRecentTakingValue as string))) return;
         
-        Text = questionContract.MostRecentTakingLabel;
+        Text = (questionContract.MostRecentTakingValue as string);
     }
 }

@@ -1,5 +1,5 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 using EveryDollar.Domains.SmartMoney.Exceptions;
-using EveryDollar.Shared.Controls.MultipleSelection;
 using Microsoft.IdentityModel.Tokens;
 
 namespace EveryDollar.Domains.SmartMoney.Models.Questions;
@@ -43,4 +43,12 @@ public partial class MultipleSelectionQuestionModel : QuestionModelBase, IMultip
     public override bool IsAnswered => !Selected.IsNullOrEmpty();
 
     private bool IsValidForSelections(string? value) => value is not null && Selections.Contains(value);
+
+    private void PopulateWithPreviousTaking(QuestionContract questionContract)
+    {
+        // The earlier answer is a list of labels; only those still offered are preselected.
+        if (questionContract.MostRecentTakingValue is not IEnumerable<object> previousSelections) return;
+
+        Selected = previousSelections.Select(s => s?.ToString()).Where(IsValidForSelections).ToList();
+    }
 }

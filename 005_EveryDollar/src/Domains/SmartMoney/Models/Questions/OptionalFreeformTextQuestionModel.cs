@@ -1,3 +1,4 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 namespace EveryDollar.Domains.SmartMoney.Models.Questions;
 
 /// <summary>

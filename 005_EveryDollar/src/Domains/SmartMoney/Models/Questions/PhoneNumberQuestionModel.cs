@@ -1,3 +1,4 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 using PhoneNumbers;
 
 namespace EveryDollar.Domains.SmartMoney.Models.Questions;

@@ -1,3 +1,6 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
+using Lorrivik.SelsaRa.MobileBff.Client.Common;
+using CommunityToolkit.Mvvm.ComponentModel;
 using EveryDollar.Domains.SmartMoney.Exceptions;
 
 namespace EveryDollar.Domains.SmartMoney.Models.Questions;

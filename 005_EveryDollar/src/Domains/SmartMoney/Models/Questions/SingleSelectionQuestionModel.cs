@@ -1,3 +1,4 @@
+using Lorrivik.SelsaRa.MobileBff.Client.Contracts.PromptSentiment;
 using EveryDollar.Domains.SmartMoney.Exceptions;
 using EveryDollar.Shared.Controls.RadioSelection;
 
@@ -19,7 +20,7 @@ public class SingleSelectionQuestionModel : QuestionModelBase, ISingleSelectionQ
         if (questionContract.Inputs is null || !questionContract.Inputs.Any())
             throw new InvalidQuestionException("A single selection question must have at least one input");
 
-        selections = questionContract.Inputs?.Select(i => new RadioButtonOption(i))?.ToList() ?? new List<RadioButtonOption>();
+        selections = questionContract.Inputs?.Select(i => new RadioButtonOption(new List<Span> { new Span { Text = i } }))?.ToList() ?? new List<RadioButtonOption>();
 
         PopulateWithPreviousTaking(questionContract);
     }
@@ -44,7 +45,7 @@ public class SingleSelectionQuestionModel : QuestionModelBase, ISingleSelectionQ
     private void PopulateWithPreviousTaking(QuestionContract questionContract)
     {
         // With no earlier label, nothing is preselected.
-        if (string.IsNullOrEmpty(questionContract.MostRecentTakingLabel)) return;
+        if (string.IsNullOrEmpty((questionContract.MostRecentTakingValue as string))) return;
 
         // The earlier label is matched to an option's ToString text, ignoring case. The first
         // match wins if labels repeat.
@@ -53,7 +54,7 @@ public class SingleSelectionQuestionModel : QuestionModelBase, ISingleSelectionQ
             s => string.Equals
                 (
                     s.ToString(),
-                    questionContract.MostRecentTakingLabel,
+                    (questionContract.MostRecentTakingValue as string),
                     StringComparison.OrdinalIgnoreCase
                 )
         );

@@ -9,6 +9,7 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Controls.Xaml.Internals;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
+using Colors = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 using Lorrivik.LorrivikPlus.Maui.Analytics;
 using iOSPage = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.Page;
 using UIModalPresentationStyle = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.UIModalPresentationStyle;
@@ -17,6 +18,9 @@ namespace EveryDollar.Domains.SmartMoney.Pages.Recommendations
 {
     public partial class SmartMovesPage : ContentPage
     {
+        private SmartMovesPage SmartMovesPageRef;
+        private VerticalStackLayout ContainerRef;
+
         [GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
         [MemberNotNull(nameof(SmartMovesPageRef))]
         [MemberNotNull(nameof(ContainerRef))]

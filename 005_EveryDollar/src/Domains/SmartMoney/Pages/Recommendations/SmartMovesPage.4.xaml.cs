@@ -23,4 +23,21 @@ public partial class SmartMovesPage : ContentPage
 
         return dataTemplate;
     }
+
+    /// <summary>
+    /// Builds one recommendation card of a section's list.
+    /// </summary>
+    private class RecommendationTemplateLoader
+    {
+        internal SmartMovesPage root;
+        internal object[] parentValues;
+
+        internal object LoadDataTemplate() => root.CreateRecommendationCardTemplate().CreateContent();
+    }
+
+    private sealed class CommittedRecommendationTemplate : RecommendationTemplateLoader;
+
+    private sealed class AvailableRecommendationTemplate : RecommendationTemplateLoader;
+
+    private sealed class CompletedRecommendationTemplate : RecommendationTemplateLoader;
 }

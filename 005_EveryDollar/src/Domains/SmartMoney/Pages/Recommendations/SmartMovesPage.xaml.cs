@@ -5,8 +5,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls.Shapes;
-using EveryDollar.Domains.SmartMoney.Pages.Recommendations.Cards;
-using EveryDollar.Domains.SmartMoney.Components;
 
 namespace EveryDollar.Domains.SmartMoney.Pages.Recommendations;
 

@@ -4,7 +4,7 @@ using CommunityToolkit.Mvvm.Input;
 using Domains.Budget.Models.BudgetItems;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
-using Shared.ErrorHandling;
+using EveryDollar.Shared.ErrorHandling;
 using ViewModels;
 
 public partial class DebtsDashboardView : ContentView
@@ -20,7 +20,7 @@ public partial class DebtsDashboardView : ContentView
     /// </summary>
     [RelayCommand]
     private async Task GoToDebtDetailsPage(ISnowballDebtBudgetItemModel debt) =>
-        await EveryDollarErrorHandler.ExecuteWithErrorHandling(async () =>
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
         {
             // Switch to the budget tab first, so the details page is pushed onto that tab's stack
             // rather than the dashboard's.

@@ -49,7 +49,7 @@ public partial class RecommendationsDashboardView : ContentView
     [RelayCommand]
     private async Task GoToListPage()
     {
-        await EveryDollarErrorHandler.ExecuteWithErrorHandling(
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(
             async () =>
             {
                 // Relative route; the route name must match the one registered with Shell or
@@ -73,7 +73,7 @@ public partial class RecommendationsDashboardView : ContentView
             return;
         }
 
-        await EveryDollarErrorHandler.ExecuteWithErrorHandling(
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(
             async () =>
             {
                 // The Id is appended to the query string unencoded, so it must already be

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities;
 
-[global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Domains/SmartMoney/Subviews/Modalities/ErrorModality.xaml")]
 [global::Microsoft.Maui.Controls.Xaml.XamlCompilationAttribute(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
 public sealed partial class ErrorModality : ContentView
 {

@@ -16,6 +16,15 @@ namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities
 {
     public sealed partial class PhoneOptInModality : ModalityBaseView<IPhoneOptInPromptModel>
     {
+        private PhoneOptInModality PhoneOptInModalityRef;
+        private Label HeaderLabelRef;
+        private Label SubtextLabelRef;
+        private LorrivikCard PhoneEntryCardRef;
+        private PhoneNumberEntry PhoneNumberEntryLabelRef;
+        private Label LegalText;
+        private Button NextButtonRef;
+        private Button AgreeButtonRef;
+
         /// <summary>
         /// Builds the view in code. The phone card and legal text start hidden. The Ref fields are
         /// set at the end, so they stay unset until the whole tree exists.

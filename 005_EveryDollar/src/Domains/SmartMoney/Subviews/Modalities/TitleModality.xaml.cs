@@ -1,4 +1,3 @@
-using EveryDollar.Common.Extensions;
 using EveryDollar.Domains.SmartMoney.Models.Prompts;
 
 namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities;

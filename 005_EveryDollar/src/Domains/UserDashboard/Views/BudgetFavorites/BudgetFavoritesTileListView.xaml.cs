@@ -28,7 +28,7 @@ public sealed partial class BudgetFavoritesTileListView : Grid
 
     private static void OnTileTapped()
     {
-        LoggingExtensions.Track(new ElementTapped
+        Lorrivik.Logging.Core.LoggingExtensions.Track(new ElementTapped
             { Screen = "Dashboard", Element = "FavoriteTile" });
     }
 
@@ -37,6 +37,6 @@ public sealed partial class BudgetFavoritesTileListView : Grid
         // Log only when scrolling comes to rest, so each swipe is recorded once rather than on
         // every intermediate scroll state.
         if (e.ScrollState == ListViewScrollState.Idle)
-            LoggingExtensions.Track(new ElementSwiped { Screen = "Dashboard", Element = "FavoriteTileList" });
+            Lorrivik.Logging.Core.LoggingExtensions.Track(new ElementSwiped { Screen = "Dashboard", Element = "FavoriteTileList" });
     }
 }

@@ -7,6 +7,7 @@ using Lorrivik.Logging.Loggers.Mobile;
 using EveryDollar.Shared.InAppPurchase.Remote;
 using EveryDollar.Shared.InAppPurchase.Models;
 using EveryDollar.Common.Exceptions;
+using EveryDollar.Clients.Exceptions;
 using EveryDollar.Common.User;
 using System.IO;
 
@@ -86,7 +87,7 @@ public class PurchaseRepository : IPurchaseRepository
 
         if (!subscriptions.IsSuccessful)
         {
-            throw new EveryDollarHttpException();
+            throw new EveryDollarHttpException(subscriptions.Error?.Message ?? "Error getting subscriptions", subscriptions.StatusCode, null, null, null);
         }
         
         return subscriptions.Content;

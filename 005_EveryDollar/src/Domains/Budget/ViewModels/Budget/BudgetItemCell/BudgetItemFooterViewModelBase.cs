@@ -121,7 +121,7 @@ public abstract class BudgetItemFooterViewModelBase : ObservableObject, IBudgetI
                 // subheader in the sheet.
                 string header = createException.ErrorCode switch
                 {
-                    BudgetItemErrorCode.ItemAlreadyExists =>
+                    BudgetItemErrorCode.ItemLabelConflictOtherMonth =>
                         "Sorry! This item name is already being used in a previous or future budget as a different item type.",
                     BudgetItemErrorCode.ItemLabelConflictTargetMonth =>
                         "Sorry! This budget item name is already being used in your selected budget.",
@@ -130,7 +130,7 @@ public abstract class BudgetItemFooterViewModelBase : ObservableObject, IBudgetI
 
                 string subHeader = createException.ErrorCode switch
                 {
-                    BudgetItemErrorCode.ItemAlreadyExists =>
+                    BudgetItemErrorCode.ItemLabelConflictOtherMonth =>
                         "If you want to use this name again, you'll need to add it as the same item type as before.",
                     BudgetItemErrorCode.ItemLabelConflictTargetMonth =>
                         "Try a different name, then you'll be all set.",

@@ -6,9 +6,15 @@ namespace EveryDollar.Domains.Budget.ViewModels.Budget.BudgetItemCell;
 public partial class SnowballDebtFavoritesBudgetItemCellViewModel : FavoriteBudgetItemCellViewModel, ISnowballDebtBudgetItemCellViewModel
 {
     /// <summary>
-    /// Guidance values are read from this cell; it is never assigned in the shown code.
+    /// Guidance values are read from the snowball debt's own cell.
     /// </summary>
     private ISnowballDebtBudgetItemCellViewModel snowballDebtCellViewModel;
+
+    public SnowballDebtFavoritesBudgetItemCellViewModel(ISnowballDebtBudgetItemCellViewModel snowballDebtCellViewModel)
+        : base(snowballDebtCellViewModel)
+    {
+        this.snowballDebtCellViewModel = snowballDebtCellViewModel;
+    }
 
     public bool IsSmallestDebtIndicatorVisible => snowballDebtCellViewModel.IsSmallestDebtIndicatorVisible;
 

@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Exceptions.Budget;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
-using EveryDollar.Shared.BottomSheet;
 using EveryDollar.Shared.Controls.BottomSheet;
 using EveryDollar.Shared.Controls.CheckBox;
 using EveryDollar.Shared.Navigation;
@@ -106,7 +105,7 @@ public abstract class BudgetItemTitleViewModelBase : ObservableObject, IDisposab
     {
         try
         {
-            await this.BudgetItem.SaveLabelAsync(this.Label);
+            await this.BudgetItem.SaveLabelAsync(this.Label, CancellationToken.None);
         }
         catch (BudgetItemUpdateException budgetItemUpdateException)
         {

@@ -12,7 +12,6 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Graphics;
-using Color = EveryDollar.Shared.Controls.Color;
 using EveryDollar.Shared.Controls;
 using CommunityToolkit.Mvvm.Input;
 

@@ -30,7 +30,7 @@ public static class ImageConversionUtility
         // The service is resolved here because this class is static and has no constructor
         // injection.
         var mediaRepository = Startup.ServiceProvider.GetRequiredService<IMediaRepository>();
-        RepositoryResult<Stream> imageResult = await mediaRepository.GetMediaFromUriAsync(imageSource, new CorrelationVector());
+        RepositoryResult<Stream> imageResult = await mediaRepository.GetMediaFromUriAsync(imageSource, new CorrelationVector(), CancellationToken.None);
 
         // If the repository returns no stream, the raw source string is used and MAUI loads it by
         // itself.

@@ -1,6 +1,7 @@
 using EveryDollar.Domains.SmartMoney.Models.TextContent;
 using Lorrivik.DesignSystem.Mobile.Extensions;
 using Lorrivik.DesignSystem.Mobile.Symbols;
+using Colors = Microsoft.Maui.Graphics.Colors;
 
 namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities.TextPromptConversion.Types;
 

@@ -1,0 +1,29 @@
+using Lorrivik.Logging.Core;
+
+// What the [LogEvent] source generator (not in any part) emits for this record, written out by hand
+// in the shape of its siblings SelectedBudgetMonthNotFound and SelectedBudgetMonthOutOfRange.
+namespace Lorrivik.Logging.Core
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    internal sealed class LogEventAttribute : Attribute
+    {
+    }
+}
+
+namespace EveryDollar.Budget
+{
+    public partial record SnowballDebtViewModelNull
+    {
+        protected override string GetEventId()
+        {
+            return "EveryDollar.Budget.SnowballDebtViewModelNull";
+        }
+
+        protected override IEnumerable<(string, Func<object>)> EventPropertyGetters()
+        {
+            yield return ("Route", () => Route);
+            yield return ("BudgetItemId", () => BudgetItemId);
+            yield return ("IsCreatingDebt", () => IsCreatingDebt);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using EveryDollar.Shared.Controls;
+
+namespace EveryDollar.DebugMenu;
+
+/// <summary>
+/// The sandbox's layout (the page has no XAML): an SvgImage whose colour a tap switches between
+/// Color1 and Color2.
+/// </summary>
+public partial class ControlSandboxPage
+{
+    private void InitializeComponent()
+    {
+        Title = "Control Sandbox";
+        var image = new SvgImage { Source = "settings", Color = Color1, HeightRequest = 48, WidthRequest = 48 };
+        var tap = new TapGestureRecognizer();
+        tap.Tapped += OnImageTapped;
+        image.GestureRecognizers.Add(tap);
+        Content = new VerticalStackLayout { Padding = 16, Children = { image } };
+    }
+}

@@ -1,0 +1,5 @@
+namespace EveryDollar.Domains.Budget.Models.BudgetItems;
+
+public interface IDeletedSnowballDebtBudgetItemModel : IDebtBudgetItemModel
+{
+}

@@ -1,0 +1,5 @@
+namespace EveryDollar.Loading.Strategies;
+
+public interface IEveryDollarLaunchStrategy : ILaunchStrategy
+{
+}

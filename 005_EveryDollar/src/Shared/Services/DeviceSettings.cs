@@ -1,0 +1,21 @@
+using EveryDollar.Common;
+
+namespace EveryDollar.Shared.Services;
+
+/// <summary>
+/// Notifications count as enabled when the app holds the permission to post them. Without a
+/// platform permission check (plain net10.0), the host reports that permission here.
+/// </summary>
+public class DeviceSettings : IDeviceSettings
+{
+    public bool NotificationsAllowed { get; set; }
+
+    public async Task<bool> NotificationsEnabledAsync()
+    {
+#if ANDROID
+        return await Permissions.CheckStatusAsync<Permissions.PostNotifications>() == PermissionStatus.Granted;
+#else
+        return NotificationsAllowed;
+#endif
+    }
+}
