@@ -149,4 +149,7 @@ public class SfCheckBox : ToggleButton
         get => (CornerRadius)GetValue(CornerRadiusProperty);
         set => SetValue(CornerRadiusProperty, value);
     }
+
+    /// <summary>Whether a check animates; nothing animates here.</summary>
+    public bool EnabledAnimation { get; set; } = true;
 }

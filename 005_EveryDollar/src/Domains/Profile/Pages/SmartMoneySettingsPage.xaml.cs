@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
+using EveryDollar.DebugMenu;
 using EveryDollar.Domains.Profile.Pages.Views;
 using EveryDollar.Shared.Controls.Navigation;
 using EveryDollar.Shared.ErrorHandling;

@@ -52,7 +52,7 @@ public partial class CloseModalButton : SvgImage
             return;
         }
 
-        await EveryDollarErrorHandler.ExecuteWithErrorHandling(async () => await Shell.Current.GoToAsync(".."));
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () => await Shell.Current.GoToAsync(".."));
     }
 
     /// <summary>

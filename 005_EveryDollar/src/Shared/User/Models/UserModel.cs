@@ -11,7 +11,6 @@ public class UserModel : ObservableObject, IUserModel
     private readonly IUserRepository userRepository;
     private UserRecord userRecord = new();
     private bool isPremium;
-    private bool isLoaded;
 
     public UserModel(IUserRepository userRepository)
     {
@@ -32,17 +31,12 @@ public class UserModel : ObservableObject, IUserModel
     }
 
     /// <summary>
-    /// A failed load throws and leaves the model unloaded, so the next call tries again. No answer
-    /// (a negative status) or a server error counts as a network error, which the loading page
-    /// offers to retry.
+    /// Each call reads the user again (after a purchase the app reloads it for the new premium
+    /// state). No answer (a negative status) or a server error counts as a network error, which
+    /// the loading page offers to retry.
     /// </summary>
     public async Task LoadDataAsync(CancellationToken cancellationToken)
     {
-        if (isLoaded)
-        {
-            return;
-        }
-
         var result = await userRepository.GetUserInfoAsync(cancellationToken);
         if (!result.IsSuccessful)
         {
@@ -52,7 +46,6 @@ public class UserModel : ObservableObject, IUserModel
         }
 
         userRecord = result.Data;
-        isLoaded = true;
         IsPremium = userRecord.IsPremium;
         OnPropertyChanged(string.Empty);
     }

@@ -11,15 +11,13 @@ public class PurchaseModel : ObservableObject, IPurchaseModel
 {
     private readonly IPurchaseRepository purchaseRepository;
     private readonly ISubscriptionRepository subscriptionRepository;
-    private readonly IUserModel userModel;
     private IEnumerable<PurchaseOption> purchaseOptions = Enumerable.Empty<PurchaseOption>();
     private bool isEligibleForTrial;
 
-    public PurchaseModel(IPurchaseRepository purchaseRepository, ISubscriptionRepository subscriptionRepository, IUserModel userModel)
+    public PurchaseModel(IPurchaseRepository purchaseRepository, ISubscriptionRepository subscriptionRepository)
     {
         this.purchaseRepository = purchaseRepository;
         this.subscriptionRepository = subscriptionRepository;
-        this.userModel = userModel;
     }
 
     public IEnumerable<PurchaseOption> PurchaseOptions
@@ -44,13 +42,11 @@ public class PurchaseModel : ObservableObject, IPurchaseModel
     }
 
     /// <summary>
-    /// A purchase the store refuses throws; a completed one makes the user premium.
+    /// A purchase the store refuses throws; after a completed one the caller reloads the user,
+    /// whose premium state the server reports.
     /// </summary>
-    public async Task BuyPurchaseOptionAsync(PurchaseOption purchaseOption, CancellationToken cancellationToken)
-    {
-        await purchaseRepository.BuyPurchaseOptionAsync(purchaseOption, cancellationToken);
-        userModel.IsPremium = true;
-    }
+    public Task BuyPurchaseOptionAsync(PurchaseOption purchaseOption, CancellationToken cancellationToken) =>
+        purchaseRepository.BuyPurchaseOptionAsync(purchaseOption, cancellationToken);
 
     /// <summary>
     /// Eligibility is settled before the options are published, since views build their renewal
