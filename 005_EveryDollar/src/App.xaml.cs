@@ -8,6 +8,7 @@ using EveryDollar.Loading.Models;
 using EveryDollar.Resources;
 using EveryDollar.Shared.AppsFlyer;
 using EveryDollar.Shared.Authentication.Exceptions;
+using EveryDollar.Shared.CustomerEngagement.Models;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.Extensions;
 using EveryDollar.Shared.Logging;
@@ -115,9 +116,9 @@ public partial class App : Application
             // The three refreshes run together; if any fails, the awaited exception escapes this
             // async void chain.
             await Task.WhenAll(
-                transactionModel.RefreshTransactionsAsync(),
+                transactionModel.RefreshTransactionsAsync(CancellationToken.None),
                 accountsRepository.RefreshAccountsAsync(),
-                budgetModel.SelectedBudget.RefreshAsync() 
+                budgetModel.SelectedBudget.RefreshAsync(CancellationToken.None) 
             );
         }
     }
@@ -137,6 +138,19 @@ public partial class App : Application
         // Null means no page change is needed; a LoadingPage replaces the outage page once the
         // outage clears.
         return MainPage is OutagePage ? new LoadingPage() : null;
+    }
+
+    /// <summary>
+    /// A link the phone hands the app is kept by the deep-link service; the launch flow follows it
+    /// once the app has loaded, and a running app follows it now.
+    /// </summary>
+    protected override async void OnAppLinkRequestReceived(Uri uri)
+    {
+        var deepLinkService = Startup.ServiceProvider.GetRequiredService<IDeepLinkService>();
+        if (deepLinkService.RegisterDeepLink(DeepLink.FromString(uri.OriginalString).Route) && MainPage is AppShell)
+        {
+            await FollowDeepLink();
+        }
     }
 
     public async Task FollowDeepLink()

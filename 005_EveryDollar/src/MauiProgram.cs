@@ -1,19 +1,91 @@
 #if ANDROID
 using Android.App;
 using Android.Content.PM;
+using EveryDollar.Shared.Controls;
+using EveryDollar.Shared.Controls.DragAndDrop;
+using EveryDollar.Shared.Handlers;
 #endif
 using EveryDollar.Common;
+using EveryDollar.Common.User;
 using EveryDollar.Shared.AppsFlyer;
+using EveryDollar.Shared.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Bugsnag.Maui;
+using Lorrivik.DesignSystem.Mobile;
+using Lorrivik.Logging.Core;
+using Lorrivik.Logging.Loggers.Mobile;
+using Lorrivik.Logging.Transports.Segment;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.LifecycleEvents;
+using NortaVex.Connect.Sdk;
 
 namespace EveryDollar
 {
 	public static class MauiProgram
 	{
+		/// <summary>
+		/// Makes the handler every HTTP client of the app ends in. A host that is not a phone
+		/// sets it before CreateMauiApp to send the app's traffic elsewhere.
+		/// </summary>
+		public static Func<HttpMessageHandler> CreateHttpMessageHandler { get; set; } = () => new HttpClientHandler();
+
+		public static MauiApp CreateMauiApp()
+		{
+			var builder = MauiApp.CreateBuilder();
+			builder.UseMauiApp<App>()
+				.AddLorrivikDesignSystem()
+				.ConfigureLifecycleEvents(ConfigureLifecycleEvents)
+				.UseBugsnag(ConfigureBugsnag)
+				.UseLorrivikLogger(logger => logger
+					.WithUserIdProvider(() => Startup.ServiceProvider?.GetService<IUserModel>()?.Axid)
+					.WithAnonymousIdProvider(Shared.Providers.AnonymousIdProvider.Instance.GetAnonymousId)
+					.WithSuperProperties(GetSuperProperties)
+					.WithSegmentBatchTransport(SegmentChannel.Mobile, (serviceProvider, segment) => segment
+							.WithWriteKey(SegmentWriteKey)
+							.WithCacheDirectory(FileSystem.CacheDirectory)
+							.WithTransportRequestHandler(serviceProvider.GetRequiredService<HttpMessageHandler>()),
+						BatchContextProvider.GetBatchContext, GetSegmentIntegrations)
+					.WithTransport(new AppCenterTransport())
+					.WithTransport(new BugsnagBreadcrumbTransport()))
+				.UseExceptionLogger(new AppCenterLogger().LogException)
+				.UseNortaVexConnect();
+
+			// Transient, so each client owns its handler and one client's disposal leaves the others working.
+			builder.Services.AddTransient(_ => CreateHttpMessageHandler());
+			builder.Services.AddSingleton(Configuration.EnvironmentSettings.Production);
+			builder.Services.AddSingleton<Prisatix.MAUI.IPrisatix>(Prisatix.MAUI.Agent.Instance);
+#if ANDROID
+			builder.ConfigureMauiHandlers(handlers => handlers
+				.AddHandler<AppShell, AppShellHandler>()
+				.AddHandler<AlignedDatePicker, AlignedDatePickerHandler>()
+				.AddHandler<AlignedPicker, AlignedPickerHandler>()
+				.AddHandler<Shared.Authentication.Views.AuthenticatedWebView, AuthenticatedWebViewHandler>()
+				.AddHandler<Budget.BudgetListView, BudgetListViewHandler>()
+				.AddHandler<Domains.Budget.Controls.BudgetListView.BudgetListViewOld, Domains.Budget.Controls.BudgetListView.BudgetListViewOldHandler>()
+				.AddHandler<Domains.Budget.Pages.BudgetPage, Domains.Budget.Pages.BudgetPageHandler>()
+				.AddHandler<Domains.Budget.Pages.BudgetPageOld, Domains.Budget.Pages.BudgetPageOldHandler>()
+				.AddHandler<Domains.Budget.Controls.BudgetScrollView.BudgetScrollView, Domains.Budget.Controls.BudgetScrollView.BudgetScrollViewHandler>()
+				.AddHandler<Domains.Budget.Views.Budget.SuggestedItemView, SuggestedItemViewHandler>()
+				.AddHandler<Domains.Budget.Views.Budget.UndoBannerView, UndoBannerViewHandler>()
+				.AddHandler<Domains.Transactions.Controls.TransactionListView.TransactionListView, Domains.Transactions.Controls.TransactionListView.TransactionListViewHandler>()
+				.AddHandler<ButtonSearchBar, ButtonSearchBarHandler>()
+				.AddHandler<CoinDrawerCollectionView, CoinDrawerCollectionViewHandler>()
+				.AddHandler<DraggableCoin, DraggableCoinHandler>()
+				.AddHandler<UndoCoin, UndoCoinHandler>()
+				.AddHandler<EntryLabel, EntryLabelHandler>()
+				.AddHandler<Shared.Controls.KeyboardBar.KeyboardBarView, KeyboardBarViewHandler>()
+				.AddHandler<Shared.Controls.Buttons.LorrivikButton, LorrivikButtonHandler>()
+				.AddHandler<SwipeViewExt, SwipeViewExtHandler>()
+				.AddHandler<UnstyledEditor, UnstyledEditorHandler>());
+#endif
+			builder.Services.AddApplicationServices();
+			builder.ConfigureContainer(new ResetableServiceProviderFactory());
+
+			return builder.Build();
+		}
+
 		private static void ConfigureBugsnag(Bugsnag.Maui.BugsnagBuilder configure)
 		{
 			configure.WithApiKey(BugsnagApiKey)
@@ -21,10 +93,17 @@ namespace EveryDollar
 		}
 
 		private static string BugsnagApiKey => "YOUR_BUGSNAG_API_KEY";
+		private static string SegmentWriteKey => "YOUR_SEGMENT_WRITE_KEY";
 		private static Bugsnag.Maui.ReleaseStage BugsnagReleaseStage => Bugsnag.Maui.ReleaseStage.Production;
 
 		private static void ConfigureLifecycleEvents(ILifecycleBuilder lifecycle)
 		{
+#if ANDROID
+			// A link opens the app (OnCreate) or reaches it while running (OnNewIntent).
+			lifecycle.AddAndroid(android => android
+				.OnCreate((activity, _) => HandleAppLink(activity.Intent?.DataString))
+				.OnNewIntent((_, intent) => HandleAppLink(intent?.DataString)));
+#endif
 		}
 
 		private static void HandleAppLink(string url)

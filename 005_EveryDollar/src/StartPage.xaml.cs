@@ -76,7 +76,7 @@ public partial class StartPage
             // The NetworkErrorException branch here never matches, because that type is caught
             // above, so this always selects CannotSignIn.
             var alertMessage = e is NetworkErrorException ? AlertMessage.ConnectionFailed : AlertMessage.CannotSignIn;
-            await DisplayAlert(alertMessage, "OK");
+            await this.DisplayAlert(alertMessage, "OK");
             // After the alert the session is cleared and the start page shown again, so a
             // half-finished login is not kept.
             await SessionManagementUtility.Instance.SignOutAndGoToStartAsync("StartPage.SignIn", e.Message);
@@ -114,7 +114,7 @@ public partial class StartPage
             var alertMessage = e is NetworkErrorException
                 ? AlertMessage.ConnectionFailed
                 : AlertMessage.CannotCreateAccount;
-            await DisplayAlert(alertMessage, "OK");
+            await this.DisplayAlert(alertMessage, "OK");
             await SessionManagementUtility.Instance.SignOutAndGoToStartAsync("StartPage.OnSignUpClicked", e.Message);
         }
     }

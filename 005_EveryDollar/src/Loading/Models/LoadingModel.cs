@@ -136,11 +136,11 @@ public class LoadingModel : ObservableObject, ILoadingModel
             //For network errors, we need to be able to handle them in the LoadingPage and offload the user to the OutagePage with the Refresh logic so they don't get stuck in the "Data Loading Error" loop.
             throw;
         }
-        catch (BudgetsRefreshException e) when (e.StatusCode is System.Net.HttpStatusCode.ServiceUnavailable or System.Net.HttpStatusCode.InternalServerError)
+        catch (BudgetsRefreshException e) when (e.StatusCode is (int)System.Net.HttpStatusCode.ServiceUnavailable or (int)System.Net.HttpStatusCode.InternalServerError)
         {
             throw  new NetworkErrorException();
         }
-        catch (BudgetLoadException e) when (e.StatusCode is System.Net.HttpStatusCode.ServiceUnavailable or System.Net.HttpStatusCode.InternalServerError)
+        catch (BudgetLoadException e) when (e.StatusCode is (int)System.Net.HttpStatusCode.ServiceUnavailable or (int)System.Net.HttpStatusCode.InternalServerError)
         {
             throw new NetworkErrorException();
         }

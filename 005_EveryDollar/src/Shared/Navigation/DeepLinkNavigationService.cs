@@ -1,5 +1,7 @@
 using EveryDollar.Common;
 using EveryDollar.Domains.PaycheckPlanning.Pages;
+using EveryDollar.Domains.Profile.Pages;
+using EveryDollar.Domains.SmartMoney.Pages.Enrollment;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
 using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Shared.User.Pages;

@@ -49,7 +49,7 @@ public static class SmartMoneyEndpoints
         app.MapGet("/api/smartmoney/recommendation", (HttpRequest request, AccountStore accounts, SmartMoneyStore store) =>
             Caller(request, accounts, user => Results.Json(store.Recommendations(user))));
         app.MapPost("/api/smartmoney/recommendation/{id}", (string id, JsonObject body, HttpRequest request, AccountStore accounts, SmartMoneyStore store) =>
-            Caller(request, accounts, user => (string?)body["status"] is not { } status
+            Caller(request, accounts, user => Status(body["status"]) is not { } status
                 ? Results.BadRequest()
                 : store.UpdateRecommendation(user, id, status) is { } updated ? Results.Json(updated) : Results.NotFound()));
 
@@ -64,6 +64,12 @@ public static class SmartMoneyEndpoints
 
         app.MapGet("/media/{**path}", (string path) => Results.File(Placeholder, "image/png"));
     }
+
+    /// <summary>The app sends a task status as its number (the order of its RecommendationTaskStatus) or as text.</summary>
+    private static string? Status(JsonNode? status) =>
+        status?.GetValueKind() == System.Text.Json.JsonValueKind.Number
+            ? new[] { "AVAILABLE", "COMMITTED", "COMPLETED", "DECLINED", "DELETED", "REJECTED" }.ElementAtOrDefault(status.GetValue<int>())
+            : (string?)status;
 
     private static IResult Unit(HttpRequest request, AccountStore accounts, string module, string unit, Func<string, Module, Unit, IResult> answer) =>
         Caller(request, accounts, user => SmartMoneyContent.FindModule(module) is { } m && SmartMoneyContent.FindUnit(module, unit) is { } u

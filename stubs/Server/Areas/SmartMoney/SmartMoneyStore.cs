@@ -53,12 +53,13 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
         var finished = units.Count(u => u.isCompleted);
         lock (takings)
         {
-            var started = takings.Where(t => t.User == user && t.Module == module).Select(t => (DateTime?)t.StartedAt).Min();
+            var own = takings.Where(t => t.User == user && t.Module == module).ToList();
             return new
             {
                 id = module.Slug, title = module.Title, slug = module.Slug, description = module.Description, previewDescription = module.Description,
                 imageUri = Media(module.Slug), previewImageUri = Media(module.Slug), background = "#FFFFFF", units,
-                startedAt = started, finishedAt = finished == units.Count && started is not null ? DateTime.UtcNow : (DateTime?)null,
+                startedAt = own.Select(t => (DateTime?)t.StartedAt).Min(),
+                finishedAt = finished == units.Count ? own.Max(t => t.FinishedAt) : null,
                 progress = new { current = finished, total = units.Count },
             };
         }

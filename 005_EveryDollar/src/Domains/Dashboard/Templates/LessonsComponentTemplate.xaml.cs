@@ -1,4 +1,8 @@
 using CommunityToolkit.Maui.Converters;
+using CommunityToolkit.Mvvm.Input;
+using EveryDollar.Domains.SmartMoney.Models;
+using EveryDollar.Domains.SmartMoney.ViewModels;
+using EveryDollar.Shared.ErrorHandling;
 using EveryDollar.Domains.Dashboard.ViewModels.Components;
 using EveryDollar.Shared.Controls;
 using Microsoft.Maui;
@@ -31,6 +35,18 @@ public partial class LessonsComponentTemplate : LorrivikCard
     private StackLayout LessonsStackLayout;
 
     private object LoadLessonTemplate() => new arw(this).LoadDataTemplate();
+
+    /// <summary>
+    /// A lesson row's tap: opens the lesson.
+    /// </summary>
+    [RelayCommand]
+    private static async Task GoToUnitAsync(IUnitModel unit)
+    {
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
+        {
+            await Shell.Current.GoToAsync($"/UnitPage?{nameof(UnitViewModel.ModuleSlug)}={unit.ModuleSlug}&{nameof(UnitViewModel.UnitSlug)}={unit.Slug}");
+        });
+    }
 
     /// <summary>
     /// Builds the card in code. The title, lesson list and shimmer placeholders are toggled by the

@@ -79,8 +79,8 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
         {
             get
             {
-                // Counts only status None. Committed and completed items are excluded, so 2 None,
-                // 1 Committed and 3 Complete reads "2 other recommendation(s)".
+                // Counts only status Available. Committed and completed items are excluded, so 2
+                // Available, 1 Committed and 3 Completed reads "2 other recommendation(s)".
                 var remainingRecommendations = recommendationsModel.Recommendations.Count(r => r.Status == RecommendationTaskStatus.Available);
                 return $"Nice work! You have {remainingRecommendations} other recommendation(s), too – let’s go find more margin!";
             }
@@ -168,7 +168,7 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
                 return ToDoState.Empty;
 
             // Reached only when nothing is committed, something is completed and nothing has
-            // status None, e.g. 0 committed, 4 complete, 0 available.
+            // status Available, e.g. 0 committed, 4 complete, 0 available.
             return ToDoState.Celebration;
         }
 

@@ -1,3 +1,4 @@
+using EveryDollar.Domains.Budget.Pages;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.PaycheckPlanning.ViewModels;
 using EveryDollar.Shared.ErrorHandling;

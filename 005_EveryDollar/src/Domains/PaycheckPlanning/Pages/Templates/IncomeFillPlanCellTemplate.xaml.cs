@@ -1,4 +1,5 @@
 #nullable disable
+using EveryDollar.Domains.Budget.Pages;
 using CommunityToolkit.Mvvm.Input;
 using EveryDollar.Domains.PaycheckPlanning.ViewModels;
 using EveryDollar.Shared.ErrorHandling;
