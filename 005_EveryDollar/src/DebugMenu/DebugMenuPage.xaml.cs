@@ -10,7 +10,8 @@ using Lorrivik.SelsaRa.MobileBff.Client;
 
 namespace EveryDollar.DebugMenu;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
+// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
+[XamlCompilation(XamlCompilationOptions.Skip)]
 public sealed partial class DebugMenuPage
 {
     /// <summary>

@@ -5,7 +5,8 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace EveryDollar.Domains.Profile.Pages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
+// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
+[XamlCompilation(XamlCompilationOptions.Skip)]
 public partial class HelpPage : ContentPage
 {
     private readonly IUserModel userModel;

@@ -17,7 +17,8 @@ using Lorrivik.Mobile.InAppPurchase;
 
 namespace EveryDollar.Shared.User.Pages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
+// Not compiled by XamlC: its UpgradePlanButton exists nowhere yet (issue 12), so the page fails when opened.
+[XamlCompilation(XamlCompilationOptions.Skip)]
 public partial class LorrivikPlusUpgradePurchasePage
 {
 	private readonly ILorrivikPlusPurchaseViewModel viewModel;

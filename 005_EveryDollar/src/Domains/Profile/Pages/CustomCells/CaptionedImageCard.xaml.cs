@@ -5,7 +5,8 @@ using EveryDollar.Shared.CustomerEngagement.ViewModels;
 
 namespace EveryDollar.Domains.Profile.Pages.CustomCells;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
+// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
+[XamlCompilation(XamlCompilationOptions.Skip)]
 public partial class CaptionedImageCard : StackLayout
 {
     /// <summary>

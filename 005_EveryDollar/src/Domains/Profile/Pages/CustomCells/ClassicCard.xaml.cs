@@ -3,7 +3,8 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace EveryDollar.Domains.Profile.Pages.CustomCells;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
+// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
+[XamlCompilation(XamlCompilationOptions.Skip)]
 public partial class ClassicCard : StackLayout
 {
     public ClassicCard() => InitializeComponent();

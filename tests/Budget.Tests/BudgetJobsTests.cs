@@ -1,0 +1,161 @@
+using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.Budget.Models.BudgetItems;
+using EveryDollar.Domains.Budget.ViewModels.Budget;
+using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
+
+namespace Budget.Tests;
+
+/// <summary>
+/// The budget tab's jobs, through the view models the pages bind, against the server stand-in.
+/// </summary>
+public class BudgetJobsTests
+{
+    private static readonly CancellationToken None = CancellationToken.None;
+
+    /// <summary>Opens the budget tab on the current month and starts its budget.</summary>
+    private static async Task<IBudgetModel> StartBudgetAsync(BudgetApp app)
+    {
+        var budgets = app.Get<IBudgetsModel>();
+        await budgets.GetBudgetsAsync(None);
+        await app.Get<CreateBudgetViewModel>().CreateBudgetForSelectedMonthCommand.ExecuteAsync(null);
+        return budgets.SelectedBudget;
+    }
+
+    private static async Task<IBudgetItemModel> AddItemAsync<TFooter>(IBudgetModel budget, string label, decimal amount)
+        where TFooter : BudgetGroupFooterModelBase
+    {
+        await budget.BudgetItems.OfType<TFooter>().First().CreateBudgetItemAsync(label, amount, None);
+        return budget.BudgetItems.OfType<IBudgetItemModel>().Single(i => i.Label == label);
+    }
+
+    [Fact]
+    public async Task StartingABudgetCreatesThisMonthAndNextMonthCopiesIt()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var createBudget = app.Get<CreateBudgetViewModel>();
+        var budgets = app.Get<IBudgetsModel>();
+        await budgets.GetBudgetsAsync(None);
+        Assert.True(createBudget.IsEmptyMonth);
+
+        await createBudget.CreateBudgetForSelectedMonthCommand.ExecuteAsync(null);
+        await AddItemAsync<ExpenseBudgetGroupFooterModel>(budgets.SelectedBudget, "Rent", 1200m);
+        budgets.SelectedBudgetMonth = budgets.SelectedBudgetMonth.AddMonths(1);
+        Assert.True(createBudget.IsEmptyMonth);
+        await createBudget.CreateBudgetForSelectedMonthCommand.ExecuteAsync(null);
+
+        Assert.False(createBudget.IsEmptyMonth);
+        Assert.Contains(budgets.SelectedBudget.BudgetItems.OfType<IBudgetItemModel>(), i => i.Label == "Rent" && i.PlannedAmount == 1200m);
+    }
+
+    [Fact]
+    public async Task PlannedAmountsChangeWhatIsLeftToBudget()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+
+        await AddItemAsync<IncomeBudgetGroupFooterModel>(budget, "Paycheck", 5000m);
+        var rent = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        Assert.Equal(3800m, budget.TotalLeftToBudget);
+
+        await rent.SavePlannedAmountAsync(1500m, None);
+        Assert.Equal(3500m, budget.TotalLeftToBudget);
+    }
+
+    [Fact]
+    public async Task AnItemIsRenamedReorderedFavoritedAndDeleted()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        var rent = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        var water = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Water", 40m);
+        var phone = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Phone", 60m);
+
+        await rent.SaveLabelAsync("Mortgage", None);
+        await budget.ReorderBudgetItemAsync(water.Id, -1, None);
+        await app.Get<BudgetsViewModel>().UpdateFavoritesAsync(water.Id, None);
+        await budget.DeleteBudgetItemByIdAsync(phone.Id, None);
+        await budget.RefreshAsync(None);
+
+        var items = budget.BudgetItems.OfType<IBudgetItemModel>().Where(i => i.GroupId == water.GroupId).OrderBy(i => i.SortOrder).ToList();
+        Assert.Equal(["Water", "Mortgage"], items.Select(i => i.Label));
+        Assert.Equal([true, false], items.Select(i => i.IsFavorite));
+    }
+
+    [Fact]
+    public async Task ADueDateWithAReminderIsSetFromItsPage()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        var rent = (IDueDateBudgetItemModel)await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        using var page = new BudgetItemDueDateDetailsPageViewModel(rent);
+
+        page.PickerDate = rent.BudgetMonth.AddDays(4);
+        page.IsDueDateRecurringMonthly = true;
+        await page.SaveDueDateAsync();
+
+        Assert.Equal(rent.BudgetMonth.AddDays(4), rent.DueDate);
+        Assert.True(rent.IsRecurring);
+    }
+
+    [Fact]
+    public async Task AFillScheduleSplitsThePlannedAmountOverItsDates()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        var food = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Groceries", 600m);
+        var schedule = new BudgetItemEditFillScheduleViewModel(food, budget);
+
+        schedule.Dates.Clear();
+        schedule.Dates.Add(food.BudgetMonth);
+        schedule.Dates.Add(food.BudgetMonth.AddDays(14));
+        await schedule.SaveFillScheduleForBudgetItemAsync();
+
+        // An expense's fills are kept as outflows.
+        Assert.Equal([-300m, -300m], food.FillSchedule.FillRates.Select(r => r.Amount));
+    }
+
+    [Fact]
+    public async Task DatesOnEveryMondayOfTheMonthReadAsWeekly()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        var food = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Groceries", 600m);
+        var schedule = new BudgetItemEditFillScheduleViewModel(food, budget);
+
+        schedule.Dates.Clear();
+        foreach (var monday in Enumerable.Range(0, DateTime.DaysInMonth(food.BudgetMonth.Year, food.BudgetMonth.Month))
+                     .Select(day => food.BudgetMonth.AddDays(day)).Where(d => d.DayOfWeek == DayOfWeek.Monday))
+        {
+            schedule.Dates.Add(monday);
+        }
+
+        Assert.Equal("Weekly", schedule.IntervalText);
+    }
+
+    [Fact]
+    public async Task ASnowballDebtIsAddedToTheBudget()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        using var debt = new CreateBudgetItemSnowballDebtViewModel(budget)
+        {
+            Label = "Car Loan", Balance = 8000m, OriginalBalance = 10000m, MinimumPayment = 250m, InterestRate = 5m,
+        };
+
+        await debt.SaveSnowballDebtAsync(None);
+
+        var item = budget.BudgetItems.OfType<ISnowballDebtBudgetItemModel>().Single();
+        Assert.Equal(("Car Loan", 250m), (item.Label, item.MinimumPayment));
+    }
+
+    [Fact]
+    public void ADebtWithNoNameOrANegativePaymentIsRefused()
+    {
+        using var debt = new CreateBudgetItemSnowballDebtViewModel(null!) { Label = "Card", Balance = 100m, MinimumPayment = -5m };
+        debt.UnfocusMinimumPaymentCommand.Execute(null);
+        Assert.True(debt.MinimumPaymentHasError);
+
+        debt.Label = "";
+        Assert.NotEmpty(debt.GetErrors(nameof(debt.Label)));
+    }
+}
