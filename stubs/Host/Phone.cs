@@ -28,7 +28,6 @@ public sealed class Phone : IAsyncDisposable
 
     /// <summary>The server stand-in the phone's network reaches, in place of every remote host.</summary>
     public Uri ServerAddress { get; }
-    public Window Window => window;
 
     /// <summary>
     /// Starts the app on the phone, and a server stand-in unless the address of a running one is given (it then

@@ -6,6 +6,17 @@ namespace Start.Tests;
 
 public class StartTests
 {
+    /// <summary>One app per process (UseExceptionLogger): every test shares this start.</summary>
+    static readonly Lazy<Task<(Host.HostDispatcher Main, MauiApp App)>> Started = new(async () =>
+    {
+        var server = await Server.Program.StartAsync();
+        var main = new Host.HostDispatcher(TextWriter.Null);
+        DispatcherProvider.SetCurrent(main);
+        Host.DeviceFeatures.Install(Directory.CreateTempSubdirectory().FullName, main, TextWriter.Null);
+        MauiProgram.CreateHttpMessageHandler = () => new Server.LoopbackHandler(new Uri(server.Urls.First()));
+        return (main, await main.Run(() => Task.FromResult(MauiProgram.CreateMauiApp())));
+    });
+
     /// <summary>
     /// The app's own start, pointed at the server stand-in: every registration of the start path
     /// resolves (the container validates on build) and the app comes up on its loading page.
@@ -13,14 +24,26 @@ public class StartTests
     [Fact]
     public async Task The_app_starts_against_the_server_stand_in()
     {
-        await using var server = await Server.Program.StartAsync();
-        var main = new Host.HostDispatcher(TextWriter.Null);
-        DispatcherProvider.SetCurrent(main);
-        Host.DeviceFeatures.Install(Directory.CreateTempSubdirectory().FullName, main, TextWriter.Null);
-        MauiProgram.CreateHttpMessageHandler = () => new Server.LoopbackHandler(new Uri(server.Urls.First()));
+        var (_, app) = await Started.Value;
 
-        var app = await main.Run(() => Task.FromResult(MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>()));
+        Assert.IsType<LoadingPage>(((App)app.Services.GetRequiredService<IApplication>()).MainPage);
+    }
 
-        Assert.IsType<LoadingPage>(((App)app).MainPage);
+    /// <summary>The shell the app shows after sign-in builds, with a page in each of its tabs.</summary>
+    [Fact]
+    public async Task The_shell_builds_every_tab_page()
+    {
+        var (main, app) = await Started.Value;
+
+        var pages = await main.Run(() =>
+        {
+            // The app's schedulers take the first window's dispatcher, as on a phone.
+            app.Services.GetRequiredService<IApplication>().CreateWindow(new ActivationState(new MauiContext(app.Services)));
+            return Task.FromResult(new AppShell().Items.SelectMany(item => item.Items)
+                .Select(tab => ((IShellContentController)tab.CurrentItem).GetOrCreateContent()).ToList());
+        });
+
+        Assert.Equal(5, pages.Count);
+        Assert.All(pages, Assert.NotNull);
     }
 }

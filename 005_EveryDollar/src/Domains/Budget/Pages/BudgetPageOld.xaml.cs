@@ -85,10 +85,10 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         AddToNameScope("SuggestedItemDropZone", SuggestedItemDropZone);
 
         // Page
+        AutomationId = "BudgetPage";
         SetValue(PageAnalytics.CategoryProperty, "General");
         SetValue(PageAnalytics.ScreenNameProperty, "Budget");
         SetValue(iOSPage.UseSafeAreaProperty, false);
-        AutomationId = "BudgetPage";
         BackgroundColor = RdsColor((RdsColors)49);
         HideSoftInputOnTapped = true;
         Shell.SetNavBarIsVisible(this, false);
