@@ -7,7 +7,7 @@ using Microsoft.AspNetCore.WebUtilities;
 
 namespace Host;
 
-sealed class WebSignIn(Uri server, Func<string, Task<string>> ask) : IWebAuthenticator
+public sealed class WebSignIn(Uri server, Func<string, Task<string>> ask) : IWebAuthenticator
 {
     readonly HttpClient browser = new(new Traffic(new Server.LoopbackHandler(server) { InnerHandler = new SocketsHttpHandler { AllowAutoRedirect = false } }));
 

@@ -1,4 +1,5 @@
 using EveryDollar;
+using EveryDollar.Domains.Profile.Pages;
 using EveryDollar.Loading;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -39,11 +40,12 @@ public class StartTests
         {
             // The app's schedulers take the first window's dispatcher, as on a phone.
             app.Services.GetRequiredService<IApplication>().CreateWindow(new ActivationState(new MauiContext(app.Services)));
+            // A new user gets the Today tab bar; Profile, the default bar's last tab, is then a route.
             return Task.FromResult(new AppShell().Items.SelectMany(item => item.Items)
-                .Select(tab => ((IShellContentController)tab.CurrentItem).GetOrCreateContent()).ToList());
+                .Select(tab => ((IShellContentController)tab.CurrentItem).GetOrCreateContent()).Append(new ProfilePage()).ToList());
         });
 
-        Assert.Equal(5, pages.Count);
+        Assert.Equal(6, pages.Count);
         Assert.All(pages, Assert.NotNull);
     }
 }
