@@ -47,6 +47,10 @@ public sealed class Phone : IAsyncDisposable
         {
             var app = createApp(() => new Traffic(new global::Server.LoopbackHandler(phone.ServerAddress)));
             phone.context = new MauiContext(new WindowServices(app.Services, phone));
+            // As on a phone, the application has a handler: views made before they join a page find the animation clock through it.
+            var appHandler = new ApplicationHandler();
+            appHandler.SetMauiContext(phone.context);
+            ((Application)app.Services.GetRequiredService<IApplication>()).Handler = appHandler;
             var window = phone.window = (Window)app.Services.GetRequiredService<IApplication>().CreateWindow(new ActivationState(phone.context));
             ((IWindow)window).Created();
             var handler = new WindowHandler();
@@ -236,6 +240,11 @@ public sealed class Phone : IAsyncDisposable
             timer.Start();
         }
         public override void Stop() => timer.Stop();
+    }
+
+    sealed class ApplicationHandler() : ElementHandler<IApplication, object>(new PropertyMapper<IApplication, ApplicationHandler>())
+    {
+        protected override object CreatePlatformElement() => new();
     }
 
     sealed class WindowHandler() : ElementHandler<IWindow, object>(new PropertyMapper<IWindow, WindowHandler>())

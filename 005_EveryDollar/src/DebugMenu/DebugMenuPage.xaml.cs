@@ -10,8 +10,7 @@ using Lorrivik.SelsaRa.MobileBff.Client;
 
 namespace EveryDollar.DebugMenu;
 
-// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
-[XamlCompilation(XamlCompilationOptions.Skip)]
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public sealed partial class DebugMenuPage
 {
     /// <summary>

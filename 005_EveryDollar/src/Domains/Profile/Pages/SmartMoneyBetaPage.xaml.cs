@@ -5,8 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace EveryDollar.Domains.Profile.Pages;
 
-// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
-[XamlCompilation(XamlCompilationOptions.Skip)]
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class SmartMoneyBetaPage : ContentPage
 {
     private readonly SmartMoneyBetaExperienceViewModel viewModel;

@@ -17,8 +17,7 @@ using Lorrivik.Mobile.InAppPurchase;
 
 namespace EveryDollar.Shared.User.Pages;
 
-// Not compiled by XamlC: its UpgradePlanButton exists nowhere yet (issue 12), so the page fails when opened.
-[XamlCompilation(XamlCompilationOptions.Skip)]
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class LorrivikPlusUpgradePurchasePage
 {
 	private readonly ILorrivikPlusPurchaseViewModel viewModel;

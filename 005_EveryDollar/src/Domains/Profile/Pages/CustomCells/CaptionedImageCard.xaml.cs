@@ -5,8 +5,7 @@ using EveryDollar.Shared.CustomerEngagement.ViewModels;
 
 namespace EveryDollar.Domains.Profile.Pages.CustomCells;
 
-// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
-[XamlCompilation(XamlCompilationOptions.Skip)]
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class CaptionedImageCard : StackLayout
 {
     /// <summary>

@@ -3,8 +3,7 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace EveryDollar.Domains.Profile.Pages.CustomCells;
 
-// XamlC cannot read design tokens given by number ({rds:Colors Color=131}); the XAML is inflated at run time.
-[XamlCompilation(XamlCompilationOptions.Skip)]
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ClassicCard : StackLayout
 {
     public ClassicCard() => InitializeComponent();
