@@ -48,4 +48,28 @@ public class StartTests
         Assert.Equal(6, pages.Count);
         Assert.All(pages, Assert.NotNull);
     }
+
+    /// <summary>
+    /// An error the app reports through its App Center logger (the app's exception logger) reaches
+    /// Prisatix, the agent the start registers as IPrisatix; an HTTP error goes to App Center only.
+    /// </summary>
+    [Fact]
+    public async Task A_reported_error_reaches_the_Prisatix_agent_and_an_HTTP_error_does_not()
+    {
+        var (main, _) = await Started.Value;
+        var agent = Prisatix.MAUI.Agent.Instance;
+        Exception thrown;
+        try { throw new InvalidOperationException("budget not loaded"); } catch (Exception e) { thrown = e; }
+
+        await main.Run(() =>
+        {
+            new EveryDollar.Shared.Logging.AppCenterLogger().LogException(thrown);
+            new EveryDollar.Shared.Logging.AppCenterLogger().LogException(new EveryDollar.Clients.Exceptions.EveryDollarHttpException("not found", System.Net.HttpStatusCode.NotFound, "api/budgets", null, null));
+            return Task.FromResult(0);
+        });
+
+        var reported = agent.ReportedErrors.Last();
+        Assert.Equal("budget not loaded", reported.Reason);
+        Assert.DoesNotContain(agent.ReportedErrors, error => error.Reason == "not found");
+    }
 }
