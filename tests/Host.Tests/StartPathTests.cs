@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Server.Areas.IdentityProvider;
 using Server.Areas.MobileStatus;
+using Server.Areas.Segment;
 
 namespace Host.Tests;
 
@@ -22,15 +23,44 @@ public sealed class StartPathTests : IAsyncLifetime
     public async Task DisposeAsync() => await server.DisposeAsync();
 
     [Fact]
-    public async Task SignUp_ThenEmailCode_ReachesOnboarding()
+    public async Task SignUp_ThenEmailCode_ReachesTheTabs_ThenSignsOutAndBackIn()
     {
         using var phone = new PhoneProcess(data, server);
         await SignUp(phone, "pat@example.com");
-        var code = server.Services.GetRequiredService<AccountStore>().Find("pat@example.com").VerificationCode;
-        for (var i = 0; i < 6; i++) phone.Send($"type e{i + 1} {code[i]}");
-        var screen = await phone.Until("Verify now");
-        phone.Send("tap " + Handle(screen, "Verify now"));
-        await phone.Until("== OnboardingStartPage");
+        await VerifyEmail(phone, "pat@example.com");
+        phone.Send("tap " + Handle(await phone.Until("== OnboardingStartPage"), "Continue"));
+        await phone.Until("tab Budget");
+
+        phone.Send("go profile");
+        phone.Send("tap " + Handle(await phone.Until("== ProfilePage"), "Sign Out"));
+        phone.Send("tap " + Handle(await phone.Until("== StartPage"), "Sign in."));
+        foreach (var answer in new[] { "pat@example.com", "secret" })
+        {
+            await phone.Until("[sign-in page]");
+            phone.Send(answer);
+        }
+        await phone.Until("tab Budget");
+        await Eventually(() => server.Services.GetRequiredService<SegmentStore>().Events().ToJsonString().Contains("\"label\":\"Sign in.\""));
+    }
+
+    [Fact]
+    public async Task Offline_LoadShowsConnectionFailed_ThenADeepLinkLandsOnItsTab()
+    {
+        using var phone = new PhoneProcess(data, server);
+        await SignUp(phone, "sam@example.com");
+        await VerifyEmail(phone, "sam@example.com");
+        var screen = await phone.Until("== OnboardingStartPage");
+        phone.Send("network off");
+        phone.Send("tap " + Handle(screen, "Continue"));
+        await phone.Until("[alert] Connection Failed");
+        phone.Send("1");
+        await phone.Until("[alert] We're having trouble");
+        phone.Send("1");
+        await phone.Until("== DashboardPage");
+
+        phone.Send("network on");
+        phone.Send("link com.everydollar.app://transactions");
+        Assert.Contains("tab Transactions *", await phone.Until("== TransactionsPage"));
     }
 
     [Fact]
@@ -73,6 +103,21 @@ public sealed class StartPathTests : IAsyncLifetime
             phone.Send(answer);
         }
         await phone.Until("== EmailVerificationPage");
+    }
+
+    async Task VerifyEmail(PhoneProcess phone, string email)
+    {
+        var code = server.Services.GetRequiredService<AccountStore>().Find(email).VerificationCode;
+        for (var i = 0; i < 6; i++) phone.Send($"type e{i + 1} {code[i]}");
+        phone.Send("tap " + Handle(await phone.Until("Verify now"), "Verify now"));
+    }
+
+    static async Task Eventually(Func<bool> condition)
+    {
+        for (var deadline = DateTime.UtcNow.AddSeconds(60); !condition(); await Task.Delay(500))
+        {
+            Assert.True(DateTime.UtcNow < deadline, "Not before the deadline.");
+        }
     }
 
     /// <summary>The handle on the screen's line that holds <paramref name="words"/>.</summary>
