@@ -43,6 +43,8 @@ public abstract class EditTransactionViewModelBase : ObservableValidator, IDispo
 		AllocationViewModels = new ReadOnlyObservableCollection<AllocationViewModel>(allocations);
 		RemoveAllocationCommand = new RelayCommand<AllocationViewModel>(RemoveAllocation);
 		SetAllocationAmountRemainingCommand = new RelayCommand(AllocationAmountRemaining);
+		SpentCommand = new RelayCommand(() => TransactionType = TransactionType.Expense);
+		EarnedCommand = new RelayCommand(() => TransactionType = TransactionType.Income);
 	}
 
 	public DateTime Date
@@ -160,6 +162,10 @@ public abstract class EditTransactionViewModelBase : ObservableValidator, IDispo
 	public IRelayCommand<AllocationViewModel> RemoveAllocationCommand { get; }
 
 	public IRelayCommand SetAllocationAmountRemainingCommand { get; }
+
+	public IRelayCommand SpentCommand { get; }
+
+	public IRelayCommand EarnedCommand { get; }
 
 	private readonly BatchObservableCollection<AllocationViewModel> allocations = new();
 
