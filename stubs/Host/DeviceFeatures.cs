@@ -1,6 +1,6 @@
 // Stand-ins for the MAUI Essentials device features that plain net10.0 leaves unimplemented
 // (Preferences, SecureStorage, VersionTracking, FileSystem, DeviceInfo, DeviceDisplay, AppInfo, Connectivity,
-// Browser, Launcher, MainThread); the web sign-in is in WebSignIn.cs. Essentials' setters are
+// Browser, Launcher, Share, MainThread); the web sign-in is in WebSignIn.cs. Essentials' setters are
 // internal, so they are called by name.
 using System.Reflection;
 using System.Text.Json;
@@ -29,6 +29,7 @@ public static class DeviceFeatures
         Set(typeof(Connectivity), new ConnectivityStandIn());
         Set(typeof(Browser), new BrowserStandIn(log));
         Set(typeof(Launcher), new LauncherStandIn(log));
+        Set(typeof(Share), new ShareStandIn(log));
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -155,4 +156,12 @@ class LauncherStandIn(TextWriter log) : ILauncher
     public Task<bool> OpenAsync(Uri uri) => TryOpenAsync(uri);
     public Task<bool> OpenAsync(OpenFileRequest request) { log.WriteLine($"[launcher] {request.File?.FullPath}"); return Task.FromResult(true); }
     public Task<bool> TryOpenAsync(Uri uri) { log.WriteLine($"[launcher] {uri}"); return Task.FromResult(true); }
+}
+
+/// <summary>Sends nothing: says what the phone's share sheet would share.</summary>
+class ShareStandIn(TextWriter log) : IShare
+{
+    public Task RequestAsync(ShareTextRequest request) { log.WriteLine($"[share] {request.Title}: {request.Text} {request.Uri}"); return Task.CompletedTask; }
+    public Task RequestAsync(ShareFileRequest request) { log.WriteLine($"[share] {request.File?.FullPath}"); return Task.CompletedTask; }
+    public Task RequestAsync(ShareMultipleFilesRequest request) { log.WriteLine($"[share] {string.Join(", ", request.Files.Select(f => f.FullPath))}"); return Task.CompletedTask; }
 }

@@ -7,6 +7,8 @@ using Microsoft.Maui.Animations;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Controls.Internals;
 using System.Collections.Concurrent;
+using System.Globalization;
+using System.Net.Sockets;
 
 namespace Host;
 
@@ -38,6 +40,8 @@ public sealed class Phone : IAsyncDisposable
     {
         Directory.CreateDirectory(dataDirectory);
         Environment.SetEnvironmentVariable("Logging__LogLevel__Default", "Warning");
+        // The phone is set to US English, whatever this machine's locale.
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
         var ownServer = server is null ? await global::Server.Program.StartAsync() : null;
         var phone = new Phone(server ?? new Uri(ownServer.Urls.First()), ownServer, log);
         DispatcherProvider.SetCurrent(phone.main);
@@ -92,8 +96,8 @@ public sealed class Phone : IAsyncDisposable
             "back" => Back,
             "go" when words.Length > 1 => () => Shell.Current.GoToAsync(words[1]),
             "link" when words.Length > 1 => () => OpenLink(words[1]),
-            "network" when words.Length > 1 => () => { Traffic.Off = words[1] == "off"; return Task.CompletedTask; },
-            _ => () => { log.WriteLine("[host] commands: tap <handle>, type <handle> <text>, back, go <route>, link <url>, network off|on, look, quit"); return Task.CompletedTask; },
+            "network" when words.Length > 1 => () => { Traffic.Switch(words[1] == "on", words.ElementAtOrDefault(2)); return Task.CompletedTask; },
+            _ => () => { log.WriteLine("[host] commands: tap <handle>, type <handle> <text>, back, go <route>, link <url>, network off [<host>]|on, look, quit"); return Task.CompletedTask; },
         };
         if (command is not null)
         {
@@ -259,17 +263,29 @@ public sealed class Phone : IAsyncDisposable
 }
 
 /// <summary>The phone's network: it carries the app's requests to the server stand-in, counts those in flight (so the
-/// phone knows when the app has settled), and carries none while the person has switched the network off.</summary>
+/// phone knows when the app has settled), and carries none while the person has switched the network off, nor any to
+/// a host the person has made unreachable (its server is down), failing them as a phone's network does.</summary>
 sealed class Traffic(HttpMessageHandler inner) : DelegatingHandler(inner)
 {
     static int requests;
-    public static bool Off { get; set; }
+    static readonly ConcurrentDictionary<string, bool> down = new(StringComparer.OrdinalIgnoreCase);
+    public static bool Off { get; private set; }
     public static bool Idle => requests == 0;
     public static DateTime LastBusy { get; private set; }
 
+    /// <summary>On: the network and every host are back. Off: the network is off, or with a host, only that host is unreachable.</summary>
+    public static void Switch(bool on, string host)
+    {
+        if (on) { Off = false; down.Clear(); }
+        else if (host is null) Off = true;
+        else down[host] = true;
+    }
+
     protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
     {
-        if (Off) throw new HttpRequestException("Network is unreachable", null, null);
+        var at = $"{request.RequestUri.Host}:{request.RequestUri.Port}";
+        if (Off) throw new HttpRequestException(HttpRequestError.NameResolutionError, $"Name or service not known ({at})", new SocketException((int)SocketError.HostNotFound));
+        if (down.ContainsKey(request.RequestUri.Host)) throw new HttpRequestException(HttpRequestError.ConnectionError, $"Connection refused ({at})", new SocketException((int)SocketError.ConnectionRefused));
         Interlocked.Increment(ref requests);
         try { return await base.SendAsync(request, cancellationToken); }
         finally { Interlocked.Decrement(ref requests); LastBusy = DateTime.UtcNow; }

@@ -75,7 +75,7 @@ sealed class Screen
                 if (!string.IsNullOrWhiteSpace(words)) Line(words, tap is null ? null : "b", tap);
                 return;
             case IButton button:
-                Line($"button {(element as Button)?.Text ?? (element as ImageButton)?.AutomationId ?? element.GetType().Name}", "b", _ =>
+                Line($"button {(element as Button)?.Text ?? (element as ImageButton)?.AutomationId ?? element.GetType().Name}{(element is VisualElement { IsEnabled: false } ? " (disabled)" : "")}", "b", _ =>
                 {
                     button.Pressed();
                     button.Released();
@@ -84,7 +84,16 @@ sealed class Screen
                 return;
             case InputView input:
                 var placeholder = (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder ?? (input as SearchBar)?.Placeholder;
-                Line($"entry ({placeholder}) = {input.Text}", "e", value => input.Text = value ?? "");
+                // As a person types: the field takes focus, gets the text, and loses focus when they move on.
+                Line($"entry ({placeholder}) = {input.Text}", "e", value =>
+                {
+                    ((IView)input).IsFocused = true;
+                    input.Text = value ?? "";
+                    ((IView)input).IsFocused = false;
+                });
+                return;
+            case Picker picker:
+                Line($"picker {picker.Title} = {picker.SelectedItem} ({string.Join(", ", picker.Items)})", "e", value => picker.SelectedIndex = picker.Items.IndexOf(value));
                 return;
             case CheckBox box:
                 Line($"checkbox [{(box.IsChecked ? "x" : " ")}]", "b", _ => box.IsChecked = !box.IsChecked);

@@ -85,8 +85,9 @@ public class DataSource
     {
         DisplayItems.Clear();
         Groups.Clear();
-        var items = (source?.Cast<object>() ?? Enumerable.Empty<object>()).Where(item => Filter?.Invoke(item) ?? true).ToList();
-        items.Sort(CompareItems);
+        // A stable sort: items that compare equal keep the source's order.
+        var items = (source?.Cast<object>() ?? Enumerable.Empty<object>()).Where(item => Filter?.Invoke(item) ?? true)
+            .OrderBy(item => item, Comparer<object>.Create(CompareItems)).ToList();
 
         var group = GroupDescriptors.FirstOrDefault();
         if (group is null)

@@ -449,7 +449,9 @@ public class SfListView : ContentView
             template = selector.SelectTemplate(data, this);
         }
 
-        return template?.CreateContent() as View;
+        // A template may wrap its view in a ViewCell, as for MAUI's ListView.
+        var content = template?.CreateContent();
+        return content as View ?? (content as ViewCell)?.View;
     }
 
     private static BindableProperty Create(string name, Type type, object? defaultValue = null,

@@ -35,6 +35,8 @@ public sealed class BudgetApp : IAsyncDisposable
 
     public static async Task<BudgetApp> StartAsync()
     {
+        // Views the view models make (the reset sheet's steps) need a dispatcher; there is no UI thread here.
+        DispatcherProvider.SetCurrent(new ImmediateDispatcher());
         var server = await Server.Program.StartAsync();
         var bffHost = new Uri("https://mobile.budgetapp.example/");
         var services = new ServiceCollection();
@@ -69,6 +71,16 @@ public sealed class BudgetApp : IAsyncDisposable
     {
         await Services.DisposeAsync();
         await server.DisposeAsync();
+    }
+
+    /// <summary>Runs everything at once on the calling thread.</summary>
+    private sealed class ImmediateDispatcher : IDispatcherProvider, IDispatcher
+    {
+        public IDispatcher GetForCurrentThread() => this;
+        public bool IsDispatchRequired => false;
+        public bool Dispatch(Action action) { action(); return true; }
+        public bool DispatchDelayed(TimeSpan delay, Action action) { action(); return true; }
+        public IDispatcherTimer CreateTimer() => throw new NotSupportedException();
     }
 
     /// <summary>The phone's key-value store.</summary>

@@ -149,6 +149,24 @@ public class BudgetJobsTests
     }
 
     [Fact]
+    public async Task ResettingAMonthsPlannedAmountsGoesThroughTheResetSheetsSteps()
+    {
+        await using var app = await BudgetApp.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        var reset = app.Get<IResetBudgetViewModel>();
+
+        reset.SelectedResetOption = (ResetRadioButtonOption)reset.ResetOptions.First();
+        await reset.ResetActionTask;
+        await reset.AdvanceAsync();
+        await reset.ResetActionTask;
+        await reset.AdvanceAsync();
+
+        Assert.Equal(("Your budget has been reset.", ResetStep.Close), (reset.Header, reset.NextStep));
+        Assert.Equal(0m, budget.BudgetItems.OfType<IBudgetItemModel>().Single(i => i.Label == "Rent").PlannedAmount);
+    }
+
+    [Fact]
     public void ADebtWithNoNameOrANegativePaymentIsRefused()
     {
         using var debt = new CreateBudgetItemSnowballDebtViewModel(null!) { Label = "Card", Balance = 100m, MinimumPayment = -5m };

@@ -64,6 +64,21 @@ public sealed class StartPathTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task UnreachableServer_ShowsTheNetworkErrorPage_ThenRetryLoadsTheApp()
+    {
+        using var phone = new PhoneProcess(data, server);
+        await SignUp(phone, "lee@example.com");
+        await VerifyEmail(phone, "lee@example.com");
+        var screen = await phone.Until("== OnboardingStartPage");
+        phone.Send("network off mobile.budgetapp.example");
+        phone.Send("tap " + Handle(screen, "Continue"));
+        screen = await phone.Until("== NetworkErrorPage");
+        phone.Send("network on");
+        phone.Send("tap " + Handle(screen, "Retry"));
+        await phone.Until("tab Today *");
+    }
+
+    [Fact]
     public async Task Restart_KeepsTheSignedInSession()
     {
         using (var phone = new PhoneProcess(data, server))

@@ -1,41 +1,24 @@
 using EveryDollar.Common;
-using EveryDollar.Domains.Budget;
 using EveryDollar.Domains.Budget.Models;
-using EveryDollar.Domains.PaycheckPlanning;
 using EveryDollar.Domains.PaycheckPlanning.ViewModels;
-using EveryDollar.Domains.Shared.Services;
-using EveryDollar.Shared.Allocations;
-using EveryDollar.Shared.DebtSnowball;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 using Lorrivik.SelsaRa.Budget.Client.Contracts.FillSchedule;
 using Microsoft.CorrelationVector;
-using Microsoft.Extensions.DependencyInjection;
-using NSubstitute;
 using BudgetItemType = Lorrivik.SelsaRa.Budget.Client.Contracts.BudgetItemType;
 
 namespace Profile.Tests;
 
 /// <summary>
 /// The paycheck plan of a premium account that shows paycheck planning: a paycheck and an expense
-/// scheduled on it become rows of the plan page's view model. Built once the budget domain is in
-/// 005's build (see the project file).
+/// scheduled on it become rows of the plan page's view model.
 /// </summary>
 public class PaycheckPlanTests
 {
     [Fact]
     public async Task ScheduledItemsMakeThePaycheckPlan()
     {
-        await using var app = await ProfileApp.StartAsync(services =>
-        {
-            services.AddSingleton(Substitute.For<IErrorHandler>());
-            services.AddSingleton<IDateTimeProvider, DateTimeProvider>();
-            services.AddSingleton(TimeProvider.System);
-            services.AddAllocations();
-            services.AddDebtSnowball();
-            services.AddBudget();
-            services.AddPaycheckPlanning();
-        });
+        await using var app = await ProfileApp.StartAsync();
         await ProfileTests.BuyWithAPaidStoreAsync(app);
         await app.Get<ISettingsRepository>().SetPaycheckPlanningVisibleAsync(true, CancellationToken.None);
         var budgets = app.Get<IBudgetClient>();
@@ -55,6 +38,11 @@ public class PaycheckPlanTests
         await app.Get<IBudgetsModel>().GetBudgetsAsync(CancellationToken.None);
         var plan = app.Create<PaycheckPlanningViewModel>();
         await plan.ReloadPaycheckPlanAsync();
+        // A reload while the plan model's first load runs is dropped; that load's end updates the rows.
+        for (var waited = 0; !plan.FillPlans.OfType<IncomeFillPlanViewModel>().Any() && waited < 5000; waited += 50)
+        {
+            await Task.Delay(50);
+        }
 
         Assert.Contains(plan.FillPlans, row => row is IncomeFillPlanViewModel { Label: "Paycheck" });
         Assert.Contains(plan.FillPlans, row => row is ExpenseFillPlanViewModel { Label: "Rent" });

@@ -1,8 +1,13 @@
-using System.Net.Http.Json;
+using EveryDollar;
 using EveryDollar.Common;
 using EveryDollar.Common.User;
+using EveryDollar.Configuration;
+using EveryDollar.DebugMenu;
+using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Insights.Models;
 using EveryDollar.Domains.Profile.ViewModels;
+using EveryDollar.Domains.Transactions.ViewModels;
+using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.User.Services;
 using EveryDollar.Shared.User.ViewModels.Purchase;
 using Lorrivik.Mobile.InAppPurchase;
@@ -23,18 +28,45 @@ namespace Profile.Tests;
 public class ProfileTests
 {
     [Fact]
-    public async Task ChangedSettingAndPreferenceAreKept()
+    public async Task ChangedSettingAndPreferenceAreKeptAfterARestart()
     {
         await using var app = await ProfileApp.StartAsync();
         await app.Get<ISettingsRepository>().InitializeSettingsAsync(UserPlatformType.Android, CancellationToken.None);
         var settings = app.Create<SettingsViewModel>();
 
-        await settings.SetDisplayWholeNumberUserPreference(true);
+        await settings.SetDisplayWholeNumberUserPreference(false);
         await settings.SetIsPaycheckPlanningVisible(true, CancellationToken.None);
 
-        Assert.True(app.Get<ILocalDataService>().TryLoad("DisplayWholeNumberUserPreference", out bool wholeNumbers) && wholeNumbers);
+        // The app's services made again, as on the next start (the session restored from the phone's storage):
+        // the setting is read from the phone, the preference from the server.
+        Startup.RebuildServiceProvider();
+        Assert.True(await app.Get<IAuthService>().AuthenticateAsync());
+        await app.Get<ISettingsRepository>().InitializeSettingsAsync(UserPlatformType.Android, CancellationToken.None);
+        var restarted = app.Create<SettingsViewModel>();
+        Assert.False(restarted.HasDisplayWholeNumberUserPreference);
+        Assert.True(restarted.IsPaycheckPlanningVisible);
         Assert.True((bool)app.Server.Services.GetRequiredService<ProfileStore>().Preferences(app.Account.UserId)["paycheckPlanningVisible"]!);
-        Assert.True(settings.IsPaycheckPlanningVisible);
+    }
+
+    [Fact]
+    public async Task DebugMenuSwitchesTheApiEnvironmentAndSignsOut()
+    {
+        await using var app = await ProfileApp.StartAsync();
+        var switcher = app.Create<ApiEnvironmentSwitcherViewModel>();
+        switcher.SelectedEnvironment = ApiEnvironment.QA;
+        try
+        {
+            await switcher.SwitchApiEnvironments();
+
+            Assert.Equal(ApiEnvironment.QA, app.Get<EnvironmentSettings>().ApiEnvironment);
+            Assert.False(app.Get<IAuthService>().IsAuthenticated);
+        }
+        finally
+        {
+            // Back to the environment the other tests' app runs in.
+            switcher.SelectedEnvironment = ApiEnvironment.Production;
+            await switcher.SwitchApiEnvironments();
+        }
     }
 
     [Fact]
@@ -84,22 +116,22 @@ public class ProfileTests
     {
         await using var app = await ProfileApp.StartAsync();
         await BuyWithAPaidStoreAsync(app);
-        var budgets = app.Get<IBudgetClient>();
-        var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-        var budget = (await budgets.CreateBudgetAsync(month, new CorrelationVector(), CancellationToken.None)).Data!;
-        var group = budget.Groups.First(g => g.Type == BudgetItemType.Expense);
-        var item = (await budgets.CreateBudgetItemAsync(budget.Id,
-            new BudgetItemContract { GroupId = group.Id, Label = "Groceries", Type = BudgetItemType.Expense, PlannedAmount = 400m },
+        var budgets = app.Get<IBudgetsModel>();
+        await budgets.GetBudgetsAsync(CancellationToken.None);
+        await budgets.CreateBudgetAsync(CancellationToken.None);
+        var budget = (await app.Get<IBudgetClient>().GetBudgetAsync(budgets.SelectedBudget.Id, new CorrelationVector(), CancellationToken.None)).Data!;
+        var item = (await app.Get<IBudgetClient>().CreateBudgetItemAsync(budget.Id,
+            new BudgetItemContract { GroupId = budget.Groups.First(g => g.Type == BudgetItemType.Expense).Id, Label = "Groceries", Type = BudgetItemType.Expense, PlannedAmount = 400m },
             new CorrelationVector(), CancellationToken.None)).Data!;
-        using var server = app.ServerClient();
-        foreach (var amount in new[] { -45.50m, -20m })
+        // Tracked as the add-transaction screen does: amount, merchant, the item, save.
+        foreach (var amount in new[] { 45.50m, 20m })
         {
-            var tracked = await server.PostAsJsonAsync("api/transactions", new
-            {
-                amount, date = DateTime.Today, merchant = "Market",
-                allocations = new[] { new { budgetItemId = item.Id, amount, date = DateTime.Today, budgetId = budget.Id } },
-            });
-            tracked.EnsureSuccessStatusCode();
+            var create = app.Get<CreateTransactionViewModel>();
+            create.AbsoluteAmount = amount;
+            create.Merchant = "Market";
+            create.AddAllocations([new AllocationModel { BudgetId = budget.Id, BudgetItemId = item.Id.ToString(), Label = item.Label }]);
+            create.AllocationViewModels.Single().AbsoluteAmount = amount;
+            await create.SaveAsync(CancellationToken.None);
         }
 
         var insights = app.Get<IInsightsModel>();

@@ -59,6 +59,47 @@ public class SmartMoneyTests
     }
 
     [Fact]
+    public async Task The_guides_count_a_lesson_finished_with_its_scale_question_answered()
+    {
+        await using var app = await SmartMoneyApp.StartAsync();
+        var unit = app.Get<UnitViewModel>();
+        unit.ModuleSlug = "intake-essential-units";
+        unit.UnitSlug = "track-spending";
+
+        await unit.LoadAsync();
+        while (unit.Prompt is not DonePromptModel)
+        {
+            if (unit.Prompt is ISingleQuestionPromptModel { Question: IFivePointScaleQuestionModel scale })
+            {
+                scale.Selection = scale.Selections[^1];
+            }
+
+            await unit.SubmitAsync();
+        }
+
+        var guides = app.Get<IModulesModel>();
+        await guides.LoadAsync(CancellationToken.None);
+        var module = guides.Modules.Single();
+        Assert.Equal((1, 3), (module.ProgressCurrent, module.ProgressTotal));
+    }
+
+    [Fact]
+    public async Task Back_in_a_lesson_shows_the_prompt_before()
+    {
+        await using var app = await SmartMoneyApp.StartAsync();
+        var unit = app.Get<UnitViewModel>();
+        unit.ModuleSlug = "everydollar-onboarding";
+        unit.UnitSlug = "onboarding";
+
+        await unit.LoadAsync();
+        var first = unit.Prompt!.Title;
+        await unit.SubmitAsync();
+        await unit.GoBackAsync();
+
+        Assert.Equal(first, unit.Prompt!.Title);
+    }
+
+    [Fact]
     public async Task The_launch_flows_onboarding_lesson_runs_to_its_end_and_keeps_the_answer()
     {
         await using var app = await SmartMoneyApp.StartAsync();

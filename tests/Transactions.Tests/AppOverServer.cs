@@ -8,6 +8,9 @@ using Microsoft.CorrelationVector;
 using Microsoft.Extensions.DependencyInjection;
 using Server.Areas.IdentityProvider;
 
+// One app per process (the tests share it and its server), so the test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Transactions.Tests;
 
 /// <summary>
@@ -20,15 +23,17 @@ public sealed class AppOverServer : IAsyncDisposable
 {
     private static readonly Lazy<Task<WebApplication>> Started = new(async () =>
     {
-        var server = await Server.Program.StartAsync();
+        var server = await global::Server.Program.StartAsync();
         var main = new Host.HostDispatcher(TextWriter.Null);
         DispatcherProvider.SetCurrent(main);
         Host.DeviceFeatures.Install(Directory.CreateTempSubdirectory("txn-tests").FullName, main, TextWriter.Null);
-        MauiProgram.CreateHttpMessageHandler = () => new Server.LoopbackHandler(new Uri(server.Urls.First()));
+        MauiProgram.CreateHttpMessageHandler = () => new global::Server.LoopbackHandler(new Uri(server.Urls.First()));
         // The app's window, as the phone opens it: the app's main-thread scheduler is its dispatcher.
         await main.Run(() => Task.FromResult(MauiProgram.CreateMauiApp().Services.GetRequiredService<IApplication>().CreateWindow(null)));
         return server;
     });
+
+    public WebApplication Server { get; private init; }
 
     public IServiceProvider Services => Startup.ServiceProvider;
 
@@ -44,7 +49,7 @@ public sealed class AppOverServer : IAsyncDisposable
         Host.DeviceFeatures.Set(typeof(WebAuthenticator), new Host.WebSignIn(
             new Uri(server.Urls.First()), question => Task.FromResult(question.EndsWith("Email:") ? email : "secret-1")));
         Assert.True(await Startup.ServiceProvider.GetRequiredService<IAuthService>().LoginAsync());
-        return new AppOverServer();
+        return new AppOverServer { Server = server };
     }
 
     /// <summary>This month's budget, loaded and created as the app does (loading, then the empty budget's create).</summary>

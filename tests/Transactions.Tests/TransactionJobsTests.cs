@@ -115,6 +115,30 @@ public class TransactionJobsTests
     }
 
     [Fact]
+    public async Task Several_selected_transactions_are_tracked_to_one_item_at_once()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budgetId = await app.BudgetAsync();
+        var household = await app.AddItemAsync(budgetId, "Household");
+        await AddAsync(app, "Hardware Store", 30m, budgetId);
+        await AddAsync(app, "Paint Shop", 12m, budgetId);
+        var list = app.Get<TransactionsViewModel>();
+        await UntilAsync(() => list.Adapter.GetTransactions().Count() == 2);
+
+        // Select, tick both, Track, pick the item (TransactionsPage's SelectedIds).
+        list.ToggleMultiSelectCommand.Execute(null);
+        foreach (var cell in list.Adapter.GetTransactions())
+        {
+            cell.IsSelected = true;
+        }
+
+        await list.TrackMultipleTransactionsAsync(budgetId, household.Id.ToString(), CancellationToken.None);
+
+        Assert.Equal(-42m, (await app.ItemAsync(budgetId, household.Id)).Allocations.Sum(a => a.Amount));
+        Assert.False(list.IsMultiSelectEnabled);
+    }
+
+    [Fact]
     public async Task A_zero_amount_is_refused_and_an_empty_merchant_is_not()
     {
         await using var app = await AppOverServer.StartAsync();

@@ -116,7 +116,7 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
             }
         }
 
-        taking.Index = (string?)body["direction"] == "back" ? Math.Max(0, taking.Index - 1) : taking.Index + 1;
+        taking.Index = (string?)body["direction"] == "BACK" ? Math.Max(0, taking.Index - 1) : taking.Index + 1;
         if (taking.Index >= unit.Prompts.Length)
         {
             taking.FinishedAt ??= DateTime.UtcNow;
@@ -201,7 +201,7 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
             {
                 id = $"trim-{item.Id}",
                 title = $"Trim {item.Label} by 10%",
-                description = JsonSerializer.Serialize(new[] { new { type = "paragraph", content = $"You plan {item.AmountBudgeted:C0} for {item.Label} each month. Trim it by a tenth and put the difference toward your debt." } }),
+                description = JsonSerializer.Serialize(new[] { new { type = "paragraph", content = $"You plan {item.AmountBudgeted.ToString("C0", System.Globalization.CultureInfo.GetCultureInfo("en-US"))} for {item.Label} each month. Trim it by a tenth and put the difference toward your debt." } }),
                 status = statuses.GetValueOrDefault((user, $"trim-{item.Id}"), "AVAILABLE"),
                 convinceUnitUri = UnitUri(core, core.Units[0]),
                 declineUnitUri = UnitUri(core, core.Units[1]),

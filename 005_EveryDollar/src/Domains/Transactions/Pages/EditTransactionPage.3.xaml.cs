@@ -18,7 +18,7 @@ public partial class EditTransactionPage : ContentPage
     {
         // Page-level commands are bound with this element as source, because each row's binding
         // context is a single AllocationViewModel rather than the page's view model.
-        var editTransactions = this.FindByName("EditTransactions");
+        var editTransactions = this.FindByName("ThisPage");
 
         var grid = new Grid
         {
@@ -36,7 +36,7 @@ public partial class EditTransactionPage : ContentPage
 
         // Each row gets its own name scope so every row can register "AllocationAmountEntry"
         // without the names clashing across rows or with the page's own scope.
-        var nameScope = new NameScope();
+        INameScope nameScope = new NameScope();
         NameScope.SetNameScope(grid, nameScope);
 
         var removeIcon = new SvgImage

@@ -48,6 +48,7 @@ public partial class EditTransactionPage : ContentPage
         this.DeleteCommand.PropertyChanged += this.CommandsIsRunningChanged;
 
         this.InitializeComponent();
+        this.AllocationList.ItemTemplate = new DataTemplate(this.CreateAllocationRow);
     }
 
     public MerchantSuggestionsViewModel MerchantSuggestionsViewModel { get; private set; }

@@ -72,7 +72,7 @@ public partial class UpgradePurchasePage : ContentPage
     public IAsyncRelayCommand CloseCommand { get; } = new AsyncRelayCommand(CloseUpgradeModals);
 
     public IUpgradeViewModel ViewModel => viewModel;
-    public static readonly BindableProperty AccountsCtaTextProperty = BindableProperty.Create(nameof(AccountsCtaText), typeof(string), typeof(UpgradePurchasePage));
+    public static readonly BindableProperty AccountsCtaTextProperty = BindableProperty.Create(nameof(AccountsCtaText), typeof(string), typeof(UpgradePurchasePage), "Upgrade Now");
 
     public string AccountsCtaText
     {

@@ -17,6 +17,18 @@ public class ResetBudgetViewModel : ObservableObject, IResetBudgetViewModel
     private ResetStep nextStep;
     private Lazy<Task> resetActionTaskLazy;
 
+    /// <summary>
+    /// Opens on the Start step: the reset options, and no reset to await until one is chosen.
+    /// </summary>
+    public ResetBudgetViewModel(IBudgetsModel budgetsModel)
+    {
+        this.budgetsModel = budgetsModel;
+        Header = "How would you like to reset your budget?";
+        ActionText = "Continue";
+        Content = new ResetSelectionView();
+        SetResetAction(_ => Task.CompletedTask);
+    }
+
     public List<RadioButtonOption> ResetOptions
     {
         get
