@@ -6,8 +6,6 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace EveryDollar.Domains.Budget.Pages;
 
-[QueryProperty(nameof(BudgetItemId), nameof(BudgetItemId))]
-[QueryProperty(nameof(IsModal), nameof(IsModal))]
 public partial class BudgetItemFillScheduleDetailsPage : ContentPage
 {
   /// <summary>

@@ -22,7 +22,6 @@ using RdsColorExtension = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 
 namespace EveryDollar.Domains.Budget.Pages;
 
-[QueryProperty("SelectedIds", "SelectedIds")]
 public partial class BudgetPage : ContentPage
 {
     private BudgetPage BudgetPageContext;

@@ -8,10 +8,6 @@ using RdsExtensions = Lorrivik.DesignSystem.Mobile.Extensions;
 
 namespace EveryDollar.Domains.Transactions.Pages;
 
-[QueryProperty("CreateTransaction", "CreateTransaction")]
-[QueryProperty("SelectedIds", "SelectedIds")]
-[QueryProperty("BudgetItemId", "BudgetItemId")]
-[QueryProperty("TransactionId", "TransactionId")]
 public partial class EditTransactionPage : ContentPage
 {
     private View CreateAllocationRow()

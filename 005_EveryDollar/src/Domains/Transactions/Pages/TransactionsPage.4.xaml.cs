@@ -10,10 +10,6 @@ using RdsColorsExtension = Lorrivik.DesignSystem.Mobile.Extensions.Colors;
 
 namespace EveryDollar.Domains.Transactions.Pages;
 
-[QueryProperty(
-    nameof(SelectedIds),
-    nameof(SelectedIds)
-)]
 public partial class TransactionsPage : ContentPage
 {
     /// <summary>
