@@ -19,7 +19,7 @@ public class PaycheckPlanTests
     public async Task ScheduledItemsMakeThePaycheckPlan()
     {
         await using var app = await ProfileApp.StartAsync();
-        await ProfileTests.BuyWithAPaidStoreAsync(app);
+        await global::Tests.Shared.PaidPurchase.BuyAsync(app.Services, app.Server);
         await app.Get<ISettingsRepository>().SetPaycheckPlanningVisibleAsync(true, CancellationToken.None);
         var budgets = app.Get<IBudgetClient>();
         var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);

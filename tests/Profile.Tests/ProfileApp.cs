@@ -1,4 +1,3 @@
-using System.Text.Json.Nodes;
 using EveryDollar;
 using EveryDollar.Common;
 using Microsoft.AspNetCore.Builder;
@@ -55,27 +54,6 @@ public sealed class ProfileApp : IAsyncDisposable
             new Uri(server.Urls.First()), question => Task.FromResult(question.EndsWith("Email:") ? email : "secret-1")));
         Assert.True(await Startup.ServiceProvider.GetRequiredService<IAuthService>().LoginAsync());
         return new ProfileApp(server, account);
-    }
-
-    /// <summary>The premium plan the server offers on Google Play (once: the tests share the server).</summary>
-    public void OfferAnnualPlan()
-    {
-        var store = Server.Services.GetRequiredService<global::Server.Areas.SubscriptionService.SubscriptionStore>();
-        if (store.Offer("everydollar-premium-annual") is not null)
-        {
-            return;
-        }
-
-        store.AddOffer(new JsonObject
-        {
-            ["provider"] = "google",
-            ["productId"] = "EveryDollar",
-            ["subscriptionId"] = "everydollar-premium-annual",
-            ["providerId"] = "everydollar.premium.annual",
-            ["durationMonths"] = 12,
-            ["trialDurationDays"] = 0,
-            ["allowAutoRenew"] = true,
-        });
     }
 
     public ValueTask DisposeAsync() => ValueTask.CompletedTask;

@@ -13,12 +13,10 @@ using EveryDollar.Shared.User.ViewModels.Purchase;
 using Lorrivik.Mobile.InAppPurchase;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
-using Lorrivik.SelsaRa.MobileBff.Client;
 using Microsoft.CorrelationVector;
 using Microsoft.Extensions.DependencyInjection;
-using Plugin.InAppBilling;
 using Server.Areas.Profile;
-using Server.Areas.SubscriptionService;
+using Tests.Shared;
 
 namespace Profile.Tests;
 
@@ -89,7 +87,7 @@ public class ProfileTests
     public async Task UpgradeIsRefusedByTheUnpaidStore()
     {
         await using var app = await ProfileApp.StartAsync();
-        app.OfferAnnualPlan();
+        PaidPurchase.OfferAnnualPlan(app.Server);
         await app.Get<IUserModel>().LoadDataAsync(CancellationToken.None);
         var upgrade = app.Get<IUpgradeViewModel>();
         await upgrade.FetchPurchaseOptionsAsync();
@@ -105,7 +103,7 @@ public class ProfileTests
     {
         await using var app = await ProfileApp.StartAsync();
 
-        await BuyWithAPaidStoreAsync(app);
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
 
         Assert.True((await app.Get<IUserRepository>().GetUserInfoAsync(CancellationToken.None)).Data.IsPremium);
         Assert.True(app.Get<IUserModel>().IsPremium);
@@ -115,7 +113,7 @@ public class ProfileTests
     public async Task InsightsShowSpendingFromTrackedTransactions()
     {
         await using var app = await ProfileApp.StartAsync();
-        await BuyWithAPaidStoreAsync(app);
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         var budgets = app.Get<IBudgetsModel>();
         await budgets.GetBudgetsAsync(CancellationToken.None);
         await budgets.CreateBudgetAsync(CancellationToken.None);
@@ -139,55 +137,5 @@ public class ProfileTests
 
         Assert.Equal(-65.50m, insights.TotalExpense);
         Assert.Equal(-65.50m, Assert.Single(insights.InsightsBudgets).TotalSpent);
-    }
-
-    /// <summary>
-    /// The upgrade page's steps with a store the test makes answer paid: buy, clear the
-    /// permissions cache, reload the user.
-    /// </summary>
-    internal static async Task BuyWithAPaidStoreAsync(ProfileApp app)
-    {
-        app.OfferAnnualPlan();
-        app.Server.Services.GetRequiredService<SubscriptionStore>().AddPaidPurchase("token-1");
-        CrossInAppBilling.SetCurrentForTests(new PaidStore());
-        try
-        {
-            await app.Get<IUserModel>().LoadDataAsync(CancellationToken.None);
-            var upgrade = app.Get<IUpgradeViewModel>();
-            await upgrade.FetchPurchaseOptionsAsync();
-            await upgrade.BuyPurchaseOption(Assert.Single(upgrade.PurchaseOptionViewModels));
-            await app.Get<IBffClient>().ClearPermissionsCacheAsync(new CorrelationVector(), CancellationToken.None);
-            await app.Get<IUserModel>().LoadDataAsync(CancellationToken.None);
-        }
-        finally
-        {
-            CrossInAppBilling.SetCurrentForTests(null);
-        }
-    }
-
-    /// <summary>The test's own store: it sells every product, with purchase token "token-1".</summary>
-    private sealed class PaidStore : IInAppBilling
-    {
-        public string ReceiptData => null;
-
-        public Task<bool> ConnectAsync(bool enablePendingPurchases = true) => Task.FromResult(true);
-
-        public Task DisconnectAsync() => Task.CompletedTask;
-
-        public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds) =>
-            Task.FromResult(productIds.Select(id => new InAppBillingProduct { ProductId = id, LocalizedPrice = "$79.99" }));
-
-        public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, string obfuscatedAccountId = null, string obfuscatedProfileId = null, string subOfferToken = null) =>
-            Task.FromResult(new InAppBillingPurchase
-            {
-                Id = "order-1",
-                ProductId = productId,
-                PurchaseToken = "token-1",
-                Signature = "signature",
-                State = PurchaseState.Purchased,
-            });
-
-        public Task<IEnumerable<(string Id, bool Success)>> FinalizePurchaseAsync(params string[] transactionIdentifier) =>
-            Task.FromResult(transactionIdentifier.Select(t => (t, true)));
     }
 }

@@ -1,4 +1,3 @@
-using System.Text.Json.Nodes;
 using EveryDollar.Common;
 using EveryDollar.Common.EveryDollarUserProfile;
 using EveryDollar.Common.SmartMoney;
@@ -13,12 +12,11 @@ using EveryDollar.Domains.SmartMoney.Models.EveryDollarUserProfile;
 using EveryDollar.Domains.SmartMoney.Models.Prompts;
 using EveryDollar.Domains.SmartMoney.Models.Questions;
 using EveryDollar.Domains.SmartMoney.ViewModels;
-using Lorrivik.Mobile.InAppPurchase;
-using Lorrivik.SelsaRa.MobileBff.Client;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
 using Microsoft.CorrelationVector;
 using Microsoft.Extensions.DependencyInjection;
-using Server.Areas.SubscriptionService;
+
+using Tests.Shared;
 
 namespace SmartMoney.Tests;
 
@@ -135,13 +133,7 @@ public class SmartMoneyTests
         await user.LoadDataAsync(CancellationToken.None);
         Assert.False(features.IsSmartMoneyEnabled);
 
-        // The store would have charged this purchase; the app activates it and clears the permissions cache as after a Google Play sale.
-        var subscriptions = app.Server.Services.GetRequiredService<SubscriptionStore>();
-        subscriptions.AddOffer(new JsonObject { ["provider"] = "google", ["productId"] = "EveryDollar", ["subscriptionId"] = "everydollar-premium-annual", ["providerId"] = "everydollar.premium.annual", ["durationMonths"] = 12, ["trialDurationDays"] = 0, ["allowAutoRenew"] = true });
-        subscriptions.AddPaidPurchase("paid-token");
-        Assert.True(await app.Get<IPurchaseActivator>().ActivateGooglePurchaseAsync("everydollar-premium-annual", "order-1", "everydollar.premium.annual", "paid-token"));
-        await app.Get<IBffClient>().ClearPermissionsCacheAsync(new CorrelationVector(), CancellationToken.None);
-        await user.LoadDataAsync(CancellationToken.None);
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         Assert.True(features.IsSmartMoneyEnabled);
 
         var recommendations = app.Get<IRecommendationsModel>();
