@@ -1,6 +1,8 @@
 // The phone: it starts the server stand-in, installs the device features, runs the app on its main
 // thread with a window and its lifecycle, answers the app's alerts with the person's typed answers,
 // and takes the person's commands. One phone per process (MAUI keeps its current app in statics).
+// The app's Android-only behaviours find the Android activity, its window's root view and the
+// keyboard service here; a view the app lays over the root takes the person's next tap.
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
@@ -20,6 +22,7 @@ public sealed class Phone : IAsyncDisposable
     readonly TextWriter log;
     readonly Screen screen = new();
     readonly ConcurrentQueue<(string Text, TaskCompletionSource<string> Answer)> questions = new();
+    readonly PhoneActivity activity = new();
     MauiContext context;
     Window window;
 
@@ -136,7 +139,13 @@ public sealed class Phone : IAsyncDisposable
 
     Task Use(string handle, string input)
     {
-        if (!screen.Use(handle, input)) log.WriteLine($"[host] no {handle} on this screen");
+        // A view over the window's root takes a tap wherever it lands: a quick touch down and up.
+        if (input is null && activity.Root.ChildCount > 0)
+        {
+            activity.Root.DispatchTouchEvent(new Android.Views.MotionEvent { Action = Android.Views.MotionEventActions.Down });
+            activity.Root.DispatchTouchEvent(new Android.Views.MotionEvent { Action = Android.Views.MotionEventActions.Up });
+        }
+        else if (!screen.Use(handle, input)) log.WriteLine($"[host] no {handle} on this screen");
         return Task.CompletedTask;
     }
 
@@ -181,13 +190,22 @@ public sealed class Phone : IAsyncDisposable
     async Task<string> Prompt(Page page, PromptArguments prompt) =>
         await Ask($"[prompt] {prompt.Title}\n  {prompt.Message} (type the answer; an empty line is {prompt.Cancel})") is { Length: > 0 } answer ? answer : null;
 
-    /// <summary>Pages get a (platform-less) handler, as on a phone, so that their alerts reach the window.</summary>
+    /// <summary>
+    /// Pages get a (platform-less) handler, as on a phone, so that their alerts reach the window; a layout
+    /// with one of the app's Android behaviours gets its Android view group, which holds its entries' edit texts.
+    /// </summary>
     void Attach(Element element)
     {
-        if (element is not Page { Handler: null } page) return;
-        var handler = new PageHandler();
+        IViewHandler handler = element switch
+        {
+            Page { Handler: null } => new PageHandler(),
+            Layout { Handler: null } layout when layout.Behaviors.Any(b => b.GetType().BaseType is { IsGenericType: true } type
+                && type.GetGenericTypeDefinition() == typeof(EveryDollar.Domains.Budget.Behaviors.BudgetListFocusBehaviorBase<>)) => new LayoutHandler(activity),
+            _ => null,
+        };
+        if (handler is null) return;
         handler.SetMauiContext(context);
-        page.Handler = handler;
+        ((VisualElement)element).Handler = handler;
     }
 
     /// <summary>Closes the app as the person swiping it away does, and the phone with it.</summary>
@@ -259,6 +277,36 @@ public sealed class Phone : IAsyncDisposable
     sealed class PageHandler() : ViewHandler<IView, object>(new PropertyMapper<IView, PageHandler>())
     {
         protected override object CreatePlatformView() => new();
+    }
+
+    sealed class LayoutHandler(Android.App.Activity activity) : ViewHandler<IView, Microsoft.Maui.Platform.LayoutViewGroup>(new PropertyMapper<IView, LayoutHandler>())
+    {
+        protected override Microsoft.Maui.Platform.LayoutViewGroup CreatePlatformView()
+        {
+            var group = new Microsoft.Maui.Platform.LayoutViewGroup(activity);
+            foreach (var _ in ((Element)VirtualView).GetVisualTreeDescendants().OfType<Entry>())
+            {
+                group.AddView(new Android.Widget.EditText(activity));
+            }
+            return group;
+        }
+    }
+
+    /// <summary>The app's activity: its window's root view group, and the keyboard service.</summary>
+    sealed class PhoneActivity : Android.App.Activity
+    {
+        readonly Android.Views.InputMethods.InputMethodManager keyboard = new();
+
+        public PhoneActivity() => Window = new PhoneWindow(Root = new Android.Views.ViewGroup(this));
+
+        public Android.Views.ViewGroup Root { get; }
+
+        public override Java.Lang.Object GetSystemService(string name) => name == InputMethodService ? keyboard : null;
+
+        sealed class PhoneWindow(Android.Views.View root) : Android.Views.Window
+        {
+            public override Android.Views.View DecorView => root;
+        }
     }
 }
 

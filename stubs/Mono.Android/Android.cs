@@ -1,6 +1,7 @@
 // Stand-in for the Android SDK bindings in Mono.Android (android.*, java.security, org.json, org.w3c.dom), which can't
 // run here: the types and members the Android-calling files use. Calls do nothing and return defaults;
-// plain values (a location's coordinates, a view's size) are kept as set.
+// plain values (a location's coordinates, a view's size) are kept as set, a view group keeps its children,
+// and a touch dispatched to a view reaches its Touch listeners (a view group's top-most child first).
 using Android.Runtime;
 
 namespace Android.Content
@@ -191,6 +192,15 @@ namespace Android.Views
 
         public event EventHandler<TouchEventArgs> Touch;
 
+        /// <summary>Raises Touch; true when a listener handled the touch.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Touch is not { } listeners) return false;
+            var args = new TouchEventArgs(true, e);
+            listeners(this, args);
+            return args.Handled;
+        }
+
         public bool PerformHapticFeedback(FeedbackConstants feedbackConstant) => false;
         public bool GetGlobalVisibleRect(Android.Graphics.Rect r) => false;
         public void GetLocationOnScreen(int[] location) { }
@@ -211,9 +221,23 @@ namespace Android.Views
 
     public class ViewGroup : View
     {
+        readonly List<View> children = new();
+
         public ViewGroup(Android.Content.Context context) : base(context) { }
-        public virtual void AddView(View child) { }
-        public virtual void RemoveView(View view) { }
+        public int ChildCount => children.Count;
+        public View GetChildAt(int index) => children[index];
+        public virtual void AddView(View child) => children.Add(child);
+        public virtual void RemoveView(View view) => children.Remove(view);
+
+        /// <summary>The last child added lies on top and is offered the touch first (every child here fills its parent).</summary>
+        public override bool DispatchTouchEvent(MotionEvent e)
+        {
+            for (var i = children.Count - 1; i >= 0; i--)
+            {
+                if (children[i].DispatchTouchEvent(e)) return true;
+            }
+            return base.DispatchTouchEvent(e);
+        }
     }
 
     public abstract class Window : Java.Lang.Object

@@ -3,6 +3,7 @@
 // app's libraries configure process-wide state once), against a server stand-in run here, which
 // outlives the app's restarts as the remote hosts do.
 using System.Diagnostics;
+using System.Globalization;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -76,6 +77,28 @@ public sealed class StartPathTests : IAsyncLifetime
         phone.Send("network on");
         phone.Send("tap " + Handle(screen, "Retry"));
         await phone.Until("tab Today *");
+    }
+
+    [Fact]
+    public async Task Budget_AddItem_ThenATapElsewhereSavesIt()
+    {
+        using var phone = new PhoneProcess(data, server);
+        await SignUp(phone, "max@example.com");
+        await VerifyEmail(phone, "max@example.com");
+        phone.Send("tap " + Handle(await phone.Until("== OnboardingStartPage"), "Continue"));
+        phone.Send("tap " + Handle(await phone.Until("tab Budget"), "tab Budget"));
+        var create = $"Create {DateTime.Now.ToString("MMMM", CultureInfo.InvariantCulture)} Budget";
+        phone.Send("tap " + Handle(await phone.Until(create), create));
+        phone.Send("tap " + Handle(await phone.Until("Add Income"), "Add Income"));
+        await phone.Until("entry (Item Name)");
+        phone.Send("type e1 Paycheck");
+        phone.Send("type e2 300000");
+        // The tap lands on the overlay the edit put over the window: it saves the item, and the tab stays.
+        phone.Send("tap " + Handle(await phone.Until("$3,000.00"), "tab Today"));
+        var screen = await phone.Until("BudgetItem:");
+        Assert.Contains("Paycheck", screen);
+        Assert.Contains("$3,000\n  left to budget", screen);
+        Assert.Contains("tab Budget *", screen);
     }
 
     [Fact]
