@@ -11,6 +11,7 @@ using Microsoft.Maui.Controls.Internals;
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Net.Sockets;
+using System.Reflection;
 
 namespace Host;
 
@@ -96,11 +97,12 @@ public sealed class Phone : IAsyncDisposable
             null or "look" => null,
             "tap" when words.Length > 1 => () => Use(words[1], null),
             "type" when words.Length > 1 => () => Use(words[1], words.Length > 2 ? words[2] : ""),
+            "drag" when words.Length > 2 => () => Drag(words[1], words[2]),
             "back" => Back,
             "go" when words.Length > 1 => () => Shell.Current.GoToAsync(words[1]),
             "link" when words.Length > 1 => () => OpenLink(words[1]),
             "network" when words.Length > 1 => () => { Traffic.Switch(words[1] == "on", words.ElementAtOrDefault(2)); return Task.CompletedTask; },
-            _ => () => { log.WriteLine("[host] commands: tap <handle>, type <handle> <text>, back, go <route>, link <url>, network off [<host>]|on, look, quit"); return Task.CompletedTask; },
+            _ => () => { log.WriteLine("[host] commands: tap <handle>, type <handle> <text>, drag <handle> <handle>, back, go <route>, link <url>, network off [<host>]|on, look, quit"); return Task.CompletedTask; },
         };
         if (command is not null)
         {
@@ -147,6 +149,28 @@ public sealed class Phone : IAsyncDisposable
         }
         else if (!screen.Use(handle, input)) log.WriteLine($"[host] no {handle} on this screen");
         return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// The person presses one element, drags it over another and lets go there. The calls are the ones the phone's
+    /// platform layer makes into MAUI's drag and drop recognizers; the host plays that part, so it reaches the
+    /// internal ones (SendDragStarting, SendDrop) as that layer does.
+    /// </summary>
+    async Task Drag(string from, string to)
+    {
+        var drag = (screen.ElementOf(from) as View)?.GestureRecognizers.OfType<DragGestureRecognizer>().FirstOrDefault();
+        var drop = (screen.ElementOf(to) as View)?.GestureRecognizers.OfType<DropGestureRecognizer>().FirstOrDefault();
+        if (drag is null || drop is null)
+        {
+            log.WriteLine($"[host] {from} can't be dragged onto {to} on this screen");
+            return;
+        }
+        const BindingFlags inside = BindingFlags.Instance | BindingFlags.NonPublic;
+        var start = typeof(DragGestureRecognizer).GetMethod("SendDragStarting", inside)!;
+        var started = (DragStartingEventArgs)start.Invoke(drag, [screen.ElementOf(from), .. new object[start.GetParameters().Length - 1]]);
+        if (started.Cancel) return;
+        drop.SendDragOver(new DragEventArgs(started.Data));
+        await (Task)typeof(DropGestureRecognizer).GetMethod("SendDrop", inside)!.Invoke(drop, [new DropEventArgs(started.Data.View)]);
     }
 
     async Task Back()

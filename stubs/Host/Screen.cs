@@ -9,6 +9,7 @@ namespace Host;
 sealed class Screen
 {
     readonly Dictionary<string, Action<string>> handles = [];
+    readonly Dictionary<string, Element> elements = [];
     readonly StringBuilder text = new();
 
     /// <summary>The page the person sees: the top modal page, else the root page's current page.</summary>
@@ -34,6 +35,7 @@ sealed class Screen
     public string Render(Window window)
     {
         handles.Clear();
+        elements.Clear();
         text.Clear();
         var page = CurrentPage(window);
         if (page is null) return "(no page)\n";
@@ -61,6 +63,9 @@ sealed class Screen
         use(input);
         return true;
     }
+
+    /// <summary>The element shown with a handle of its own (one with insides, e.g. a list row), or null.</summary>
+    public Element ElementOf(string handle) => elements.GetValueOrDefault(handle);
 
     void Walk(Element element)
     {
@@ -119,7 +124,7 @@ sealed class Screen
         }
 
         var children = ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>().ToList();
-        if (tap is not null) Group("b", element.AutomationId ?? element.GetType().Name, tap, () => children.ForEach(Walk));
+        if (tap is not null) elements[Group("b", element.AutomationId ?? element.GetType().Name, tap, () => children.ForEach(Walk))] = element;
         else children.ForEach(Walk);
     }
 
@@ -146,7 +151,7 @@ sealed class Screen
     }
 
     /// <summary>One handle for an element with insides: on one line if nothing inside has a handle, else followed by its insides.</summary>
-    void Group(string kind, string name, Action<string> use, Action walkInside)
+    string Group(string kind, string name, Action<string> use, Action walkInside)
     {
         var (start, count) = (text.Length, handles.Count);
         walkInside();
@@ -154,8 +159,9 @@ sealed class Screen
         text.Length = start;
         var words = inside.Split('\n', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
         var plain = count == handles.Count;
-        Line(plain ? string.Join(" | ", words.DefaultIfEmpty(name)) : name + ":", kind, use);
+        var handle = Line(plain ? string.Join(" | ", words.DefaultIfEmpty(name)) : name + ":", kind, use);
         if (!plain) text.Append(inside);
+        return handle;
     }
 
     static Action<string> Tapper(View view, IEnumerable<IGestureRecognizer> recognizers)
@@ -173,16 +179,17 @@ sealed class Screen
         };
     }
 
-    void Line(string words, string kind, Action<string> use)
+    string Line(string words, string kind, Action<string> use)
     {
         words = string.Join(' ', words.Split('\n', StringSplitOptions.TrimEntries));
         if (kind is null || use is null)
         {
             text.AppendLine("  " + words);
-            return;
+            return null;
         }
         var handle = kind + (handles.Keys.Count(k => k.StartsWith(kind)) + 1);
         handles[handle] = use;
         text.AppendLine($"  [{handle}] {words}");
+        return handle;
     }
 }
