@@ -6,6 +6,7 @@ using Lorrivik.SelsaRa.Budget.Client.Contracts;
 using Lorrivik.SelsaRa.Budget.Client.Contracts.FillSchedule;
 using Microsoft.CorrelationVector;
 using BudgetItemType = Lorrivik.SelsaRa.Budget.Client.Contracts.BudgetItemType;
+using Tests.Shared;
 
 namespace Profile.Tests;
 
@@ -18,8 +19,8 @@ public class PaycheckPlanTests
     [Fact]
     public async Task ScheduledItemsMakeThePaycheckPlan()
     {
-        await using var app = await ProfileApp.StartAsync();
-        await global::Tests.Shared.PaidPurchase.BuyAsync(app.Services, app.Server);
+        await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         await app.Get<ISettingsRepository>().SetPaycheckPlanningVisibleAsync(true, CancellationToken.None);
         var budgets = app.Get<IBudgetClient>();
         var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);

@@ -28,7 +28,7 @@ public class ProfileTests
     [Fact]
     public async Task ChangedSettingAndPreferenceAreKeptAfterARestart()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         await app.Get<ISettingsRepository>().InitializeSettingsAsync(UserPlatformType.Android, CancellationToken.None);
         var settings = app.Create<SettingsViewModel>();
 
@@ -49,7 +49,7 @@ public class ProfileTests
     [Fact]
     public async Task DebugMenuSwitchesTheApiEnvironmentAndSignsOut()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var switcher = app.Create<ApiEnvironmentSwitcherViewModel>();
         switcher.SelectedEnvironment = ApiEnvironment.QA;
         try
@@ -70,7 +70,7 @@ public class ProfileTests
     [Fact]
     public async Task FeedbackNeedsARatingAndIsSentWithIt()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var feedback = app.Create<FeedbackPageViewModel>();
         Assert.False(feedback.HasAppRating);
 
@@ -86,7 +86,7 @@ public class ProfileTests
     [Fact]
     public async Task UpgradeIsRefusedByTheUnpaidStore()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         PaidPurchase.OfferAnnualPlan(app.Server);
         await app.Get<IUserModel>().LoadDataAsync(CancellationToken.None);
         var upgrade = app.Get<IUpgradeViewModel>();
@@ -101,7 +101,7 @@ public class ProfileTests
     [Fact]
     public async Task PaidPurchaseMakesTheAccountPremium()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
 
         await PaidPurchase.BuyAsync(app.Services, app.Server);
 
@@ -112,7 +112,7 @@ public class ProfileTests
     [Fact]
     public async Task InsightsShowSpendingFromTrackedTransactions()
     {
-        await using var app = await ProfileApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         await PaidPurchase.BuyAsync(app.Services, app.Server);
         var budgets = app.Get<IBudgetsModel>();
         await budgets.GetBudgetsAsync(CancellationToken.None);

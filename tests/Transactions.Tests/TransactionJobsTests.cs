@@ -6,6 +6,7 @@ using EveryDollar.Domains.Transactions.Services;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.Allocations.Models;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
+using Tests.Shared;
 
 namespace Transactions.Tests;
 
