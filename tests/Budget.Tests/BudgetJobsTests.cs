@@ -2,6 +2,7 @@ using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
+using Tests.Shared;
 
 namespace Budget.Tests;
 
@@ -13,7 +14,7 @@ public class BudgetJobsTests
     private static readonly CancellationToken None = CancellationToken.None;
 
     /// <summary>Opens the budget tab on the current month and starts its budget.</summary>
-    private static async Task<IBudgetModel> StartBudgetAsync(BudgetApp app)
+    private static async Task<IBudgetModel> StartBudgetAsync(AppOverServer app)
     {
         var budgets = app.Get<IBudgetsModel>();
         await budgets.GetBudgetsAsync(None);
@@ -31,7 +32,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task StartingABudgetCreatesThisMonthAndNextMonthCopiesIt()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var createBudget = app.Get<CreateBudgetViewModel>();
         var budgets = app.Get<IBudgetsModel>();
         await budgets.GetBudgetsAsync(None);
@@ -50,7 +51,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task PlannedAmountsChangeWhatIsLeftToBudget()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
 
         await AddItemAsync<IncomeBudgetGroupFooterModel>(budget, "Paycheck", 5000m);
@@ -64,7 +65,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task AnItemIsRenamedReorderedFavoritedAndDeleted()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         var rent = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
         var water = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Water", 40m);
@@ -84,7 +85,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task ADueDateWithAReminderIsSetFromItsPage()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         var rent = (IDueDateBudgetItemModel)await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
         using var page = new BudgetItemDueDateDetailsPageViewModel(rent);
@@ -100,7 +101,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task AFillScheduleSplitsThePlannedAmountOverItsDates()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         var food = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Groceries", 600m);
         var schedule = new BudgetItemEditFillScheduleViewModel(food, budget);
@@ -117,7 +118,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task DatesOnEveryMondayOfTheMonthReadAsWeekly()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         var food = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Groceries", 600m);
         var schedule = new BudgetItemEditFillScheduleViewModel(food, budget);
@@ -135,7 +136,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task ASnowballDebtIsAddedToTheBudget()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         using var debt = new CreateBudgetItemSnowballDebtViewModel(budget)
         {
@@ -151,7 +152,7 @@ public class BudgetJobsTests
     [Fact]
     public async Task ResettingAMonthsPlannedAmountsGoesThroughTheResetSheetsSteps()
     {
-        await using var app = await BudgetApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var budget = await StartBudgetAsync(app);
         await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
         var reset = app.Get<IResetBudgetViewModel>();

@@ -25,7 +25,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task The_Today_dashboard_shows_the_cards_of_the_accounts_budget()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var dashboard = app.Get<IDashboardModel>();
 
         await dashboard.LoadAsync(CancellationToken.None);
@@ -44,7 +44,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task The_lesson_library_lists_the_lessons_and_opens_one()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var library = app.Get<ILessonLibraryViewModel>();
 
         await library.LoadAsync();
@@ -59,7 +59,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task The_guides_count_a_lesson_finished_with_its_scale_question_answered()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var unit = app.Get<UnitViewModel>();
         unit.ModuleSlug = "intake-essential-units";
         unit.UnitSlug = "track-spending";
@@ -84,7 +84,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task Back_in_a_lesson_shows_the_prompt_before()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var unit = app.Get<UnitViewModel>();
         unit.ModuleSlug = "everydollar-onboarding";
         unit.UnitSlug = "onboarding";
@@ -100,7 +100,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task The_launch_flows_onboarding_lesson_runs_to_its_end_and_keeps_the_answer()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         var unit = app.Get<UnitViewModel>();
         unit.ModuleSlug = "everydollar-onboarding";
         unit.UnitSlug = "onboarding";
@@ -124,7 +124,7 @@ public class SmartMoneyTests
     [Fact]
     public async Task A_paid_user_who_opted_in_gets_recommendations_marks_one_done_and_answers_a_prompt()
     {
-        await using var app = await SmartMoneyApp.StartAsync();
+        await using var app = await AppOverServer.StartAsync();
         app.CreateBudget(("Groceries", 600m), ("Rent", 1200m));
         var features = app.Get<IAppFeatures>();
         var user = app.Get<IUserModel>();
