@@ -22,6 +22,20 @@ namespace EveryDollar.Clients.Bases
             IApiClientLogger? clientLogger = null,
             IUserAgentAttributesProvider? attributesProvider = null,
             HttpMessageHandler? requestHandler = null)
+            : this(baseUrl, retryPolicy, clientLogger, null, attributesProvider, requestHandler)
+        {
+        }
+
+        /// <summary>
+        /// Constructor that also adds a JWT from the given provider to each request
+        /// </summary>
+        protected HttpClientBase(
+            Uri baseUrl,
+            IRetryPolicy? retryPolicy,
+            IApiClientLogger? clientLogger,
+            Func<Task<string>>? jwtProvider,
+            IUserAgentAttributesProvider? attributesProvider,
+            HttpMessageHandler? requestHandler)
         {
             this.ConfigureClient(new ApiClientConfig
             {
@@ -41,6 +55,11 @@ namespace EveryDollar.Clients.Bases
                 if (attributesProvider != null)
                 {
                     clientBuilder.WithPipelineHandler(new UserAgentAttributesHandler(attributesProvider));
+                }
+
+                if (jwtProvider != null)
+                {
+                    clientBuilder.WithPipelineHandler(JwtAuthenticationHandler.WithTokenAsyncFrom(jwtProvider));
                 }
 
                 // Retry is added only when a logger exists too, because its handler needs both.
