@@ -1,5 +1,7 @@
 using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.PaycheckPlanning.Pages;
+using EveryDollar.Domains.PaycheckPlanning.Pages.Templates;
 using EveryDollar.Domains.PaycheckPlanning.ViewModels;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
@@ -12,7 +14,7 @@ namespace Profile.Tests;
 
 /// <summary>
 /// The paycheck plan of a premium account that shows paycheck planning: a paycheck and an expense
-/// scheduled on it become rows of the plan page's view model.
+/// scheduled on it become rows of the plan page.
 /// </summary>
 public class PaycheckPlanTests
 {
@@ -37,7 +39,9 @@ public class PaycheckPlanTests
         }
 
         await app.Get<IBudgetsModel>().GetBudgetsAsync(CancellationToken.None);
-        var plan = app.Create<PaycheckPlanningViewModel>();
+        // The page as the budget's plan card opens it; its rows are made from their templates as the plan arrives.
+        var page = new PaycheckPlanningPage();
+        var plan = (PaycheckPlanningViewModel)page.BindingContext;
         await plan.ReloadPaycheckPlanAsync();
         // A reload while the plan model's first load runs is dropped; that load's end updates the rows.
         for (var waited = 0; !plan.FillPlans.OfType<IncomeFillPlanViewModel>().Any() && waited < 5000; waited += 50)
@@ -45,7 +49,8 @@ public class PaycheckPlanTests
             await Task.Delay(50);
         }
 
-        Assert.Contains(plan.FillPlans, row => row is IncomeFillPlanViewModel { Label: "Paycheck" });
-        Assert.Contains(plan.FillPlans, row => row is ExpenseFillPlanViewModel { Label: "Rent" });
+        var rows = page.GetVisualTreeDescendants();
+        Assert.Contains(rows, row => row is IncomeFillPlanCellTemplate { BindingContext: IncomeFillPlanViewModel { Label: "Paycheck" } });
+        Assert.Contains(rows, row => row is ExpenseFillPlanCellTemplate { BindingContext: ExpenseFillPlanViewModel { Label: "Rent" } });
     }
 }
