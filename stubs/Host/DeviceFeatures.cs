@@ -1,6 +1,7 @@
 // Stand-ins for the MAUI Essentials device features that plain net10.0 leaves unimplemented
 // (Preferences, SecureStorage, VersionTracking, FileSystem, DeviceInfo, DeviceDisplay, AppInfo, Connectivity,
-// Browser, Launcher, Share, MainThread); the web sign-in is in WebSignIn.cs. Essentials' setters are
+// Browser, Launcher, Share, MainThread) and the notification permission, which the phone's user has
+// given; the web sign-in is in WebSignIn.cs. Essentials' setters are
 // internal, so they are called by name.
 using System.Reflection;
 using System.Text.Json;
@@ -30,6 +31,7 @@ public static class DeviceFeatures
         Set(typeof(Browser), new BrowserStandIn(log));
         Set(typeof(Launcher), new LauncherStandIn(log));
         Set(typeof(Share), new ShareStandIn(log));
+        EveryDollar.Shared.Services.DeviceSettings.NotificationsAllowed = true;
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }

@@ -1,5 +1,6 @@
 using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
+using EveryDollar.Domains.Budget.Pages;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
 using Tests.Shared;
@@ -86,16 +87,21 @@ public class BudgetJobsTests
     public async Task ADueDateWithAReminderIsSetFromItsPage()
     {
         await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         var budget = await StartBudgetAsync(app);
         var rent = (IDueDateBudgetItemModel)await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
-        using var page = new BudgetItemDueDateDetailsPageViewModel(rent);
+        var page = new BudgetItemDueDateDetailsPage { BudgetItemId = rent.Id };
+        var viewModel = (BudgetItemDueDateDetailsPageViewModel)page.BindingContext;
 
-        page.PickerDate = rent.BudgetMonth.AddDays(4);
-        page.IsDueDateRecurringMonthly = true;
-        await page.SaveDueDateAsync();
+        viewModel.PickerDate = rent.BudgetMonth.AddDays(4);
+        viewModel.IsDueDateRecurringMonthly = true;
+        // The phone's user allowed notifications, so the switch stays on.
+        page.FindByName<Switch>("RemindMeToggle").IsToggled = true;
+        await viewModel.SaveDueDateAsync();
 
         Assert.Equal(rent.BudgetMonth.AddDays(4), rent.DueDate);
         Assert.True(rent.IsRecurring);
+        Assert.True(rent.IsReminding);
     }
 
     [Fact]
