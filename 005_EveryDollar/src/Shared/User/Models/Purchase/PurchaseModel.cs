@@ -50,10 +50,16 @@ public class PurchaseModel : ObservableObject, IPurchaseModel
 
     /// <summary>
     /// Eligibility is settled before the options are published, since views build their renewal
-    /// text from it when the options arrive.
+    /// text from it when the options arrive. No option to offer throws InvalidOperationException,
+    /// which the upgrade pages show as their missing-subscription view.
     /// </summary>
     private async Task SetPurchaseOptionsAsync(List<PurchaseOption> options, CancellationToken cancellationToken)
     {
+        if (options.Count == 0)
+        {
+            throw new InvalidOperationException("No purchase option is offered.");
+        }
+
         var option = options.FirstOrDefault(o => o.Subscription != null);
         if (option != null)
         {
