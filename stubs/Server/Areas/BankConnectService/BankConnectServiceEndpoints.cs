@@ -1,4 +1,5 @@
 using Server.Areas.BudgetService;
+using Server.Areas.TransactionService;
 
 namespace Server.Areas.BankConnectService;
 
@@ -6,7 +7,10 @@ namespace Server.Areas.BankConnectService;
 /// The bank-connect routes of the mobile BFF (005's BankConnectApiClient, 007's institution and
 /// account calls). Bank connect is premium in the app; the server answers whoever asks. Stand-in
 /// route: POST /stub/institutions {name, key, recommended, status, accounts: [{name, last4,
-/// balance (cents)}]} adds a bank to the directory and answers it with its id.
+/// balance (cents)}]} adds a bank to the directory and answers it with its id; POST
+/// /stub/bank-accounts/{id}/transactions [{merchant, amount, date}] gives a connected account
+/// (id as GET /api/accounts answers it) transactions at its bank, which the user's next refresh
+/// brings in.
 /// </summary>
 public static class BankConnectServiceEndpoints
 {
@@ -17,6 +21,9 @@ public static class BankConnectServiceEndpoints
             {
                 Name = body.Name, Key = body.Key, Recommended = body.Recommended, Status = body.Status ?? "ACTIVE", Accounts = body.Accounts ?? [],
             }), BudgetServiceEndpoints.Json, statusCode: StatusCodes.Status201Created));
+
+        app.MapPost("/stub/bank-accounts/{id}/transactions", (string id, List<Transaction> body, BankConnectStore store) =>
+            store.AddBankTransactions(id, body) ? Results.NoContent() : Results.NotFound());
 
         app.MapGet("/api/institutions", (string? name, bool? includeDegraded, HttpRequest request, BankConnectStore store) =>
             BudgetServiceEndpoints.Answer(request, _ => store.Search(name, includeDegraded ?? false)));

@@ -1,3 +1,5 @@
+using Server.Areas.TransactionService;
+
 namespace Server.Areas.BankConnectService;
 
 /// <summary>A bank in the directory (InstitutionContract); its accounts are the ones a connection to it brings.</summary>
@@ -55,12 +57,15 @@ public sealed class Account
 /// The bank directory and each user's connections. A connect (or fix) link is a pending login
 /// at a bank; the bank login itself runs in the connection SDK, after which the app pulls the
 /// accounts: a pull completes the user's pending logins, so the bank's accounts join the user's.
+/// A refresh brings the transactions the bank holds for the user's syncing accounts into the
+/// user's transactions, untracked.
 /// </summary>
-public sealed class BankConnectStore
+public sealed class BankConnectStore(TransactionStore transactions)
 {
     private readonly List<Institution> institutions = [];
     private readonly List<Registration> registrations = [];
     private readonly Dictionary<string, (string User, long InstitutionId, Registration? Fixing)> pendingLogins = [];
+    private readonly Dictionary<string, List<Transaction>> bankTransactions = [];
     private long nextNumber;
 
     public Institution AddInstitution(Institution institution)
@@ -166,8 +171,28 @@ public sealed class BankConnectStore
             foreach (var account in registrations.Where(r => r.User == user).SelectMany(r => r.Accounts).Where(a => a.Sync))
             {
                 account.LastAttemptAt = account.LastSuccessAt = DateTime.UtcNow;
+                if (bankTransactions.Remove(account.Id!, out var arrived))
+                {
+                    arrived.ForEach(t => transactions.Add(user, t, new Dictionary<long, (string BudgetId, string? Label)>()));
+                }
             }
 
+            return true;
+        }
+    }
+
+    /// <summary>Transactions at the bank for a connected account, not yet brought in; false if no such account.</summary>
+    public bool AddBankTransactions(string accountId, List<Transaction> given)
+    {
+        lock (registrations)
+        {
+            if (registrations.SelectMany(r => r.Accounts).FirstOrDefault(a => a.Id == accountId) is not { } account)
+            {
+                return false;
+            }
+
+            given.ForEach(t => (t.BankAccountId, t.FinancialAccountId, t.Allocations) = (account.Id, account.VendorId, []));
+            bankTransactions[accountId] = [.. bankTransactions.GetValueOrDefault(accountId) ?? [], .. given];
             return true;
         }
     }
