@@ -1,6 +1,7 @@
 // Stand-in for CommunityToolkit.Maui's Popup (not served): ShowPopupAsync shows the popup's
-// Content on a modal page of the popup's Color; Close takes the page away, raises Closed and
-// completes ShowPopupAsync with the result.
+// Content on a modal page of the popup's Color; Close raises Closed, takes the page away (as a
+// phone's dialog closes: its handlers run before the page under it appears again) and completes
+// ShowPopupAsync with the result.
 namespace CommunityToolkit.Maui.Core
 {
     public class PopupClosedEventArgs : EventArgs
@@ -70,13 +71,13 @@ namespace CommunityToolkit.Maui.Views
 
         public async Task CloseAsync(object? result = null)
         {
+            Closed?.Invoke(this, new PopupClosedEventArgs(result, false));
             if (owner is { } page)
             {
                 owner = null;
                 await page.Navigation.PopModalAsync(false);
             }
 
-            Closed?.Invoke(this, new PopupClosedEventArgs(result, false));
             this.result.TrySetResult(result);
         }
 
