@@ -46,6 +46,7 @@ public static class Program
         builder.Services.AddSingleton<SmartMoneyStore>();
 
         var app = builder.Build();
+        app.Use(PremiumOnly);
         app.MapSegment();
         app.MapUserService();
         app.MapUserPreferenceService();
@@ -61,6 +62,30 @@ public static class Program
         app.MapSmartMoney();
         return app;
     }
+
+    /// <summary>
+    /// The premium areas (bank connect, insights, fill schedules and the paycheck plan, Smart Money's
+    /// opt-in and recommendations, the permissions cache's premium check) answer only an account with
+    /// an active subscription; any other caller gets 403. A request without a caller goes on (401).
+    /// </summary>
+    private static Task PremiumOnly(HttpContext context, RequestDelegate next)
+    {
+        var request = context.Request;
+        var path = request.Path.Value ?? "";
+        var premium = PremiumAreas.Any(area => path.StartsWith(area, StringComparison.OrdinalIgnoreCase))
+            || path.Contains("/fill-schedules", StringComparison.OrdinalIgnoreCase)
+            || (HttpMethods.IsGet(request.Method) && path.Equals("/permissions/cache", StringComparison.OrdinalIgnoreCase));
+        if (premium && BudgetServiceEndpoints.CallerKey(request) is { } user && !context.RequestServices.GetRequiredService<MobileBffUserStore>().IsPremium(user))
+        {
+            context.Response.StatusCode = StatusCodes.Status403Forbidden;
+            return Task.CompletedTask;
+        }
+
+        return next(context);
+    }
+
+    private static readonly string[] PremiumAreas =
+        ["/api/accounts", "/api/institutions", "/api/insights", "/api/smartmoney/recommendation", "/api/smartmoney/enrollment/opt-in"];
 
     /// <summary>Starts the server in-process on a free 127.0.0.1 port; its address is the result's Urls.First().</summary>
     public static async Task<WebApplication> StartAsync()

@@ -102,6 +102,7 @@ public class BudgetJobsTests
     public async Task AFillScheduleSplitsThePlannedAmountOverItsDates()
     {
         await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         var budget = await StartBudgetAsync(app);
         var food = await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Groceries", 600m);
         var schedule = new BudgetItemEditFillScheduleViewModel(food, budget);

@@ -4,6 +4,7 @@ using EveryDollar.Common.User;
 using EveryDollar.Configuration;
 using EveryDollar.DebugMenu;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.Insights.Exceptions;
 using EveryDollar.Domains.Insights.Models;
 using EveryDollar.Domains.Profile.ViewModels;
 using EveryDollar.Domains.Transactions.ViewModels;
@@ -113,6 +114,9 @@ public class ProfileTests
     public async Task InsightsShowSpendingFromTrackedTransactions()
     {
         await using var app = await AppOverServer.StartAsync();
+        // The debug menu's premium switch alone: the server still refuses a free account.
+        app.Get<IUserModel>().IsPremium = true;
+        await Assert.ThrowsAsync<InsightsUnavailableException>(() => app.Get<IInsightsModel>().SetTimeframeAsync(Timeframe.YearToDate, true));
         await PaidPurchase.BuyAsync(app.Services, app.Server);
         var budgets = app.Get<IBudgetsModel>();
         await budgets.GetBudgetsAsync(CancellationToken.None);

@@ -127,13 +127,10 @@ public class SmartMoneyTests
         await using var app = await AppOverServer.StartAsync();
         app.CreateBudget(("Groceries", 600m), ("Rent", 1200m));
         var features = app.Get<IAppFeatures>();
-        var user = app.Get<IUserModel>();
-        var enrollment = app.Get<ISmartMoneyEnrollmentModel>();
-        await enrollment.SaveAsync(true, CancellationToken.None);
-        await user.LoadDataAsync(CancellationToken.None);
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
         Assert.False(features.IsSmartMoneyEnabled);
 
-        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        await app.Get<ISmartMoneyEnrollmentModel>().SaveAsync(true, CancellationToken.None);
         Assert.True(features.IsSmartMoneyEnabled);
 
         var recommendations = app.Get<IRecommendationsModel>();

@@ -4,7 +4,7 @@ namespace Server.Areas.BankConnectService;
 
 /// <summary>
 /// The bank-connect routes of the mobile BFF (005's BankConnectApiClient, 007's institution and
-/// account calls). Bank connect is premium in the app; the server answers whoever asks. Stand-in
+/// account calls). Bank connect is premium: Program refuses it to a free account. Stand-in
 /// route: POST /stub/institutions {name, key, recommended, status, accounts: [{name, last4,
 /// balance (cents)}]} adds a bank to the directory and answers it with its id.
 /// </summary>
