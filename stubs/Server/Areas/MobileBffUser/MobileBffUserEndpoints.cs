@@ -1,6 +1,7 @@
 using System.Text.Json.Nodes;
 using Server.Areas.IdentityProvider;
 using Server.Areas.SubscriptionService;
+using Server.Areas.UserService;
 
 namespace Server.Areas.MobileBffUser;
 
@@ -16,7 +17,7 @@ public static class MobileBffUserEndpoints
 {
     public static void MapMobileBffUser(this WebApplication app)
     {
-        app.MapGet("/api/user", (HttpRequest request, AccountStore accounts, MobileBffUserStore store) =>
+        app.MapGet("/api/user", (HttpRequest request, AccountStore accounts, UserStore users, MobileBffUserStore store) =>
             Caller(request, accounts, account => Results.Json(new
             {
                 userId = account.UserId,
@@ -25,7 +26,7 @@ public static class MobileBffUserEndpoints
                 lastName = account.LastName,
                 isEmailVerified = account.EmailVerified,
                 isPremium = store.IsPremium(account.UserId),
-                isSmartDollar = false,
+                isSmartDollar = (bool?)users.Get(account.UserId)?["is_active_smartdollar_user"] ?? false,
             })));
 
         app.MapPut("/api/user/presence", (string? platform, HttpRequest request, AccountStore accounts, MobileBffUserStore store) =>

@@ -25,6 +25,11 @@ public sealed class UserStore
         }
     }
 
+    public JsonObject? Get(string userId)
+    {
+        lock (users) return users.TryGetValue(userId, out var user) ? (JsonObject)user.DeepClone() : null;
+    }
+
     /// <summary>Issues a JWT for a known access token; null for an unknown one.</summary>
     public (string Jwt, JsonObject User)? Finalize(string accessToken)
     {
