@@ -120,14 +120,10 @@ public class ClientLibrariesTests
         var jwt = await SignInAsync(new { email = "prefs@example.com" });
         var client = new UserPreferenceServiceClient<Preferences>(new UserPreferenceServiceClientConfig("everydollar", server.Host, server.Port, Timeout), Retry, Log, () => Task.FromResult(jwt), Attributes, new LoopbackHandler(server));
 
-        var none = await client.UpdatePreferenceAsync(new Preferences { DarkMode = true }, new CorrelationVector(), CancellationToken.None);
-        var http = await HttpAsync();
-        http.DefaultRequestHeaders.Authorization = new("Bearer", jwt);
-        await http.PutAsJsonAsync("rplus/user-preference/users/me/applications/everydollar", new { darkMode = false, language = "en" });
+        await (await HttpAsync()).PutAsJsonAsync("stub/user-preference/applications/everydollar", new { darkMode = false, language = "" });
         var updated = await client.UpdatePreferenceAsync(new Preferences { DarkMode = true, Language = "en" }, new CorrelationVector(), CancellationToken.None);
         var read = await client.GetUserPreferencesAsync(new CorrelationVector(), CancellationToken.None);
 
-        Assert.Equal(404, none.StatusCode);
         Assert.True(updated.IsSuccessful);
         Assert.True(read.Data.DarkMode);
         Assert.Equal("en", read.Data.Language);

@@ -3,7 +3,11 @@ using Server.Areas.UserService;
 
 namespace Server.Areas.UserPreferenceService;
 
-/// <summary>The user preference service (part 021): "me" is the user of the Bearer token.</summary>
+/// <summary>
+/// The user preference service (part 021): "me" is the user of the Bearer token. Stand-in route:
+/// PUT /stub/user-preference/applications/{applicationId} sets the application's preferences and
+/// their values for a user who has changed none (what the read answers such a user).
+/// </summary>
 public static class UserPreferenceServiceEndpoints
 {
     private const string Route = "/rplus/user-preference/users/me/applications/{applicationId}";
@@ -24,5 +28,11 @@ public static class UserPreferenceServiceEndpoints
             users.Caller(request) is { } user
                 ? Results.Json(store.Merge((string)user["user_id"]!, applicationId, changes))
                 : Results.Unauthorized());
+
+        app.MapPut("/stub/user-preference/applications/{applicationId}", (string applicationId, JsonObject values, UserPreferenceStore store) =>
+        {
+            store.SetDefaults(applicationId, values);
+            return Results.NoContent();
+        });
     }
 }

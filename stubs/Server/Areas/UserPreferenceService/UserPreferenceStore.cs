@@ -2,16 +2,28 @@ using System.Text.Json.Nodes;
 
 namespace Server.Areas.UserPreferenceService;
 
-/// <summary>Each user's preferences per application, as one JSON object.</summary>
+/// <summary>
+/// Each application's preferences with their values for a user who changed none, and each user's
+/// preferences per application, as one JSON object.
+/// </summary>
 public sealed class UserPreferenceStore
 {
+    private readonly Dictionary<string, JsonObject> defaults = [];
     private readonly Dictionary<(string UserId, string ApplicationId), JsonObject> preferences = [];
 
+    public void SetDefaults(string applicationId, JsonObject values)
+    {
+        lock (preferences) defaults[applicationId] = values;
+    }
+
+    /// <summary>The user's preferences; the application's defaults when the user has none; null for an unknown application.</summary>
     public JsonObject? Get(string userId, string applicationId)
     {
         lock (preferences)
         {
-            return preferences.TryGetValue((userId, applicationId), out var stored) ? (JsonObject)stored.DeepClone() : null;
+            return preferences.TryGetValue((userId, applicationId), out var stored) || defaults.TryGetValue(applicationId, out stored)
+                ? (JsonObject)stored.DeepClone()
+                : null;
         }
     }
 
@@ -22,7 +34,7 @@ public sealed class UserPreferenceStore
         {
             if (!preferences.TryGetValue((userId, applicationId), out var stored))
             {
-                preferences[(userId, applicationId)] = stored = [];
+                preferences[(userId, applicationId)] = stored = (JsonObject?)defaults.GetValueOrDefault(applicationId)?.DeepClone() ?? [];
             }
 
             foreach (var (name, value) in changes)
