@@ -49,9 +49,8 @@ public static class SmartMoneyEndpoints
         app.MapGet("/api/smartmoney/recommendation", (HttpRequest request, AccountStore accounts, SmartMoneyStore store) =>
             Caller(request, accounts, user => Results.Json(store.Recommendations(user))));
         app.MapPost("/api/smartmoney/recommendation/{id}", (string id, JsonObject body, HttpRequest request, AccountStore accounts, SmartMoneyStore store) =>
-            Caller(request, accounts, user => Status(body["status"]) is not { } status
-                ? Results.BadRequest()
-                : store.UpdateRecommendation(user, id, status) is { } updated ? Results.Json(updated) : Results.NotFound()));
+            Caller(request, accounts, user => store.UpdateRecommendation(user, id, Status(body["status"]),
+                body["monthlyMarginAmount"]?.GetValue<decimal>(), body["oneTimeMarginAmount"]?.GetValue<decimal>()) is { } updated ? Results.Json(updated) : Results.NotFound()));
 
         app.MapGet("/api/dashboard", (HttpRequest request, AccountStore accounts, SmartMoneyStore store) =>
             Caller(request, accounts, user => Results.Json(store.Dashboard(user))));

@@ -6,8 +6,8 @@ namespace Server.Areas.SmartMoney;
 
 /// <summary>
 /// Each user's Smart Money state: enrollment, lesson takings and the answers given in them (the
-/// profile), and the status of each recommendation. Recommendations and the dashboard's components
-/// are computed from the user's budget for the current month.
+/// profile), and the status and margins of each recommendation. Recommendations and the dashboard's
+/// components are computed from the user's budget for the current month.
 /// </summary>
 public sealed class SmartMoneyStore(BudgetStore budgets)
 {
@@ -25,7 +25,7 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
     private readonly Dictionary<string, (bool OptedIn, DateTime? OptedInAt, DateTime? OptedOutAt)> enrollments = [];
     private readonly List<Taking> takings = [];
     private readonly Dictionary<(string User, string Key), JsonNode?> answers = [];
-    private readonly Dictionary<(string User, string Id), string> statuses = [];
+    private readonly Dictionary<(string User, string Id), (string? Status, decimal? Monthly, decimal? OneTime)> statuses = [];
 
     public object Enrollment(string user, bool? optIn = null)
     {
@@ -151,8 +151,10 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
                     inputs = q.Options.Length > 0 ? q.Options.Select(o => o.Label).ToList() : null,
                     min_value = q.Type == "five_point_scale" ? 1 : (int?)null,
                     max_value = q.Type == "five_point_scale" ? 5 : (int?)null,
+                    // A currency answer is kept in cents as sent and read back in dollars, with its cents.
                     most_recent_taking_value = answers.TryGetValue((taking.User, q.Key), out var given)
-                        ? (q.Options.FirstOrDefault(o => o.Value == given?.ToString()) is { Label: { } label } ? JsonValue.Create(label) : given?.DeepClone())
+                        ? (q.Options.FirstOrDefault(o => o.Value == given?.ToString()) is { Label: { } label } ? JsonValue.Create(label)
+                            : q.Type == "currency" ? JsonValue.Create(given!.GetValue<long>() * 0.01m) : given?.DeepClone())
                         : null,
                 }).ToList(),
                 metadata,
@@ -202,24 +204,31 @@ public sealed class SmartMoneyStore(BudgetStore budgets)
                 id = $"trim-{item.Id}",
                 title = $"Trim {item.Label} by 10%",
                 description = JsonSerializer.Serialize(new[] { new { type = "paragraph", content = $"You plan {item.AmountBudgeted.ToString("C0", System.Globalization.CultureInfo.GetCultureInfo("en-US"))} for {item.Label} each month. Trim it by a tenth and put the difference toward your debt." } }),
-                status = statuses.GetValueOrDefault((user, $"trim-{item.Id}"), "AVAILABLE"),
+                status = statuses.GetValueOrDefault((user, $"trim-{item.Id}")).Status ?? "AVAILABLE",
                 convinceUnitUri = UnitUri(core, core.Units[0]),
                 declineUnitUri = UnitUri(core, core.Units[1]),
-                monthlyMarginAmount = Math.Round(item.AmountBudgeted / 10, 2),
+                monthlyMarginAmount = statuses.GetValueOrDefault((user, $"trim-{item.Id}")).Monthly ?? Math.Round(item.AmountBudgeted / 10, 2),
+                oneTimeMarginAmount = statuses.GetValueOrDefault((user, $"trim-{item.Id}")).OneTime,
                 isApplicable = true,
                 recommendationType = "MONTHLY_MARGIN",
             }).ToList();
         }
     }
 
-    public object? UpdateRecommendation(string user, string id, string status)
+    /// <summary>Keeps what the update carries: a status, margins, or both; a null leaves the kept value.</summary>
+    public object? UpdateRecommendation(string user, string id, string? status, decimal? monthly, decimal? oneTime)
     {
         if (!Recommendations(user).Any(r => JsonSerializer.SerializeToNode(r)!["id"]!.GetValue<string>() == id))
         {
             return null;
         }
 
-        lock (statuses) statuses[(user, id)] = status;
+        lock (statuses)
+        {
+            var kept = statuses.GetValueOrDefault((user, id));
+            statuses[(user, id)] = (status ?? kept.Status, monthly ?? kept.Monthly, oneTime ?? kept.OneTime);
+        }
+
         return Recommendations(user).First(r => JsonSerializer.SerializeToNode(r)!["id"]!.GetValue<string>() == id);
     }
 
