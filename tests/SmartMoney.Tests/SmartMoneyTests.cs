@@ -11,10 +11,14 @@ using EveryDollar.Domains.SmartMoney.Models;
 using EveryDollar.Domains.SmartMoney.Models.EveryDollarUserProfile;
 using EveryDollar.Domains.SmartMoney.Models.Prompts;
 using EveryDollar.Domains.SmartMoney.Models.Questions;
+using EveryDollar.Domains.SmartMoney.Pages.Guides;
 using EveryDollar.Domains.SmartMoney.ViewModels;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
 using Microsoft.CorrelationVector;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Animations;
+using Microsoft.Maui.Handlers;
+using Server.Areas.SmartMoney;
 
 using Tests.Shared;
 
@@ -57,7 +61,7 @@ public class SmartMoneyTests
     }
 
     [Fact]
-    public async Task The_guides_count_a_lesson_finished_with_its_scale_question_answered()
+    public async Task The_guides_page_opens_and_counts_a_lesson_finished_with_its_scale_question_answered()
     {
         await using var app = await AppOverServer.StartAsync();
         var unit = app.Get<UnitViewModel>();
@@ -79,6 +83,68 @@ public class SmartMoneyTests
         await guides.LoadAsync(CancellationToken.None);
         var module = guides.Modules.Single();
         Assert.Equal((1, 3), (module.ProgressCurrent, module.ProgressTotal));
+        // As on a phone, the views the Guides page makes find the animation clock through the application's handler.
+        var handler = new AppHandler();
+        handler.SetMauiContext(new MauiContext(new ServiceCollection().AddSingleton<IAnimationManager>(new AnimationManager(new Ticker())).BuildServiceProvider()));
+        Application.Current!.Handler = handler;
+        var page = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new GuidesPage());
+        Assert.Single(page.FindByName<StackLayout>("ModulesCollectionRef").Children);
+    }
+
+    [Fact]
+    public async Task A_lessons_binary_and_currency_answers_are_kept_and_the_amount_shows_when_the_lesson_is_reopened()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var unit = app.Get<UnitViewModel>();
+        unit.ModuleSlug = "intake-essential-units";
+        unit.UnitSlug = "zero-based-budget";
+
+        await unit.LoadAsync();
+        while (unit.Prompt is not DonePromptModel)
+        {
+            if (unit.Prompt is ISingleQuestionPromptModel { Question: IBinaryQuestionModel binary })
+            {
+                binary.Selection = "thumbs_up";
+            }
+            else if (unit.Prompt is ISingleQuestionPromptModel { Question: ICurrencyQuestionModel amount })
+            {
+                amount.Currency = 150m;
+            }
+
+            await unit.SubmitAsync();
+        }
+
+        var profile = app.Server.Services.GetRequiredService<SmartMoneyStore>().Profile(app.Account.UserId);
+        Assert.Equal(("thumbs_up", 15000L), ((string?)profile["budget_before_month"], (long?)profile["eating_out_monthly"]));
+        await unit.LoadAsync();
+        while (unit.Prompt is not ISingleQuestionPromptModel { Question: ICurrencyQuestionModel })
+        {
+            await unit.SubmitAsync();
+        }
+
+        Assert.Equal(150m, ((ICurrencyQuestionModel)((ISingleQuestionPromptModel)unit.Prompt).Question).Currency);
+    }
+
+    [Fact]
+    public async Task The_opt_in_survey_the_offer_opens_fills_the_summary_and_Im_In_opts_in()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var survey = app.Get<UnitViewModel>();
+
+        await survey.LoadUnitFromUriAsync(new Uri("/prompt-sentiment/module/3-0-opt-in-surveys/unit/3-0-opt-in-survey"));
+        while (survey.Prompt is not DonePromptModel)
+        {
+            var question = (ISingleSelectionQuestionModel)((ISingleQuestionPromptModel)survey.Prompt!).Question;
+            question.Selection = question.Selections[0];
+            await survey.SubmitAsync();
+        }
+
+        var summary = app.Get<SmartMoneyOptInSummaryViewModel>();
+        await summary.LoadAsync();
+        Assert.Equal("I want to stop living paycheck to paycheck.", summary.GetOutOfDebtMotivationMessage);
+        Assert.Equal("I can commit to 5 minutes a day to daily lessons.", summary.DailyCommitmentMessage);
+        await summary.NextCommand.ExecuteAsync(null);
+        Assert.True(app.Server.Services.GetRequiredService<SmartMoneyStore>().IsOptedIn(app.Account.UserId));
     }
 
     [Fact]
@@ -140,8 +206,9 @@ public class SmartMoneyTests
         await recommendations.LoadAsync(CancellationToken.None);
         Assert.Equal(["Trim Rent by 10%", "Trim Groceries by 10%"], recommendations.Recommendations.Select(r => r.Title));
         await recommendations.Recommendations[0].UpdateRecommendationAsync(new UpdateRecommendationContract { Status = RecommendationTaskStatus.Completed }, CancellationToken.None);
+        await recommendations.Recommendations[0].UpdateRecommendationAsync(new UpdateRecommendationContract { MonthlyMargin = 150m }, CancellationToken.None);
         await recommendations.LoadAsync(CancellationToken.None);
-        Assert.Equal(RecommendationTaskStatus.Completed, recommendations.Recommendations[0].Status);
+        Assert.Equal((RecommendationTaskStatus.Completed, 150m), (recommendations.Recommendations[0].Status, recommendations.Recommendations[0].MonthlyMargin));
 
         var survey = app.Get<UnitViewModel>();
         survey.ModuleSlug = IIntakeSurveyModel.IntakeSurveyModuleSlug;
@@ -154,5 +221,11 @@ public class SmartMoneyTests
         var profile = app.Get<IEveryDollarUserProfileModel>();
         await profile.LoadAsync(CancellationToken.None);
         Assert.Equal(GetOutOfDebtMotivation.BuildWealth, profile.Profile.GetOutOfDebtMotivation);
+    }
+
+    /// <summary>The application's handler, as the phone host gives it one.</summary>
+    sealed class AppHandler() : ElementHandler<IApplication, object>(new PropertyMapper<IApplication, AppHandler>())
+    {
+        protected override object CreatePlatformElement() => new();
     }
 }
