@@ -65,8 +65,9 @@ public static class Program
 
     /// <summary>
     /// The premium areas (bank connect, insights, fill schedules and the paycheck plan, Smart Money's
-    /// opt-in and recommendations, the permissions cache's premium check) answer only an account with
-    /// an active subscription; any other caller gets 403. A request without a caller goes on (401).
+    /// recommendations, the permissions cache's premium check) answer only an account with an active
+    /// subscription; any other caller gets 403. A request without a caller goes on (401). Smart Money's
+    /// opt-in stays open: the app's intake link reaches it for any user.
     /// </summary>
     private static Task PremiumOnly(HttpContext context, RequestDelegate next)
     {
@@ -85,7 +86,7 @@ public static class Program
     }
 
     private static readonly string[] PremiumAreas =
-        ["/api/accounts", "/api/institutions", "/api/insights", "/api/smartmoney/recommendation", "/api/smartmoney/enrollment/opt-in"];
+        ["/api/accounts", "/api/institutions", "/api/insights", "/api/smartmoney/recommendation"];
 
     /// <summary>Starts the server in-process on a free 127.0.0.1 port; its address is the result's Urls.First().</summary>
     public static async Task<WebApplication> StartAsync()
