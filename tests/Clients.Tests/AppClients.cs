@@ -1,14 +1,12 @@
 using EveryDollar.Common;
 using Lorrivik.Common.ApiClient.Core;
-using Lorrivik.SelsaRa.Budget.Client;
-using Lorrivik.SelsaRa.Budget.Client.Extensions;
 using Lorrivik.SelsaRa.MobileBff.Client;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Clients.Tests;
 
 /// <summary>
-/// The clients registered as the app's Startup registers them, ending in the one handler.
+/// The BFF client registered as the app's Startup registers it, ending in the one handler.
 /// </summary>
 public static class AppClients
 {
@@ -22,8 +20,6 @@ public static class AppClients
         services.AddSingleton<IAuthService>(new SignedIn(idToken));
         services.AddSingleton<IUserAgentAttributesProvider, AndroidAttributes>();
 
-        services.AddSingleton(new BudgetClientConfig(bffHost, TimeSpan.FromSeconds(15)));
-        services.AddBudgetClient();
         services.AddSingleton(new BffClientConfig(bffHost, TimeSpan.FromSeconds(15)));
         services.AddSingleton<IBffClient, BffClient>();
         return services.BuildServiceProvider();

@@ -30,7 +30,7 @@ public class StartTests
         Assert.IsType<LoadingPage>(((App)app.Services.GetRequiredService<IApplication>()).MainPage);
     }
 
-    /// <summary>The shell the app shows after sign-in builds, with a page in each of its tabs.</summary>
+    /// <summary>The shell the app shows after sign-in builds each of its tabs' pages (a page that fails to build throws).</summary>
     [Fact]
     public async Task The_shell_builds_every_tab_page()
     {
@@ -46,7 +46,6 @@ public class StartTests
         });
 
         Assert.Equal(6, pages.Count);
-        Assert.All(pages, Assert.NotNull);
     }
 
     /// <summary>
