@@ -1,29 +1,20 @@
 using Lorrivik.Logging.Core;
 
+namespace EveryDollar.Budget;
+
 // What the [LogEvent] source generator (not in any part) emits for this record, written out by hand
 // in the shape of its siblings SelectedBudgetMonthNotFound and SelectedBudgetMonthOutOfRange.
-namespace Lorrivik.Logging.Core
+public partial record SnowballDebtViewModelNull
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    internal sealed class LogEventAttribute : Attribute
+    protected override string GetEventId()
     {
+        return "EveryDollar.Budget.SnowballDebtViewModelNull";
     }
-}
 
-namespace EveryDollar.Budget
-{
-    public partial record SnowballDebtViewModelNull
+    protected override IEnumerable<(string, Func<object>)> EventPropertyGetters()
     {
-        protected override string GetEventId()
-        {
-            return "EveryDollar.Budget.SnowballDebtViewModelNull";
-        }
-
-        protected override IEnumerable<(string, Func<object>)> EventPropertyGetters()
-        {
-            yield return ("Route", () => Route);
-            yield return ("BudgetItemId", () => BudgetItemId);
-            yield return ("IsCreatingDebt", () => IsCreatingDebt);
-        }
+        yield return ("Route", () => Route);
+        yield return ("BudgetItemId", () => BudgetItemId);
+        yield return ("IsCreatingDebt", () => IsCreatingDebt);
     }
 }

@@ -59,7 +59,7 @@ public sealed partial class SmartMoneyOptInSummaryViewModel : ObservableObject, 
     };
 
     /// <summary>
-    /// Only an explicit CouldNotMakeTime answer selects the alternate screen name; a missing
+    /// Only an explicit NoCommitment answer selects the alternate screen name; a missing
     /// profile or commitment counts as the normal screen.
     /// </summary>
     public string ScreenName =>
@@ -77,7 +77,7 @@ public sealed partial class SmartMoneyOptInSummaryViewModel : ObservableObject, 
     };
 
     /// <summary>
-    /// A missing commitment is shown the same way as CouldNotMakeTime, with the no-entry icon.
+    /// A missing commitment is shown the same way as NoCommitment, with the no-entry icon.
     /// </summary>
     public string DailyCommitmentIcon => everyDollarUserProfileModel.Profile?.DailyLessonCommitment is null or DailyLessonCommitment.NoCommitment ? "no_entry" : "check_filled";
 
