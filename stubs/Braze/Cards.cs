@@ -1,7 +1,7 @@
 // Stand-in for the Braze Android SDK binding's content cards (Com.Braze.Models.Cards; not served by
 // the registry), written from this project's callers (005 Platforms/Android/Models). A card holds
-// what it was made with; viewed and dismissed are kept as set, and logged clicks and impressions are
-// recorded on the card instead of being sent.
+// what it was made with; viewed and dismissed are kept as set; no Braze server is reachable, so
+// logged clicks and impressions are not sent.
 namespace Com.Braze.Models.Cards
 {
     public class Card
@@ -28,20 +28,12 @@ namespace Com.Braze.Models.Cards
 
         public bool Dismissed { get; set; }
 
-        public bool IsClicked { get; private set; }
-
-        public bool IsImpressionLogged { get; private set; }
-
-        public bool LogClick()
+        public void LogClick()
         {
-            IsClicked = true;
-            return true;
         }
 
-        public bool LogImpression()
+        public void LogImpression()
         {
-            IsImpressionLogged = true;
-            return true;
         }
     }
 

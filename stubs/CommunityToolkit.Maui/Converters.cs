@@ -79,9 +79,6 @@ public class EnumToBoolConverter : BaseConverter
 public enum OperatorType
 {
     NotEqual,
-    Smaller,
-    SmallerOrEqual,
-    Equal,
     Greater,
     GreaterOrEqual,
 }
@@ -113,9 +110,6 @@ public class CompareConverter : BaseConverter
         var result = comparable.CompareTo(other);
         var isTrue = ComparisonOperator switch
         {
-            OperatorType.Smaller => result < 0,
-            OperatorType.SmallerOrEqual => result <= 0,
-            OperatorType.Equal => result == 0,
             OperatorType.NotEqual => result != 0,
             OperatorType.GreaterOrEqual => result >= 0,
             _ => result > 0,

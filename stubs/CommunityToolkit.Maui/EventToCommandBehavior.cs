@@ -24,7 +24,6 @@ public class EventToCommandBehavior : Behavior<VisualElement>
 
     private EventInfo? eventInfo;
     private Delegate? handler;
-    private VisualElement? view;
 
     public string? EventName
     {
@@ -53,7 +52,6 @@ public class EventToCommandBehavior : Behavior<VisualElement>
     protected override void OnAttachedTo(VisualElement bindable)
     {
         base.OnAttachedTo(bindable);
-        view = bindable;
         // The behavior takes the view's binding context, so {Binding SomeCommand} binds as on the view.
         SetBinding(BindingContextProperty, new Binding(nameof(BindingContext), source: bindable));
         eventInfo = bindable.GetType().GetRuntimeEvent(EventName ?? string.Empty)
@@ -66,7 +64,6 @@ public class EventToCommandBehavior : Behavior<VisualElement>
     {
         eventInfo?.RemoveEventHandler(bindable, handler);
         RemoveBinding(BindingContextProperty);
-        view = null;
         base.OnDetachingFrom(bindable);
     }
 

@@ -48,7 +48,6 @@ namespace Java.Interop
     {
         public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
         {
-            JniPeerTypeName = jniPeerTypeName;
             ManagedPeerType = managedPeerType;
             JniPeerType = new JniType(jniPeerTypeName);
             InstanceMethods = new JniInstanceMethods();
@@ -57,7 +56,6 @@ namespace Java.Interop
             StaticFields = new JniStaticFields();
         }
 
-        public string JniPeerTypeName { get; }
         public Type ManagedPeerType { get; }
         public JniType JniPeerType { get; }
         public JniInstanceMethods InstanceMethods { get; }
@@ -84,7 +82,6 @@ namespace Java.Interop
             public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
             public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
             public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
         }
 
         public sealed unsafe class JniStaticMethods

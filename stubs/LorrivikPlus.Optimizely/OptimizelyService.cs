@@ -14,51 +14,25 @@ namespace LorrivikPlus.Optimizely
 
     public class OptimizelyService : IOptimizelyService
     {
+        private readonly IOptimizely optimizely;
         private readonly Func<string> userIdProvider;
         private readonly Func<Dictionary<string, object>> attributesProvider;
 
         public OptimizelyService(IOptimizely optimizely, Func<string> userIdProvider, Func<Dictionary<string, object>> attributesProvider)
         {
-            Client = optimizely;
+            this.optimizely = optimizely;
             this.userIdProvider = userIdProvider;
             this.attributesProvider = attributesProvider;
         }
 
-        public IOptimizely Client { get; }
-
         public bool IsFeatureFlagEnabled(string flagKey)
         {
-            return Client.Decide(flagKey, userIdProvider(), attributesProvider()).Enabled;
+            return optimizely.Decide(flagKey, userIdProvider(), attributesProvider()).Enabled;
         }
 
         public void TrackEvent(string eventKey, Dictionary<string, object> eventTags)
         {
-            Client.Track(eventKey, userIdProvider(), attributesProvider(), eventTags);
-        }
-    }
-
-    /// <summary>
-    /// Clicks recorded for experiments, kept in memory in the order they came.
-    /// </summary>
-    public static class OptimizelyAnalytics
-    {
-        private static readonly List<string> clicks = new();
-
-        public static IReadOnlyList<string> Clicks => clicks;
-
-        public static void RecordClick(string name)
-        {
-            lock (clicks)
-            {
-                clicks.Add(name);
-            }
+            optimizely.Track(eventKey, userIdProvider(), attributesProvider(), eventTags);
         }
     }
 }
-
-// Namespaces the project imports without using a type from them.
-namespace LorrivikPlus.Optimizely.Configuration { }
-namespace LorrivikPlus.Optimizely.Enums { }
-namespace LorrivikPlus.Optimizely.Interfaces { }
-namespace LorrivikPlus.Optimizely.Services { }
-namespace LorrivikPlus.Optimizely.Features { }

@@ -6,7 +6,7 @@ using Microsoft.Maui.Controls.Shapes;
 
 namespace MauiContentButton;
 
-public class ContentButton : Border, IButtonController
+public class ContentButton : Border
 {
     public static readonly BindableProperty CornerRadiusProperty =
         BindableProperty.Create(nameof(CornerRadius), typeof(int), typeof(ContentButton), 0,
@@ -65,8 +65,4 @@ public class ContentButton : Border, IButtonController
         if (Command?.CanExecute(CommandParameter) == true)
             Command.Execute(CommandParameter);
     }
-
-    public void SendPressed() => VisualStateManager.GoToState(this, "Pressed");
-
-    public void SendReleased() => VisualStateManager.GoToState(this, "Normal");
 }

@@ -10,7 +10,6 @@ namespace Android.Runtime
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
     }
 
     public interface IJavaObject : IDisposable
@@ -22,16 +21,10 @@ namespace Android.Runtime
     public sealed class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name) => Name = name;
-        public RegisterAttribute(string name, string signature, string connector) : this(name)
-        {
-            Signature = signature;
-            Connector = connector;
-        }
+        public RegisterAttribute(string name, string signature, string connector) : this(name) => Signature = signature;
         public string Name { get; }
         public string Signature { get; set; }
-        public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.All)]

@@ -26,7 +26,7 @@ namespace Plugin.InAppBilling
         {
             EnsureConnected();
             IEnumerable<InAppBillingProduct> products = productIds
-                .Select(id => new InAppBillingProduct { ProductId = id, Name = id, Description = string.Empty, LocalizedPrice = string.Empty })
+                .Select(id => new InAppBillingProduct { ProductId = id, LocalizedPrice = string.Empty })
                 .ToList();
             return Task.FromResult(products);
         }

@@ -4,7 +4,6 @@ namespace Plugin.InAppBilling
 {
     public enum ItemType
     {
-        InAppPurchase,
         Subscription
     }
 
@@ -12,8 +11,7 @@ namespace Plugin.InAppBilling
     {
         Unknown,
         Purchased,
-        Canceled,
-        PaymentPending
+        Canceled
     }
 
     public enum PurchaseError
@@ -38,15 +36,7 @@ namespace Plugin.InAppBilling
     {
         public string ProductId { get; set; }
 
-        public string Name { get; set; }
-
-        public string Description { get; set; }
-
-        public string CurrencyCode { get; set; }
-
         public string LocalizedPrice { get; set; }
-
-        public long MicrosPrice { get; set; }
 
         public string LocalizedIntroductoryPrice { get; set; }
 
@@ -61,8 +51,6 @@ namespace Plugin.InAppBilling
 
         public string ProductId { get; set; }
 
-        public DateTime TransactionDateUtc { get; set; }
-
         public string PurchaseToken { get; set; }
 
         public string Signature { get; set; }
@@ -70,8 +58,6 @@ namespace Plugin.InAppBilling
         public string TransactionIdentifier { get; set; }
 
         public bool IsAcknowledged { get; set; }
-
-        public bool AutoRenewing { get; set; }
 
         public PurchaseState State { get; set; }
     }

@@ -1,5 +1,5 @@
 // Stand-in for Plugin.StoreReview (not served by the registry): written from this project's caller
-// (005 FeedbackPage). No store is at hand, so a review request is only counted.
+// (005 FeedbackPage). No store is at hand, so a review request shows nothing.
 namespace Plugin.StoreReview
 {
     public static class CrossStoreReview
@@ -14,12 +14,6 @@ namespace Plugin.StoreReview
 
     public class StoreReviewImplementation : IStoreReview
     {
-        public int RequestCount { get; private set; }
-
-        public Task RequestReview(bool testMode)
-        {
-            RequestCount++;
-            return Task.CompletedTask;
-        }
+        public Task RequestReview(bool testMode) => Task.CompletedTask;
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the platform-neutral Prisatix MAUI core (namespace Prisatix.MAUI), which the registry does
 // not serve: the agent interface the app resolves, the logger base and the shared option types that part
-// 001 builds on. Plain: the agent keeps in memory the errors and business events it is told, where a
-// caller reads them back, and hands each on to its platform binding.
+// 001 builds on. Plain: the agent keeps in memory the errors it is told, where a caller reads them
+// back, and hands each error and business event on to its platform binding.
 using Prisatix.MAUI.Native;
 
 namespace Prisatix.MAUI
@@ -154,7 +154,6 @@ namespace Prisatix.MAUI.Native
         protected readonly ILogger logger;
         protected bool isAgentStarted;
         private readonly List<ReportedError> reportedErrors = new();
-        private readonly List<KeyValuePair<string, Dictionary<string, object>>> sentBizEvents = new();
 
         protected AgentBase(IAgentBinding agentBinding, ILogger logger)
         {
@@ -163,16 +162,11 @@ namespace Prisatix.MAUI.Native
         }
 
         public IReadOnlyList<ReportedError> ReportedErrors => reportedErrors;
-        public IReadOnlyList<KeyValuePair<string, Dictionary<string, object>>> SentBizEvents => sentBizEvents;
 
         // Fails, and the agent stays not started, when it has no platform binding to start.
         protected bool StartupCheck() => agentBinding != null;
 
-        public void SendBizEvent(string type, Dictionary<string, object> attributes)
-        {
-            sentBizEvents.Add(new(type, attributes));
-            agentBinding.SendBizEvent(type, attributes);
-        }
+        public void SendBizEvent(string type, Dictionary<string, object> attributes) => agentBinding.SendBizEvent(type, attributes);
 
         public void ReportError(string errorName, Exception exception) =>
             ReportErrorStacktrace(errorName, exception.GetType().Name, exception.Message, exception.StackTrace);

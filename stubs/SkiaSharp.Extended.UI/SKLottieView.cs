@@ -64,18 +64,17 @@ public class SKLottieView : View
         set => SetValue(RepeatModeProperty, value);
     }
 
-    public TimeSpan Duration { get; private set; }
-
     private async Task PlayAsync()
     {
         var source = Source;
+        TimeSpan duration;
         await Task.Yield();
         try
         {
             await using var stream = await FileSystem.OpenAppPackageFileAsync(source!.File!);
             using var json = await JsonDocument.ParseAsync(stream);
             var root = json.RootElement;
-            Duration = TimeSpan.FromSeconds((root.GetProperty("op").GetDouble() - root.GetProperty("ip").GetDouble()) / root.GetProperty("fr").GetDouble());
+            duration = TimeSpan.FromSeconds((root.GetProperty("op").GetDouble() - root.GetProperty("ip").GetDouble()) / root.GetProperty("fr").GetDouble());
         }
         catch (Exception)
         {
@@ -85,7 +84,7 @@ public class SKLottieView : View
 
         if (RepeatCount >= 0)
         {
-            await Task.Delay(Duration * (RepeatCount + 1));
+            await Task.Delay(duration * (RepeatCount + 1));
             if (Source == source)
             {
                 AnimationCompleted?.Invoke(this, EventArgs.Empty);

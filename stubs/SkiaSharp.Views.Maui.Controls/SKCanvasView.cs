@@ -28,9 +28,6 @@ namespace SkiaSharp.Views.Maui.Controls
     {
         public event EventHandler<SKPaintSurfaceEventArgs>? PaintSurface;
 
-        /// <summary>The last drawing, as the screen would show it; null until the view has a size.</summary>
-        public SKImage? Snapshot { get; private set; }
-
         public void InvalidateSurface()
         {
             var width = Width > 0 ? Width : WidthRequest;
@@ -43,8 +40,6 @@ namespace SkiaSharp.Views.Maui.Controls
             var info = new SKImageInfo((int)Math.Ceiling(width), (int)Math.Ceiling(height));
             using var surface = SKSurface.Create(info);
             PaintSurface?.Invoke(this, new SKPaintSurfaceEventArgs(surface, info));
-            Snapshot?.Dispose();
-            Snapshot = surface.Snapshot();
         }
 
         protected override void OnSizeAllocated(double width, double height)

@@ -1,10 +1,10 @@
-// Stand-in for Syncfusion.Licensing's SyncfusionLicenseProvider (not served): keeps the key it is
+// Stand-in for Syncfusion.Licensing's SyncfusionLicenseProvider (not served): takes the key it is
 // given and validates nothing; no key is made for it.
 namespace Syncfusion.Licensing;
 
 public static class SyncfusionLicenseProvider
 {
-    public static string? LicenseKey { get; private set; }
-
-    public static void RegisterLicense(string licenseKey) => LicenseKey = licenseKey;
+    public static void RegisterLicense(string licenseKey)
+    {
+    }
 }

@@ -1,6 +1,5 @@
 // Stand-in for Syncfusion.Maui.Buttons (not served): a button whose Content is a view or a
-// DataTemplate of one, raising Clicked and running Command on a tap; a check box with the
-// checked/unchecked colours.
+// DataTemplate of one, running Command on a tap; a check box with the checked/unchecked colours.
 using System.Windows.Input;
 using Microsoft.Maui.Controls.Shapes;
 
@@ -21,9 +20,6 @@ public class SfButton : Border
     public static readonly BindableProperty CommandProperty =
         BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SfButton));
 
-    public static readonly BindableProperty CommandParameterProperty =
-        BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(SfButton));
-
     public static readonly BindableProperty CornerRadiusProperty =
         BindableProperty.Create(nameof(CornerRadius), typeof(CornerRadius), typeof(SfButton), default(CornerRadius),
             propertyChanged: (b, _, n) => ((Border)b).StrokeShape = new RoundRectangle { CornerRadius = (CornerRadius)n });
@@ -38,8 +34,6 @@ public class SfButton : Border
         tap.Tapped += (_, _) => OnClicked();
         GestureRecognizers.Add(tap);
     }
-
-    public event EventHandler<EventArgs>? Clicked;
 
     public new object? Content
     {
@@ -57,12 +51,6 @@ public class SfButton : Border
     {
         get => (ICommand?)GetValue(CommandProperty);
         set => SetValue(CommandProperty, value);
-    }
-
-    public object? CommandParameter
-    {
-        get => GetValue(CommandParameterProperty);
-        set => SetValue(CommandParameterProperty, value);
     }
 
     public CornerRadius CornerRadius
@@ -84,10 +72,9 @@ public class SfButton : Border
             return;
         }
 
-        Clicked?.Invoke(this, EventArgs.Empty);
-        if (Command?.CanExecute(CommandParameter) == true)
+        if (Command?.CanExecute(null) == true)
         {
-            Command.Execute(CommandParameter);
+            Command.Execute(null);
         }
     }
 }

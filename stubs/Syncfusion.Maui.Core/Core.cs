@@ -7,7 +7,6 @@ namespace Syncfusion.Maui.Core
     public enum AnimationType
     {
         CircularMaterial,
-        LinearMaterial,
     }
 
     public class SfBusyIndicator : ContentView
@@ -65,29 +64,14 @@ namespace Syncfusion.Maui.Core.Internals
 {
     public class TapEventArgs : EventArgs
     {
-        public TapEventArgs(Point tapPoint, int noOfTapCount)
-        {
-            TapPoint = tapPoint;
-            NumberOfTaps = noOfTapCount;
-        }
-
-        public Point TapPoint { get; }
-
-        public int NumberOfTaps { get; }
     }
 
     public class LongPressEventArgs : EventArgs
     {
-        public LongPressEventArgs(Point touchPoint) => TouchPoint = touchPoint;
-
-        public Point TouchPoint { get; }
     }
 
     public class PointerEventArgs : EventArgs
     {
-        public PointerEventArgs(Point touchPoint) => TouchPoint = touchPoint;
-
-        public Point TouchPoint { get; }
     }
 
     public interface ITapGestureListener

@@ -1,5 +1,6 @@
-// Stand-in for Syncfusion.Maui.Core's gesture detector extensions (not served): a view's gesture
-// and touch listeners are fed from MAUI's own tap and pointer recognizers.
+// Stand-in for Syncfusion.Maui.Core's gesture detector extensions (not served): a view's tap
+// listener is fed from MAUI's own tap recognizer. The project's list rows act on taps only, so
+// double taps and touches are not fed.
 namespace Syncfusion.Maui.Core.Internals
 {
     public static class GestureDetectorExtensions
@@ -9,25 +10,13 @@ namespace Syncfusion.Maui.Core.Internals
             if (listener is ITapGestureListener tapListener)
             {
                 var tap = new TapGestureRecognizer();
-                tap.Tapped += (_, e) => tapListener.OnTap(new TapEventArgs(e.GetPosition(view) ?? Point.Zero, 1));
+                tap.Tapped += (_, _) => tapListener.OnTap(new TapEventArgs());
                 view.GestureRecognizers.Add(tap);
-            }
-
-            if (listener is IDoubleTapGestureListener doubleTapListener)
-            {
-                var doubleTap = new TapGestureRecognizer { NumberOfTapsRequired = 2 };
-                doubleTap.Tapped += (_, e) => doubleTapListener.OnDoubleTap(new TapEventArgs(e.GetPosition(view) ?? Point.Zero, 2));
-                view.GestureRecognizers.Add(doubleTap);
             }
         }
 
         public static void AddTouchListener(this View view, ITouchListener listener)
         {
-            var pointer = new PointerGestureRecognizer();
-            pointer.PointerPressed += (_, e) => listener.OnTouch(new PointerEventArgs(e.GetPosition(view) ?? Point.Zero));
-            pointer.PointerMoved += (_, e) => listener.OnTouch(new PointerEventArgs(e.GetPosition(view) ?? Point.Zero));
-            pointer.PointerReleased += (_, e) => listener.OnTouch(new PointerEventArgs(e.GetPosition(view) ?? Point.Zero));
-            view.GestureRecognizers.Add(pointer);
         }
     }
 }

@@ -20,8 +20,6 @@ public enum ItemType
 public enum TouchGesture
 {
     Tap,
-    DoubleTap,
-    LongPress,
 }
 
 public enum CachingStrategy
@@ -46,8 +44,6 @@ public enum DragAction
 public enum ListViewScrollState
 {
     Idle,
-    Dragging,
-    Programmatic,
 }
 
 public class AutoScroller
@@ -60,12 +56,6 @@ public class AutoScroller
 public class ItemTappedEventArgs : EventArgs
 {
     public object? DataItem { get; init; }
-
-    public ItemType ItemType { get; init; }
-
-    public Point Position { get; init; }
-
-    public bool Handled { get; set; }
 }
 
 public class ItemAppearingEventArgs : EventArgs
@@ -79,9 +69,6 @@ public class ListViewLoadedEventArgs : EventArgs
 
 public class ItemSelectionChangedEventArgs : EventArgs
 {
-    public IList<object> AddedItems { get; init; } = Array.Empty<object>();
-
-    public IList<object> RemovedItems { get; init; } = Array.Empty<object>();
 }
 
 public class ScrollStateChangedEventArgs : EventArgs
@@ -94,8 +81,6 @@ public class SwipeStartingEventArgs : EventArgs
     public object? DataItem { get; init; }
 
     public SwipeDirection Direction { get; init; }
-
-    public int Index { get; init; }
 
     public bool Cancel { get; set; }
 }

@@ -50,7 +50,7 @@ namespace Syncfusion.Maui.ListView
             }
 
             var tap = new TapGestureRecognizer();
-            tap.Tapped += (_, _) => row.OnTap(new TapEventArgs(Point.Zero, 1));
+            tap.Tapped += (_, _) => row.OnTap(new TapEventArgs());
             row.GestureRecognizers.Add(tap);
             if (type == ItemType.Record && ListView.DragStartMode != DragStartMode.None)
             {
@@ -89,9 +89,14 @@ namespace Syncfusion.Maui.ListView
 
         public void OnTap(TapEventArgs e) => ListView?.OnItemTapped(this);
 
-        public void OnDoubleTap(TapEventArgs e) => ListView?.OnItemDoubleTapped(this);
+        // The project selects by tap only, so a double tap, a long press or a touch selects nothing.
+        public void OnDoubleTap(TapEventArgs e)
+        {
+        }
 
-        public void OnLongPress(LongPressEventArgs e) => ListView?.OnItemLongPressed(this);
+        public void OnLongPress(LongPressEventArgs e)
+        {
+        }
 
         public void OnTouch(Syncfusion.Maui.Core.Internals.PointerEventArgs e)
         {

@@ -55,8 +55,6 @@ public class SfListView : ContentView
         DataSource = new DataSource.DataSource();
     }
 
-    public event EventHandler<ItemTappedEventArgs>? ItemTapped;
-
     public event EventHandler<ItemAppearingEventArgs>? ItemAppearing;
 
     public new event EventHandler<ListViewLoadedEventArgs>? Loaded;
@@ -170,38 +168,19 @@ public class SfListView : ContentView
 
     internal void OnItemTapped(ListViewItem row)
     {
-        var args = new ItemTappedEventArgs { DataItem = row.DataItem, ItemType = row.ItemType };
-        ItemTapped?.Invoke(this, args);
-        if (args.Handled || row.ItemType != ItemType.Record)
+        if (row.ItemType != ItemType.Record)
         {
             return;
         }
 
+        var args = new ItemTappedEventArgs { DataItem = row.DataItem };
         if (TapCommand?.CanExecute(args) == true)
         {
             TapCommand.Execute(args);
         }
 
-        if (SelectionGesture == TouchGesture.Tap)
-        {
-            Select(row.DataItem!);
-        }
-    }
-
-    internal void OnItemLongPressed(ListViewItem row)
-    {
-        if (row.ItemType == ItemType.Record && SelectionGesture == TouchGesture.LongPress)
-        {
-            Select(row.DataItem!);
-        }
-    }
-
-    internal void OnItemDoubleTapped(ListViewItem row)
-    {
-        if (row.ItemType == ItemType.Record && SelectionGesture == TouchGesture.DoubleTap)
-        {
-            Select(row.DataItem!);
-        }
+        // The project selects by tap only (SelectionGesture="Tap").
+        Select(row.DataItem!);
     }
 
     /// <summary>A drag starts on the dragged row; over and onto other rows it reports where it is.</summary>
@@ -236,7 +215,7 @@ public class SfListView : ContentView
 
     internal bool OnSwipeStarting(ListViewItem row, SwipeDirection direction)
     {
-        var args = new SwipeStartingEventArgs { DataItem = row.DataItem, Direction = direction, Index = DataSource.DisplayItems.IndexOf(row.DataItem!) };
+        var args = new SwipeStartingEventArgs { DataItem = row.DataItem, Direction = direction };
         SwipeStarting?.Invoke(this, args);
         return !args.Cancel;
     }
@@ -246,22 +225,17 @@ public class SfListView : ContentView
         switch (SelectionMode)
         {
             case SelectionMode.Single:
-                var removed = SelectedItem;
                 SelectedItem = item;
-                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs
-                {
-                    AddedItems = new[] { item },
-                    RemovedItems = removed is null ? Array.Empty<object>() : new[] { removed },
-                });
+                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs());
                 break;
             case SelectionMode.Multiple when SelectedItems.Remove(item):
                 ShowSelection(item, false);
-                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs { RemovedItems = new[] { item } });
+                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs());
                 break;
             case SelectionMode.Multiple:
                 SelectedItems.Add(item);
                 ShowSelection(item, true);
-                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs { AddedItems = new[] { item } });
+                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs());
                 break;
         }
     }
