@@ -1,8 +1,8 @@
 // Stand-in for the NortaVex bank-connect Android SDK binding (Com.Nortavex.Openbanking.Connect; not
 // served by the registry), written from this project's caller (010 NortaVexConnect). No bank widget
-// opens here: Start opens a session and raises Started, and the host (or a test) then acts in the
-// widget's place through the session: routes, the user, done, cancel or an error. Each call reaches
-// the caller's IEventHandler as the widget's callback would, with the payload the host gave.
+// opens here: Start opens a session and raises Started, and a test then acts in the widget's place
+// through the session: done or an error. Each call reaches the caller's IEventHandler as the
+// widget's callback would.
 using Android.App;
 using Org.Json;
 
@@ -26,7 +26,7 @@ namespace Com.Nortavex.Openbanking.Connect
     public class Connect : Java.Lang.Object
     {
         /// <summary>
-        /// Raised when a flow starts, so the host or a test can act in the widget.
+        /// Raised when a flow starts, so a test can act in the widget.
         /// </summary>
         public static event Action<ConnectSession> Started;
 
@@ -37,7 +37,7 @@ namespace Com.Nortavex.Openbanking.Connect
 
         public static void Start(Activity activity, string url, IEventHandler eventHandler)
         {
-            var session = new ConnectSession(url, eventHandler);
+            var session = new ConnectSession(eventHandler);
             Current = session;
             eventHandler.OnLoad();
             Started?.Invoke(session);
@@ -48,38 +48,26 @@ namespace Com.Nortavex.Openbanking.Connect
     {
         private readonly IEventHandler eventHandler;
 
-        internal ConnectSession(string url, IEventHandler eventHandler)
-        {
-            Url = url;
-            this.eventHandler = eventHandler;
-        }
-
-        public string Url { get; }
+        internal ConnectSession(IEventHandler eventHandler) => this.eventHandler = eventHandler;
 
         /// <summary>
-        /// Set once done, cancel or error has been reported; the widget then sends nothing more.
+        /// Set once done or an error has been reported; the widget then sends nothing more.
         /// </summary>
         public bool IsFinished { get; private set; }
 
-        public void Route(IDictionary<string, object> payload) => Send(h => h.OnRoute(ToJson(payload)), finishes: false);
-
-        public void User(IDictionary<string, object> payload) => Send(h => h.OnUser(ToJson(payload)), finishes: false);
-
-        public void Done(IDictionary<string, object> payload = null) => Send(h => h.OnDone(ToJson(payload)), finishes: true);
-
-        public void Cancel(IDictionary<string, object> payload = null) => Send(h => h.OnCancel(ToJson(payload)), finishes: true);
+        public void Done(IDictionary<string, object> payload = null) => Send(h => h.OnDone(ToJson(payload)));
 
         public void Error(int code, string message) =>
-            Send(h => h.OnError(ToJson(new Dictionary<string, object> { { "code", code }, { "message", message } })), finishes: true);
+            Send(h => h.OnError(ToJson(new Dictionary<string, object> { { "code", code }, { "message", message } })));
 
-        private void Send(Action<IEventHandler> callback, bool finishes)
+        private void Send(Action<IEventHandler> callback)
         {
             if (IsFinished)
             {
                 throw new InvalidOperationException("The connect flow has already finished.");
             }
 
-            IsFinished = finishes;
+            IsFinished = true;
             callback(eventHandler);
         }
 

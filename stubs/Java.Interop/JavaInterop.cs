@@ -12,8 +12,7 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {
-        public JavaTypeParametersAttribute(string[] typeParameters) => TypeParameters = typeParameters;
-        public string[] TypeParameters { get; }
+        public JavaTypeParametersAttribute(string[] typeParameters) { }
     }
 
     public struct JniObjectReference
@@ -32,15 +31,11 @@ namespace Java.Interop
     public struct JniArgumentValue
     {
         public JniArgumentValue(bool value) { }
-        public JniArgumentValue(sbyte value) { }
-        public JniArgumentValue(char value) { }
-        public JniArgumentValue(short value) { }
         public JniArgumentValue(int value) { }
         public JniArgumentValue(long value) { }
         public JniArgumentValue(float value) { }
         public JniArgumentValue(double value) { }
         public JniArgumentValue(IntPtr value) { }
-        public JniArgumentValue(JniObjectReference value) { }
         public JniArgumentValue(IJavaPeerable value) { }
     }
 
@@ -100,7 +95,6 @@ namespace Java.Interop
         {
             public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => default;
             public int GetInt32Value(string encodedMember, IJavaPeerable self) => default;
-            public void SetValue(string encodedMember, IJavaPeerable self, IJavaPeerable value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, int value) { }
         }

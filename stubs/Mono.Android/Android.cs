@@ -125,7 +125,6 @@ namespace Android.Runtime
     {
         public RaiseThrowableEventArgs(Exception exception) => Exception = exception;
         public Exception Exception { get; }
-        public bool Handled { get; set; }
     }
 
     public static class AndroidEnvironment
@@ -144,10 +143,7 @@ namespace Android.Graphics
 {
     public class Rect : Java.Lang.Object
     {
-        public int Left;
         public int Top;
-        public int Right;
-        public int Bottom;
     }
 }
 
@@ -157,13 +153,6 @@ namespace Android.Views
     {
         VirtualKey = 1,
         SegmentTick = 26,
-    }
-
-    [Flags]
-    public enum SoftInput
-    {
-        AdjustResize = 16,
-        AdjustPan = 32,
     }
 
     public enum MotionEventActions
@@ -243,7 +232,6 @@ namespace Android.Views
     public abstract class Window : Java.Lang.Object
     {
         public abstract View DecorView { get; }
-        public virtual void SetSoftInputMode(SoftInput mode) { }
     }
 }
 
@@ -303,7 +291,6 @@ namespace Android.Webkit
     public class WebView : Android.Views.ViewGroup
     {
         public WebView(Android.Content.Context context) : base(context) { }
-        public virtual void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders) { }
     }
 }
 
@@ -311,7 +298,6 @@ namespace Android.Telephony
 {
     public class TelephonyManager : Java.Lang.Object
     {
-        public virtual string NetworkOperatorName => null;
     }
 }
 
@@ -319,7 +305,5 @@ namespace Java.Security
 {
     public class GeneralSecurityException : Java.Lang.Exception
     {
-        public GeneralSecurityException() { }
-        public GeneralSecurityException(string message) : base(message) { }
     }
 }

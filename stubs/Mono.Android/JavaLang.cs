@@ -49,7 +49,6 @@ namespace Java.Lang
         static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Throwable", typeof(Throwable));
 
         public Throwable() { }
-        public Throwable(string message) : base(message) { }
         public Throwable(IntPtr handle, JniHandleOwnership transfer) => Handle = handle;
 
         public IntPtr Handle { get; private set; }
@@ -72,14 +71,12 @@ namespace Java.Lang
     public class Exception : Throwable
     {
         public Exception() { }
-        public Exception(string message) : base(message) { }
         public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
     public class RuntimeException : Exception
     {
         public RuntimeException() { }
-        public RuntimeException(string message) : base(message) { }
         public RuntimeException(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
@@ -142,7 +139,6 @@ namespace Java.IO
     public class IOException : Java.Lang.Exception
     {
         public IOException() { }
-        public IOException(string message) : base(message) { }
         public IOException(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 }

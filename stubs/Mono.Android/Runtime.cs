@@ -20,10 +20,8 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Enum | AttributeTargets.Struct)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute(string name) => Name = name;
-        public RegisterAttribute(string name, string signature, string connector) : this(name) => Signature = signature;
-        public string Name { get; }
-        public string Signature { get; set; }
+        public RegisterAttribute(string name) { }
+        public RegisterAttribute(string name, string signature, string connector) { }
         public bool DoNotGenerateAcw { get; set; }
     }
 
@@ -43,9 +41,6 @@ namespace Android.Runtime
     {
         public JValue(bool value) { }
         public JValue(int value) { }
-        public JValue(long value) { }
-        public JValue(float value) { }
-        public JValue(double value) { }
         public JValue(IntPtr value) { }
         public JValue(IJavaObject value) { }
     }
