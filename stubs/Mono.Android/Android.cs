@@ -269,13 +269,8 @@ namespace Android.Widget
 
         public class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, Android.Views.InputMethods.ImeAction actionId)
-            {
-                Handled = handled;
-                ActionId = actionId;
-            }
+            public EditorActionEventArgs(Android.Views.InputMethods.ImeAction actionId) => ActionId = actionId;
 
-            public bool Handled { get; set; }
             public Android.Views.InputMethods.ImeAction ActionId { get; }
         }
     }

@@ -33,8 +33,6 @@ public class CalendarHeaderView
     public double Height { get; set; } = 50;
 
     public bool ShowNavigationArrows { get; set; } = true;
-
-    public CalendarTextStyle? TextStyle { get; set; }
 }
 
 public class CalendarMonthHeaderView
