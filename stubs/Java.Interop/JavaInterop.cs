@@ -12,8 +12,7 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {
-        public JavaTypeParametersAttribute(string[] typeParameters) => TypeParameters = typeParameters;
-        public string[] TypeParameters { get; }
+        public JavaTypeParametersAttribute(string[] typeParameters) { }
     }
 
     public struct JniObjectReference
@@ -32,15 +31,11 @@ namespace Java.Interop
     public struct JniArgumentValue
     {
         public JniArgumentValue(bool value) { }
-        public JniArgumentValue(sbyte value) { }
-        public JniArgumentValue(char value) { }
-        public JniArgumentValue(short value) { }
         public JniArgumentValue(int value) { }
         public JniArgumentValue(long value) { }
         public JniArgumentValue(float value) { }
         public JniArgumentValue(double value) { }
         public JniArgumentValue(IntPtr value) { }
-        public JniArgumentValue(JniObjectReference value) { }
         public JniArgumentValue(IJavaPeerable value) { }
     }
 
@@ -48,7 +43,6 @@ namespace Java.Interop
     {
         public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
         {
-            JniPeerTypeName = jniPeerTypeName;
             ManagedPeerType = managedPeerType;
             JniPeerType = new JniType(jniPeerTypeName);
             InstanceMethods = new JniInstanceMethods();
@@ -57,7 +51,6 @@ namespace Java.Interop
             StaticFields = new JniStaticFields();
         }
 
-        public string JniPeerTypeName { get; }
         public Type ManagedPeerType { get; }
         public JniType JniPeerType { get; }
         public JniInstanceMethods InstanceMethods { get; }
@@ -84,7 +77,6 @@ namespace Java.Interop
             public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
             public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
             public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
         }
 
         public sealed unsafe class JniStaticMethods
@@ -103,7 +95,6 @@ namespace Java.Interop
         {
             public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => default;
             public int GetInt32Value(string encodedMember, IJavaPeerable self) => default;
-            public void SetValue(string encodedMember, IJavaPeerable self, IJavaPeerable value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, int value) { }
         }

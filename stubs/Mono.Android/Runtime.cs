@@ -10,7 +10,6 @@ namespace Android.Runtime
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
     }
 
     public interface IJavaObject : IDisposable
@@ -21,17 +20,9 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Enum | AttributeTargets.Struct)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute(string name) => Name = name;
-        public RegisterAttribute(string name, string signature, string connector) : this(name)
-        {
-            Signature = signature;
-            Connector = connector;
-        }
-        public string Name { get; }
-        public string Signature { get; set; }
-        public string Connector { get; set; }
+        public RegisterAttribute(string name) { }
+        public RegisterAttribute(string name, string signature, string connector) { }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.All)]
@@ -50,9 +41,6 @@ namespace Android.Runtime
     {
         public JValue(bool value) { }
         public JValue(int value) { }
-        public JValue(long value) { }
-        public JValue(float value) { }
-        public JValue(double value) { }
         public JValue(IntPtr value) { }
         public JValue(IJavaObject value) { }
     }
