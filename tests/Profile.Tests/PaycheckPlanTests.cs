@@ -39,10 +39,11 @@ public class PaycheckPlanTests
         }
 
         await app.Get<IBudgetsModel>().GetBudgetsAsync(CancellationToken.None);
-        // The page as the budget's plan card opens it; its rows are made from their templates as the plan arrives.
-        var page = new PaycheckPlanningPage();
+        // The page as the budget's plan card opens it, on the main thread; its rows are made from their templates as the plan arrives.
+        var main = (IDispatcher)DispatcherProvider.Current;
+        var page = await main.DispatchAsync(() => new PaycheckPlanningPage());
         var plan = (PaycheckPlanningViewModel)page.BindingContext;
-        await plan.ReloadPaycheckPlanAsync();
+        await main.DispatchAsync(() => plan.ReloadPaycheckPlanAsync());
         // A reload while the plan model's first load runs is dropped; that load's end updates the rows.
         for (var waited = 0; !plan.FillPlans.OfType<IncomeFillPlanViewModel>().Any() && waited < 5000; waited += 50)
         {
