@@ -12,9 +12,14 @@ public sealed class SubscriptionStore
     private readonly List<JsonObject> subscriptions = [];
     private readonly HashSet<string> paidPurchases = [];
 
+    /// <summary>An offer is keyed by its subscriptionId: a second post replaces it.</summary>
     public void AddOffer(JsonObject offer)
     {
-        lock (offers) offers.Add(offer);
+        lock (offers)
+        {
+            offers.RemoveAll(o => (string?)o["subscriptionId"] == (string?)offer["subscriptionId"]);
+            offers.Add(offer);
+        }
     }
 
     public void AddPaidPurchase(string purchaseTokenOrReceipt)

@@ -277,6 +277,8 @@ public partial class UpgradePurchasePage : ContentPage
             // the alert path and does not show it again.
             MissingSubscriptionView.IsVisible = false;
             await viewModel.FetchPurchaseOptionsAsync();
+            BindingContext = viewModel;
+            hasLoaded = true;
             LoadingIndicator.IsVisible = false;
         }
         catch (Exception exception)

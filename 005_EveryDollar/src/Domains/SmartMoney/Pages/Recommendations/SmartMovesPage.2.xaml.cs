@@ -41,11 +41,11 @@ namespace EveryDollar.Domains.SmartMoney.Pages.Recommendations
             ContainerRef = container;
 
             Title = "To-Do";
+            AutomationId = "SmartMovesPage";
             SetValue(PageAnalytics.CategoryProperty, "Recommendations");
             SetValue(PageAnalytics.ScreenNameProperty, "RecommendationsList");
             SetValue(iOSPage.ModalPresentationStyleProperty, UIModalPresentationStyle.FormSheet);
             SetValue(iOSPage.UseSafeAreaProperty, true);
-            AutomationId = "SmartMovesPage";
             SetMarkupValue(this, BackgroundColorProperty, new Colors { Color = RdsColors.CoreBackgroundBase });
 
             container.Margin = new Thickness(0, 24, 0, 56);
