@@ -147,13 +147,16 @@ public class BudgetJobsTests
         var budget = await StartBudgetAsync(app);
         using var debt = new CreateBudgetItemSnowballDebtViewModel(budget)
         {
-            Label = "Car Loan", Balance = 8000m, OriginalBalance = 10000m, MinimumPayment = 250m, InterestRate = 5m,
+            Label = "Car Loan", Balance = 8000m, OriginalBalance = 10000m, MinimumPayment = 250m, InterestRate = 5m, DebtType = DebtType.Automotive,
         };
 
         await debt.SaveSnowballDebtAsync(None);
 
         var item = budget.BudgetItems.OfType<ISnowballDebtBudgetItemModel>().Single();
         Assert.Equal(("Car Loan", 250m), (item.Label, item.MinimumPayment));
+        // Its details page, as a tap on the debt opens it, names the type as the type list does.
+        var page = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new BudgetItemSnowballDebtDetailsPage { BudgetItemId = item.Id });
+        Assert.Contains(page.GetVisualTreeDescendants(), view => view is Label { Text: "Auto" });
     }
 
     [Fact]

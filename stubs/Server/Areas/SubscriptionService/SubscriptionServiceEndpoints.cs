@@ -4,7 +4,8 @@ namespace Server.Areas.SubscriptionService;
 
 /// <summary>
 /// The subscription service of part 019 (/subscription/...); errors name their reason in the
-/// x-rs-error-code header. Stand-in route: POST /subscription/offers adds an offer. A store purchase
+/// x-rs-error-code header. Stand-in route: POST /subscription/offers adds an offer
+/// (or replaces the one with its subscriptionId). A store purchase
 /// is unpaid unless a test's own call registers it paid (SubscriptionStore.AddPaidPurchase, in-process).
 /// </summary>
 public static class SubscriptionServiceEndpoints
