@@ -1,9 +1,11 @@
+using EveryDollar;
 using EveryDollar.Common;
 using EveryDollar.Common.EveryDollarUserProfile;
 using EveryDollar.Common.SmartMoney;
 using EveryDollar.Common.User;
 using EveryDollar.Domains.Dashboard;
 using EveryDollar.Domains.Dashboard.Models;
+using EveryDollar.Domains.Dashboard.Templates;
 using EveryDollar.Domains.Dashboard.ViewModels;
 using EveryDollar.Domains.Dashboard.ViewModels.Components;
 using EveryDollar.Domains.PersonalizedContent.ViewModels;
@@ -12,6 +14,7 @@ using EveryDollar.Domains.SmartMoney.Models.EveryDollarUserProfile;
 using EveryDollar.Domains.SmartMoney.Models.Prompts;
 using EveryDollar.Domains.SmartMoney.Models.Questions;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
+using EveryDollar.Domains.SmartMoney.Pages.Recommendations;
 using EveryDollar.Domains.SmartMoney.ViewModels;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
 using Microsoft.CorrelationVector;
@@ -204,8 +207,21 @@ public class SmartMoneyTests
         Assert.Equal(["Trim Rent by 10%", "Trim Groceries by 10%"], recommendations.Recommendations.Select(r => r.Title));
         await recommendations.Recommendations[0].UpdateRecommendationAsync(new UpdateRecommendationContract { Status = RecommendationTaskStatus.Completed }, CancellationToken.None);
         await recommendations.Recommendations[0].UpdateRecommendationAsync(new UpdateRecommendationContract { MonthlyMargin = 150m }, CancellationToken.None);
+        await recommendations.Recommendations[1].UpdateRecommendationAsync(new UpdateRecommendationContract { Status = RecommendationTaskStatus.Committed }, CancellationToken.None);
         await recommendations.LoadAsync(CancellationToken.None);
         Assert.Equal((RecommendationTaskStatus.Completed, 150m), (recommendations.Recommendations[0].Status, recommendations.Recommendations[0].MonthlyMargin));
+
+        // The Today tab as the app's shell opens it, its cards loaded as the loading page does; the
+        // To-Do card's "See All", tapped (its command run as the button runs it, not awaited: a failed
+        // page shows an alert that waits for the person), opens Smart Moves with the committed move.
+        await app.Get<IDashboardModel>().LoadAsync(CancellationToken.None);
+        var main = Application.Current!.Dispatcher;
+        await main.DispatchAsync(() => Application.Current.MainPage = new AppShell());
+        await main.DispatchAsync(() => Shell.Current.GoToAsync("//dashboard"));
+        var toDo = Shell.Current.CurrentPage.GetVisualTreeDescendants().OfType<ToDoComponentTemplate>().Single();
+        await main.DispatchAsync(() => toDo.GoToRecommendationsCommand.Execute(null));
+        var smartMoves = Assert.IsType<SmartMovesPage>(Shell.Current.CurrentPage);
+        Assert.Equal("Trim Groceries by 10%", Assert.Single(((SmartMovesListViewModel)smartMoves.BindingContext).CommittedRecommendations).Title);
 
         var survey = app.Get<UnitViewModel>();
         survey.ModuleSlug = IIntakeSurveyModel.IntakeSurveyModuleSlug;
