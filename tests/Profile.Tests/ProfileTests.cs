@@ -9,9 +9,10 @@ using EveryDollar.Domains.Insights.Models;
 using EveryDollar.Domains.Profile.ViewModels;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.Allocations.Models;
+using EveryDollar.Shared.Navigation;
+using EveryDollar.Shared.User.Pages;
 using EveryDollar.Shared.User.Services;
-using EveryDollar.Shared.User.ViewModels.Purchase;
-using Lorrivik.Mobile.InAppPurchase;
+using EveryDollar.Shared.User.Views;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 using Microsoft.CorrelationVector;
@@ -88,12 +89,31 @@ public class ProfileTests
     public async Task UpgradeIsRefusedByTheUnpaidStore()
     {
         await using var app = await AppOverServer.StartAsync();
-        PaidPurchase.OfferAnnualPlan(app.Server);
         await app.Get<IUserModel>().LoadDataAsync(CancellationToken.None);
-        var upgrade = app.Get<IUpgradeViewModel>();
-        await upgrade.FetchPurchaseOptionsAsync();
+        // The upgrade link of a deal no longer on offer, followed over the app's shell: the page's first
+        // load finds no plan and shows its missing-subscription view ("Oh shoot . . .").
+        var main = Application.Current!.Dispatcher;
+        await main.DispatchAsync(() => Application.Current.MainPage = new AppShell());
+        await main.DispatchAsync(() => app.Get<IDeepLinkNavigationService>().GoToUpgradeAsync("googleProductId=everydollar.premium.spring-deal"));
+        var page = (UpgradePurchasePage)Assert.Single(Shell.Current.Navigation.ModalStack);
+        var missing = (VisualElement)page.GetVisualTreeDescendants().OfType<MissingSubscription>().Single().Parent;
+        for (var waited = 0; !missing.IsVisible && waited < 5000; waited += 100)
+        {
+            await Task.Delay(100);
+        }
 
-        await Assert.ThrowsAsync<PurchaseFailedException>(() => upgrade.BuyPurchaseOption(Assert.Single(upgrade.PurchaseOptionViewModels)));
+        Assert.True(missing.IsVisible);
+
+        // The plan offered, "See Upgrade Options" shows it: "Your Plan:" and the plan's row.
+        PaidPurchase.OfferAnnualPlan(app.Server);
+        await main.DispatchAsync(() => page.LoadDefaultSubscriptionsCommand.ExecuteAsync(null));
+        var labels = page.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToList();
+        Assert.Contains("Your Plan:", labels);
+        Assert.Contains(Assert.Single(page.ViewModel.PurchaseOptionViewModels).DurationText, labels);
+
+        // "Upgrade Now": the store stand-in refuses, the app shows "Upgrade Unsuccessful".
+        await main.DispatchAsync(() => page.UpgradeCommand.ExecuteAsync(null));
+        Assert.Contains("Upgrade Unsuccessful", Shell.Current.CurrentPage.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
 
         Assert.False((await app.Get<IUserRepository>().GetUserInfoAsync(CancellationToken.None)).Data.IsPremium);
         Assert.False(app.Get<IUserModel>().IsPremium);
