@@ -18,7 +18,7 @@ namespace Prisatix.MAUI.Android
 
         public void Cancel()
         {
-            action.Cancel();
+            action?.Cancel();
             // The open state is tracked only here; after Cancel or LeaveAction, IsActionOpen
             // reports false.
             isOpen = false;
@@ -48,33 +48,33 @@ namespace Prisatix.MAUI.Android
 
         public void LeaveAction()
         {
-            action.LeaveAction();
+            action?.LeaveAction();
             isOpen = false;
         }
 
         public void ReportError(string errorName, int errorCode)
         {
-            action.ReportError(errorName, errorCode);
+            action?.ReportError(errorName, errorCode);
         }
 
         public void ReportEvent(string eventName)
         {
-            action.ReportEvent(eventName);
+            action?.ReportEvent(eventName);
         }
 
         public void ReportValue(string valueName, int value)
         {
-            action.ReportValue(valueName, value);
+            action?.ReportValue(valueName, value);
         }
 
         public void ReportValue(string valueName, double value)
         {
-            action.ReportValue(valueName, value);
+            action?.ReportValue(valueName, value);
         }
 
         public void ReportValue(string valueName, string value)
         {
-            action.ReportValue(valueName, value);
+            action?.ReportValue(valueName, value);
         }
     }
 }
