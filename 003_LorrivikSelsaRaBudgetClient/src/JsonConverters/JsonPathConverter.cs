@@ -35,6 +35,11 @@ public class JsonPathConverter : JsonConverter
     public override object ReadJson(JsonReader reader, Type objectType, object? existingValue,
         JsonSerializer serializer)
     {
+        if (reader.TokenType == JsonToken.Null)
+        {
+            return null!;
+        }
+
         // Loading the whole object into a JObject lets flattened names such as "a.b" be looked up
         // as paths into nested objects.
         JObject root = JObject.Load(reader);
