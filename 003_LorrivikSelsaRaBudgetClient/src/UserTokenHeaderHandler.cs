@@ -30,8 +30,9 @@ public class UserTokenHeaderHandler : DelegatingHandler
         string? jwt = await this.jwtTokenProvider.Invoke();
         if (!string.IsNullOrEmpty(jwt))
         {
-            // Headers.Add appends, so if the header is already on the request a second value is
-            // added rather than replacing it.
+            // Headers.Add appends, so any value already on the request is removed first so that
+            // the header holds only the current token.
+            request.Headers.Remove("Legacy-Authorization");
             request.Headers.Add("Legacy-Authorization", jwt);
         }
 
