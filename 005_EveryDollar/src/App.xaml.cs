@@ -91,7 +91,14 @@ public partial class App : Application
     {
         // Listeners are notified before authentication is rechecked.
         OnResumed?.Invoke(this, EventArgs.Empty);
-        await RefreshTransactionDataAsync();
+        try
+        {
+            await RefreshTransactionDataAsync();
+        }
+        catch (Exception e)
+        {
+            LoggingExtensions.LogException(e);
+        }
     }
 
     private async Task RefreshTransactionDataAsync()
@@ -113,8 +120,8 @@ public partial class App : Application
             var budgetModel = Startup.ServiceProvider
                 .GetRequiredService<IBudgetsModel>();
             
-            // The three refreshes run together; if any fails, the awaited exception escapes this
-            // async void chain.
+            // The three refreshes run together; if any fails, the awaited exception propagates to
+            // OnResume, which logs it.
             await Task.WhenAll(
                 transactionModel.RefreshTransactionsAsync(CancellationToken.None),
                 accountsRepository.RefreshAccountsAsync(),
