@@ -19,6 +19,7 @@ public class BudgetListView : SyncfusionPatchedListView
     private readonly ICoinDrawerViewModel coinDrawerViewModel = Startup.ServiceProvider.GetRequiredService<ICoinDrawerViewModel>();
     private readonly ListViewScrollView scrollView;
     private double ScrollVelocity { get; set; }
+    private bool isLoopRunning;
     public bool IsAutoScrolling
     {
         get => coinDrawerViewModel.IsAutoScrolling;
@@ -44,7 +45,14 @@ public class BudgetListView : SyncfusionPatchedListView
         }
 
         IsAutoScrolling = true;
+        if (isLoopRunning)
+        {
+            return;
+        }
+
+        isLoopRunning = true;
         await AutoScrollAsync();
+        isLoopRunning = false;
     }
 
     public void StopScrolling()
