@@ -93,8 +93,8 @@ namespace EveryDollar.Domains.BankConnect.Models
                     }
                     catch(Exception ex)
                     {
-                        // Wraps any load failure in the user-facing message; the outer catch only
-                        // logs it.
+                        // Wraps any load failure in the user-facing message; the outer catch logs
+                        // it and passes it on to the caller.
                         throw new Exception(RefreshAccountsErrorMessage, ex);
                     }
 
@@ -136,6 +136,7 @@ namespace EveryDollar.Domains.BankConnect.Models
             catch (Exception ex)
             {
                 ex.LogException();
+                throw;
             }
         }
         
