@@ -22,6 +22,8 @@ public class AccountsViewModel : ObservableObject
 
     private bool isRefreshing;
 
+    private bool isReconnectingBank;
+
     private IEnumerable<FlattenedAccountViewModel> flattenedAccountViewModels;
 
     public AccountsViewModel(IAccountsRepository accountsRepository, IInstitutionSync institutionSync)
@@ -56,7 +58,17 @@ public class AccountsViewModel : ObservableObject
 
     public bool HasBankConnect => this.accountsRepository.HasBankConnect;
 
-    public bool IsReconnectingBank { get; set; }
+    public bool IsReconnectingBank
+    {
+        get => this.isReconnectingBank;
+        set
+        {
+            if (SetProperty(ref this.isReconnectingBank, value))
+            {
+                OnPropertyChanged(nameof(this.IsLoadingAccounts));
+            }
+        }
+    }
 
     public bool IsConnectingAccount => this.institutionSync.IsConnectingAccount;
 
