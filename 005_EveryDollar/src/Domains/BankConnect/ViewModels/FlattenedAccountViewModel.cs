@@ -127,13 +127,19 @@ public class FlattenedAccountViewModel : INotifyPropertyChanged
     /// </summary>
     public async Task RemoveAccountGroup()
     {
-        // First throws when no group has this account's group id, and then IsRemovingAccount stays
-        // true because it is only reset after the await.
+        // First throws when no group has this account's group id; IsRemovingAccount is reset
+        // either way.
         this.institutionSync.IsRemovingAccount = true;
-        await this.accountsRepository.RemoveAccountGroup(
-            this.accountsRepository.AccountGroups.First(g => g.Id == this.flattenedAccount.GroupId)
-        );
-        this.institutionSync.IsRemovingAccount = false;
+        try
+        {
+            await this.accountsRepository.RemoveAccountGroup(
+                this.accountsRepository.AccountGroups.First(g => g.Id == this.flattenedAccount.GroupId)
+            );
+        }
+        finally
+        {
+            this.institutionSync.IsRemovingAccount = false;
+        }
     }
 
     /// <summary>
