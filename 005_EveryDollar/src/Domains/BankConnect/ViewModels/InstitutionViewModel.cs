@@ -32,15 +32,25 @@ public class InstitutionViewModel : INotifyPropertyChanged
 
     public string LoginUrl => this.institution.LoginUrl;
 
-    public bool IsBusy { get; private set; }
+    private bool isBusy;
+
+    public bool IsBusy
+    {
+        get => this.isBusy;
+        private set
+        {
+            this.isBusy = value;
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.IsBusy)));
+        }
+    }
 
     public async Task RegisterInstitution()
     {
         try
         {
             // Connecting is marked before registration and is not cleared here on failure, and
-            // only IsBusy is reset. IsBusy raises no change notification, so bindings do not see
-            // it change.
+            // only IsBusy is reset. IsBusy raises a change notification, so bindings see it
+            // change.
             this.institutionSync.IsConnectingAccount = true;
             this.IsBusy = true;
             await this.institutionSync.RegisterInstitutionAsync(this.institution);
