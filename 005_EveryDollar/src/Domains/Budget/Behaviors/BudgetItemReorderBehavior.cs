@@ -74,7 +74,14 @@ public class BudgetItemReorderBehavior : Behavior<BudgetListViewOld>
 
             else if (e.Action == DragAction.Drop)
             {
-                await this.OnDropAsync(viewModel, e);
+                try
+                {
+                    await this.OnDropAsync(viewModel, e);
+                }
+                finally
+                {
+                    this.coinDrawerViewModel.BudgetItemReorderEnded();
+                }
             }
         }
         catch (Exception exception)
@@ -129,8 +136,8 @@ public class BudgetItemReorderBehavior : Behavior<BudgetListViewOld>
             return;
         }
 
-        // Tells the coin drawer a reorder is in progress; BudgetItemReorderEnded is called only
-        // after a successful drop.
+        // Tells the coin drawer a reorder is in progress; BudgetItemReorderEnded is called once
+        // the drop has been handled, whatever its outcome.
         this.coinDrawerViewModel.BudgetItemReorderStarted();
      }
 
@@ -245,6 +252,5 @@ public class BudgetItemReorderBehavior : Behavior<BudgetListViewOld>
 
         // CancellationToken.None is passed so the reorder is not cancelled partway through.
         await refreshViewModel.ReorderBudgetItemAsync(dragItem, dragDistance, CancellationToken.None);
-        this.coinDrawerViewModel.BudgetItemReorderEnded();
     }
 }
