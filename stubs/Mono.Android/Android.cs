@@ -177,6 +177,7 @@ namespace Android.Views
         public int Width { get; set; }
         public int Height { get; set; }
         public View RootView => this;
+        public IViewParent Parent { get; internal set; }
         public Android.OS.IBinder WindowToken => null;
 
         public event EventHandler<TouchEventArgs> Touch;
@@ -208,15 +209,27 @@ namespace Android.Views
         }
     }
 
-    public class ViewGroup : View
+    public interface IViewParent
+    {
+    }
+
+    public class ViewGroup : View, IViewParent
     {
         readonly List<View> children = new();
 
         public ViewGroup(Android.Content.Context context) : base(context) { }
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => children[index];
-        public virtual void AddView(View child) => children.Add(child);
-        public virtual void RemoveView(View view) => children.Remove(view);
+        public virtual void AddView(View child)
+        {
+            children.Add(child);
+            child.Parent = this;
+        }
+
+        public virtual void RemoveView(View view)
+        {
+            if (children.Remove(view)) view.Parent = null;
+        }
 
         /// <summary>The last child added lies on top and is offered the touch first (every child here fills its parent).</summary>
         public override bool DispatchTouchEvent(MotionEvent e)

@@ -38,6 +38,17 @@ public abstract class BudgetListFocusBehaviorBase<T> : Behavior<T> where T : Lay
     {
         base.OnDetachingFrom(bindable);
         DetachEditingBegin();
+        if (overlayView is not null)
+        {
+            overlayView.Touch -= OnOverlayTouch;
+            (overlayView.Parent as ViewGroup)?.RemoveView(overlayView);
+            overlayView = null;
+            if (PlatformView is not null)
+            {
+                DetachKeyboardDoneListeners();
+            }
+            EntryUnfocusWorkaroundHelper.EnableUnfocusWorkaround(this);
+        }
         View = null;
     }
     protected abstract void AttachEditingBegin();
