@@ -206,19 +206,23 @@ public abstract class DueDateBudgetItemModelBase : BudgetItemModelBase, IDueDate
         DueDate = result.Data.DueDate?.Date;
         IsRecurring = result.Data.DueDate?.IsRecurringMonthly ?? false; // Default to false for backward compatibility
 
-        await base.OnLabelChangedAsync(oldLabel, newLabel);
+        await this.OnLabelChangedAsync(oldLabel, newLabel);
     }
 
     /// <summary>
     /// Reminders are keyed by label, so the old one is cleared before a new one is scheduled under
-    /// the new label. This always schedules, even if none existed before.
+    /// the new label. A new one is scheduled only where one existed before.
     /// </summary>
     protected override async Task OnLabelChangedAsync(string oldLabel, string newLabel)
     {
+        var wasReminding = this.scheduleReminderService.GetReminderStatus(this.BudgetId, oldLabel);
         // Clear reminder for old name
         await this.scheduleReminderService.ClearNotificationForBudgetAsync(this.BudgetId, oldLabel);
         // Set Reminder for new name
-        await this.scheduleReminderService.ScheduleAndSaveReminderAsync(this.DueDate, this.BudgetId, newLabel, this.isRecurring);
+        if (wasReminding)
+        {
+            await this.scheduleReminderService.ScheduleAndSaveReminderAsync(this.DueDate, this.BudgetId, newLabel, this.isRecurring);
+        }
 
         await base.OnLabelChangedAsync(oldLabel, newLabel);
 
