@@ -65,9 +65,9 @@ public sealed class LegacyDebtBudgetItemModel : DebtBudgetItemModelBase, ILegacy
     }
 
     /// <summary>
-    /// Debt balance is treated as paid off at zero or above.
+    /// Debt balance is treated as paid off at zero or below.
     /// </summary>
-    public override bool IsPaidOff => this.Balance >= decimal.Zero;
+    public override bool IsPaidOff => this.Balance <= decimal.Zero;
 
     public override decimal MinimumPayment
     {
