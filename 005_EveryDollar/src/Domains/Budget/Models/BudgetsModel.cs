@@ -90,8 +90,10 @@ public class BudgetsModel : ObservableObject, IBudgetsModel
 
             // Both cached budgets are cleared so the next read looks up the new month and
             // re-subscribes to its items.
+            ReleaseBudget(selectedBudget);
             selectedBudget = null;
             appData.SelectedBudgetMonth = value;
+            ReleaseBudget(currentBudget);
             currentBudget = null;
 
             OnPropertyChanged(nameof(SelectedBudgetMonth));
@@ -164,7 +166,16 @@ public class BudgetsModel : ObservableObject, IBudgetsModel
 
         isBudgetsRefreshing = true;
 
-        RepositoryResult result = await budgetRepository.GetBudgetsAsync(cancellationToken);
+        RepositoryResult result;
+        try
+        {
+            result = await budgetRepository.GetBudgetsAsync(cancellationToken);
+        }
+        catch
+        {
+            isBudgetsRefreshing = false;
+            throw;
+        }
 
         if (!result.IsSuccessful)
         {
@@ -177,6 +188,7 @@ public class BudgetsModel : ObservableObject, IBudgetsModel
         budgets.Reset(refreshedBudgetMonthRange);
 
         OnPropertyChanged(nameof(HasCreatedAnyBudget));
+        UpdateCountOfConsecutiveBudgets();
 
         // The old selected and current budgets may be objects that are no longer in the list, so
         // they are dropped and rebuilt on the next read.
@@ -470,6 +482,14 @@ public class BudgetsModel : ObservableObject, IBudgetsModel
             // add path below subscribes every kind of item.
             SubscribeBudgetItems((sender as IEnumerable<IBudgetGroupItemModel>)!.OfType<IDueDateBudgetItemModel>());
 
+            foreach (IBudgetModel? budget in new[] { currentBudget, selectedBudget }.Distinct())
+            {
+                if (budget != null && !ReferenceEquals(budget.BudgetItems, sender))
+                {
+                    SubscribeBudgetItems(budget.BudgetItems.OfType<IDueDateBudgetItemModel>());
+                }
+            }
+
             return;
         }
         if (e.NewItems != null)
@@ -483,4 +503,15 @@ public class BudgetsModel : ObservableObject, IBudgetsModel
     }
 
     private void OnAllocationsUpdated(object? sender, EventArgs e) => AllocationsUpdated?.Invoke(this, EventArgs.Empty);
+
+    private void ReleaseBudget(IBudgetModel? budget)
+    {
+        if (budget == null)
+        {
+            return;
+        }
+
+        UnsubscribeBudgetItems(budget.BudgetItems.OfType<IDueDateBudgetItemModel>());
+        budget.BudgetItems.CollectionChanged -= BudgetItemsOnCollectionChanged;
+    }
 }
