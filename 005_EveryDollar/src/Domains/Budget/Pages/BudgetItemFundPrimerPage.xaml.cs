@@ -48,8 +48,11 @@ public partial class BudgetItemFundPrimerPage : ContentPage
 
     private async Task OnConvertToFund()
     {
-        await viewModel.ConvertExpenseBudgetItemToFundAsync();
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
+        {
+            await viewModel.ConvertExpenseBudgetItemToFundAsync();
 
-        await Shell.Current.GoToAsync("..");
+            await Shell.Current.GoToAsync("..");
+        });
     }
 }
