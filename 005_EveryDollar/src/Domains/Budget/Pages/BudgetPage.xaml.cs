@@ -145,6 +145,7 @@ public partial class BudgetPage : ContentPage
             appFeatures.PropertyChanged -= OnAppFeaturesPropertyChanged;
             CoinDrawerViewModel.PropertyChanged -= ToggleTabBarVisibility;
             budgetsViewModel.PropertyChanged -= OnBudgetsViewModelPropertyChanged;
+            smartMoneyEligibilityService.BecameEligibleForSmartMoney -= OnBecameEligibleForSmartMoney;
         }
     }
 
