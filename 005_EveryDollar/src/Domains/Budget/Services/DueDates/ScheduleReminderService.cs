@@ -216,7 +216,7 @@ public class ScheduleReminderService : IScheduleReminderService
 		// If the due date is greater than or equal to 3 days from today
 		if (dueDate.AddDays(-3) >= dateTimeProvider.Today())
 		{
-			if (isBeforeNotificationTime)
+			if (isBeforeNotificationTime && dueDate.AddDays(-3).Date == dateTimeProvider.Today().Date)
 			{
 				ScheduleReminderTomorrow(dueDate, label, notificationId);
 				return;
