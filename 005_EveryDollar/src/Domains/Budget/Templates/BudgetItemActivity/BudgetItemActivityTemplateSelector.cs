@@ -17,6 +17,6 @@ public class BudgetItemActivityTemplateSelector : DataTemplateSelector
             ? fillRateTemplate
             : item is BudgetItemActivityAllocationViewModel
                 ? allocationTemplate
-                : SelectTemplate(item, container);
+                : null;
     }
 }
