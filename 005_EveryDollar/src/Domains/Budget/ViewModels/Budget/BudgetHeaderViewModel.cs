@@ -163,9 +163,9 @@ namespace EveryDollar.Domains.Budget.ViewModels.Budget
             budgetModel = budgetsModel.SelectedBudget;
             budgetModel.PropertyChanged += OnDependencyPropertyChanged;
             
-            // Only IsLoaded is raised here; the totals are not re-announced when the selected
-            // budget changes.
+            // IsLoaded and the totals are re-announced when the selected budget changes.
             OnPropertyChanged(nameof(IsLoaded));
+            NotifyTotalValueChanged();
         }
 
         private void OnDependencyPropertyChanged(object? sender, PropertyChangedEventArgs e)
