@@ -106,7 +106,13 @@ public abstract class BudgetItemCellViewModelBase : ObservableObject, IEditableB
     public bool CanEdit
     {
         get => this.canEdit;
-        private set => this.SetProperty(ref this.canEdit, value);
+        private set
+        {
+            if (this.SetProperty(ref this.canEdit, value))
+            {
+                this.EditCommand.NotifyCanExecuteChanged();
+            }
+        }
     }
 
     public RdsColors BackgroundColor
