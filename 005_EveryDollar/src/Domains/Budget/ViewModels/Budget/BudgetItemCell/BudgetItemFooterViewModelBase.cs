@@ -92,8 +92,8 @@ public abstract class BudgetItemFooterViewModelBase : ObservableObject, IBudgetI
         this.Label = null;
         this.Amount = null;
         this.IsEditing = true;
-        // Writes the field directly, so no change notification is raised for IsSaving here.
-        this.isSaving = false;
+        // Goes through the property, so IsEntryEnabled is notified when IsSaving changes.
+        this.IsSaving = false;
     }
 
     public async Task EndEditingAsync(CancellationToken cancellationToken)
@@ -146,8 +146,10 @@ public abstract class BudgetItemFooterViewModelBase : ObservableObject, IBudgetI
             catch (Exception exception)
             {
                 exception.LogException();
-                // Any other failure is logged and rethrown as a create exception with code 500, so
-                // the reset below is skipped.
+                // Any other failure is logged and rethrown as a create exception with code 500,
+                // after the editing and saving state is reset.
+                this.OnPropertyChanged(nameof(this.IsEditing));
+                this.IsSaving = false;
                 throw new BudgetItemCreateException(500, exception.Message);
             }
         }
