@@ -44,6 +44,7 @@ public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable,
     private readonly INavigationService navigationService;
     private readonly ILocalDataService localDataService;
     private readonly Subject<Unit> dataInvalidated = new();
+    private readonly IDisposable throttleSubscription;
 
     private IBudgetModel budgetModel;
     private bool isRefreshing; 
@@ -79,7 +80,7 @@ public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable,
 
         // UI invalidations are coalesced. A burst of changes within 10 ms raises OnDataInvalidated
         // once, after the burst ends.
-        dataInvalidated
+        throttleSubscription = dataInvalidated
             .Throttle(TimeSpan.FromMilliseconds(10))
             .Subscribe(_ =>
             {
@@ -120,7 +121,7 @@ public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable,
     }
 
     /// <summary>
-    /// The Rx subscriptions held in disposable are not released here, and neither is the throttle
+    /// The Rx subscriptions held in disposable are released here, and so is the throttle
     /// subscription.
     /// </summary>
     public void Dispose()
@@ -128,6 +129,9 @@ public sealed class BudgetItemsRefreshViewModel : ObservableObject, IDisposable,
         appFeatures.PropertyChanged -= OnAppFeaturesPropertyChanged;
         budgetsModel.PropertyChanged -= OnBudgetsModelPropertyChanged;
         contentCardsModel.PropertyChanged -= OnContentCardsChanged;
+        Budget.PropertyChanged -= OnBudgetModelPropertyChanged;
+        disposable?.Dispose();
+        throttleSubscription.Dispose();
         cts.Dispose();
         GC.SuppressFinalize(this);
     }
