@@ -115,6 +115,8 @@ public sealed class BudgetItemsRefreshViewModelOld : ObservableObject, IBudgetIt
         this.appFeatures.PropertyChanged -= this.OnAppFeaturesPropertyChanged;
         this.budgetsModel.PropertyChanged -= this.OnBudgetsModelPropertyChanged;
         this.contentCardsModel.PropertyChanged -= this.OnContentCardsChanged;
+        this.Budget.BudgetItems.CollectionChanged -= this.OnBudgetItemCollectionChanged;
+        this.Budget.PropertyChanged -= this.OnBudgetModelPropertyChanged;
 
         this.DisposeAllBudgetItemsViewModels();
         this.cts.Dispose();
@@ -423,6 +425,7 @@ public sealed class BudgetItemsRefreshViewModelOld : ObservableObject, IBudgetIt
         // can be added again for the new items.
         this.favoritesFooterAdded = false;
         this.isGuidancePresent = false;
+        this.HasInactiveSnowballDebts = false;
         this.DisposeAllBudgetItemsViewModels();
         this.cachedBudgetItems.Clear();
 
