@@ -56,7 +56,7 @@ public class BudgetItemFundViewModel : ObservableObject, IDisposable
 			return;
 		}
 
-		if (e.NewItems[0] is not ISinkingFundBudgetItemModel)
+		if (e.NewItems[0] is not ISinkingFundBudgetItemModel newFund || newFund.Id != budgetItem.Id)
 		{
 			return;
 		}
