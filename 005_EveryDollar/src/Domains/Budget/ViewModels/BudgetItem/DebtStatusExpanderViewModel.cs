@@ -166,7 +166,15 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
                 {
                     OnPropertyChanged(nameof(IsPaidOff));
                     OnPropertyChanged(nameof(IsExpandEnabled));
+                    OnPropertyChanged(nameof(IsEstimatedPayOffVisible));
                     SetStatusText();
+                }
+            },
+            {
+                nameof(ISnowballDebtBudgetItemModel.PayoffDate), () =>
+                {
+                    OnPropertyChanged(nameof(PayoffDate));
+                    OnPropertyChanged(nameof(IsEstimatedPayOffVisible));
                 }
             },
             {
@@ -180,6 +188,7 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
             {
                 nameof(ISnowballDebtBudgetItemModel.RecommendedPayment), () =>
                 {
+                    OnPropertyChanged(nameof(RecommendedPayment));
                     OnPropertyChanged(nameof(IsOnTrack));
                     OnPropertyChanged(nameof(HasExtraPayment));
                     OnPropertyChanged(nameof(ExtraPayment));
@@ -191,6 +200,7 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
             {
                 nameof(ISnowballDebtBudgetItemModel.MinimumPayment), () =>
                 {
+                    OnPropertyChanged(nameof(MinimumPayment));
                     OnPropertyChanged(nameof(HasExtraPayment));
                     OnPropertyChanged(nameof(ExtraPayment));
 
