@@ -47,13 +47,19 @@ public class EditBudgetItemSnowballDebtViewModel : BudgetItemSnowballDebtViewMod
         IsLoading = true;
         // The label is saved by a separate call, only when it differs; both calls run concurrently
         // and ignore cancellation.
-        List<Task> tasks = [budgetItem.SaveDebtAsync(debt, CancellationToken.None)];
-        if (Label != budgetItem.Label)
+        try
         {
-            tasks.Add(budgetItem.SaveLabelAsync(Label, CancellationToken.None));
-        }
+            List<Task> tasks = [budgetItem.SaveDebtAsync(debt, CancellationToken.None)];
+            if (Label != budgetItem.Label)
+            {
+                tasks.Add(budgetItem.SaveLabelAsync(Label, CancellationToken.None));
+            }
 
-        await Task.WhenAll(tasks);
-        IsLoading = false;
+            await Task.WhenAll(tasks);
+        }
+        finally
+        {
+            IsLoading = false;
+        }
     }
 }
