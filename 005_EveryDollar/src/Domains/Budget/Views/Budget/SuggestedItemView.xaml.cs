@@ -71,6 +71,6 @@ public partial class SuggestedItemView : LorrivikCard
 
     private void SlideBack()
     {
-        this.TranslateTo(GrowDistance * 2, 0, AnimationTimeMs, Easing.Linear);
+        this.TranslateTo(0, 0, AnimationTimeMs, Easing.Linear);
     }
 }
