@@ -117,6 +117,7 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
             // committed items show items 1 to 5.
             var newCommittedRecommendations = recommendationsModel.Recommendations
                 .Where(r => r.Status == RecommendationTaskStatus.Committed).Take(MaxVisibleRecommendations).ToList();
+            var committedChanged = !CommittedRecommendations.SequenceEqual(newCommittedRecommendations);
             CommittedRecommendations = newCommittedRecommendations.ToList();
 
             var hasCompleted = recommendationsModel.Recommendations.Any(r => r.Status == RecommendationTaskStatus.Completed);
@@ -124,11 +125,11 @@ namespace EveryDollar.Domains.Dashboard.ViewModels.Components
 
             var newState = DetermineState(newCommittedRecommendations.Count, hasCompleted, hasAvailable);
 
-            // The visibility flags are applied here, before the shimmer checks below compare
-            // against them.
-            UpdateState(newState);
+            // The visibility flags are applied here, and the result records whether the state
+            // changed for the shimmer check below.
+            var stateChanged = UpdateState(newState);
 
-            TriggerShimmerIfChanged(() => !CommittedRecommendations.SequenceEqual(newCommittedRecommendations) || !UpdateState(newState));
+            TriggerShimmerIfChanged(() => committedChanged || stateChanged);
             TriggerShimmerIfChanged(() =>
             {
                 // Same condition that selects CelebrationWithAdditionalRecs. It is kept as a
