@@ -29,7 +29,7 @@ public partial class WheelOfHappinessComponentViewModel : BaseLoadingViewModel, 
     private readonly List<RdsColors> textColors = new()
     {
         RdsColors.Purple60Primary, RdsColors.Blue70Primary, RdsColors.Teal70Primary,
-        RdsColors.Orange60Primary, RdsColors.Lime70Primary, RdsColors.Yellow70Primary,
+        RdsColors.Green60Primary, RdsColors.Lime70Primary, RdsColors.Yellow70Primary,
         RdsColors.Orange70Primary, RdsColors.Blue60Primary, RdsColors.Sky70Primary,
         RdsColors.Gray60Primary,
     };
@@ -465,6 +465,7 @@ public partial class WheelOfHappinessComponentViewModel : BaseLoadingViewModel, 
         // Detaches every handler attached in the constructor and in OnBudgetItemsChanged before
         // disposing.
         CurrentBudget.BudgetItems.CollectionChanged -= OnBudgetItemsChanged;
+        CurrentBudget.PropertyChanged -= OnCurrentBudgetPropertyChanged;
 
         foreach (var budgetItemViewModel in CurrentBudget.BudgetItems)
         {
