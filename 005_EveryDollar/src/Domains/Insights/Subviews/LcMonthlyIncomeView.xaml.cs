@@ -54,7 +54,7 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 	private void OnViewModelPropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
 	{
 		// A timeframe change also refreshes the legend and picker selection. A ChartData change
-		// refreshes only the chart parts, so the legend is not re-read on that path.
+		// refreshes the chart parts and the legend, but not the picker selection.
 		if (e.PropertyName == nameof(IMonthlyIncomeViewModel.Timeframe))
 		{
 			OnPropertyChanged(nameof(Series));
@@ -67,6 +67,7 @@ public partial class LcMonthlyIncomeView : LcSubviewBase
 		else if (e.PropertyName == nameof(IMonthlyIncomeViewModel.ChartData))
 		{
 			OnPropertyChanged(nameof(Series));
+			OnPropertyChanged(nameof(Legend));
 			OnPropertyChanged(nameof(XAxes));
 			OnPropertyChanged(nameof(YAxes));
 			OnPropertyChanged(nameof(VisualElements));
