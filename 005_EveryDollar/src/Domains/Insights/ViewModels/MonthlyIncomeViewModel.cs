@@ -96,6 +96,11 @@ public sealed class MonthlyIncomeViewModel : ObservableObject, IMonthlyIncomeVie
     else
     {
       OnPropertyChanged(e.PropertyName);
+      if (e.PropertyName is nameof(IInsightsModel.TotalIncome) or nameof(IInsightsModel.NumberOfBudgets))
+      {
+        OnPropertyChanged(nameof(Average));
+        OnPropertyChanged(nameof(AverageText));
+      }
     }
   }
 
