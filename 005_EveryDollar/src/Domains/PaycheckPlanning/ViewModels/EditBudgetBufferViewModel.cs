@@ -78,8 +78,14 @@ namespace EveryDollar.Domains.PaycheckPlanning.ViewModels
         public async Task SaveBuffer ()
         {
             IsLoading = true;
-            await budgetBufferModel.SaveAsync(BufferAmount, CancellationToken.None);
-            IsLoading = false;
+            try
+            {
+                await budgetBufferModel.SaveAsync(BufferAmount, CancellationToken.None);
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
     }
 }
