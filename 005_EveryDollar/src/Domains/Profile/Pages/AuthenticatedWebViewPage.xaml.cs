@@ -46,6 +46,7 @@ public class ContentCardDataTemplateSelector : DataTemplateSelector
     readonly DataTemplate captionedImageCardTemplate = new DataTemplate(typeof(Domains.Profile.Pages.CustomCells.CaptionedImageCard));
     readonly DataTemplate imageCardTemplate = new DataTemplate(typeof(Domains.Profile.Pages.CustomCells.ImageCard));
     readonly DataTemplate classicCardTemplate = new DataTemplate(typeof(Domains.Profile.Pages.CustomCells.ClassicCard));
+    readonly DataTemplate emptyCardTemplate = new DataTemplate(typeof(ContentView));
 
     protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
     {
@@ -54,7 +55,7 @@ public class ContentCardDataTemplateSelector : DataTemplateSelector
             EveryDollar.Shared.CustomerEngagement.ViewModels.CaptionedCardViewModel => captionedImageCardTemplate,
             EveryDollar.Shared.CustomerEngagement.ViewModels.ImageCardViewModel => imageCardTemplate,
             EveryDollar.Shared.CustomerEngagement.ViewModels.ClassicCardViewModel => classicCardTemplate,
-            _ => base.SelectTemplate(item, container)
+            _ => emptyCardTemplate
         };
     }
 }
