@@ -39,10 +39,15 @@ public partial class ContentFeedPage : ContentPage
     protected override void OnDisappearing()
     {
         ListView.ItemAppearing -= OnItemAppearing;
-        // The view model is disposed each time the page disappears, even though it was resolved
-        // once in the constructor.
-        feedViewModel.Dispose();
         base.OnDisappearing();
+    }
+
+    protected override void OnHandlerChanging(HandlerChangingEventArgs args)
+    {
+        // The view model was resolved once in the constructor, so it is disposed only when the
+        // page is torn down.
+        if (args.NewHandler is null) feedViewModel.Dispose();
+        base.OnHandlerChanging(args);
     }
 
     static void OnItemAppearing(object? sender, ItemAppearingEventArgs e)
