@@ -136,6 +136,7 @@ namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities
 
             var nextButton = CreateFooterButton("Next", "NextCommand", RdsButtons.Primary, "Continue", 0);
             nextButton.SetBinding(VisualElement.IsEnabledProperty, new Binding("Question.IsAnswered"));
+            nextButton.IsVisible = false;
             footerGrid.Children.Add(nextButton);
 
             var agreeButton = CreateFooterButton("Agree", "ChangeToPhoneEntryCommand", RdsButtons.Primary, "Sign Me Up!", 0);
