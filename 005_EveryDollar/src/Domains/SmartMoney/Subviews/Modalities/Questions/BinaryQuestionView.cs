@@ -31,15 +31,16 @@ namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities.Questions
 
         /// <summary>
         /// RelayCommand generates SubmitCommand from this method, dropping the "On" prefix; the
-        /// XAML taps bind to that name and pass "thumbs_down" or "thumbs_up" as the selection.
+        /// XAML taps bind to that name and pass "thumbs_down" or "thumbs_up" as the selection. The
+        /// generated command is asynchronous, so a tap while a submit runs is not executed.
         /// </summary>
         [RelayCommand]
-        private void OnSubmit(string selection)
+        private async Task OnSubmit(string selection)
         {
             // Taps that arrive after disposal are ignored, so a finished card never writes an
             // answer.
             if (isDisposed) return;
-            EveryDollar.Shared.ErrorHandling.EveryDollarErrorHandler.ExecuteWithErrorHandling(() =>
+            await EveryDollar.Shared.ErrorHandling.EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(async () =>
             {
                 // With any other binding context, nothing is recorded and the flow does not
                 // advance.
@@ -47,7 +48,7 @@ namespace EveryDollar.Domains.SmartMoney.Subviews.Modalities.Questions
                 {
                     // Set our view's selection and pass to the next view
                     originalQuestionModel.Selection = selection;
-                    GoToNextPromptCommand?.Invoke();
+                    if (GoToNextPromptCommand != null) await GoToNextPromptCommand();
                 }
             });
         }
