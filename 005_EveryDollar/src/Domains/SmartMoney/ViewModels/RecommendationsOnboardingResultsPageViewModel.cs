@@ -32,15 +32,19 @@ namespace EveryDollar.Domains.SmartMoney.ViewModels
             object sender,
             System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // Only a Recommendations change refreshes these values.
-            // CommittedTotalRecommendationsAmount is never re-raised, so its binding keeps its
-            // first value.
-            if (e.PropertyName == nameof(IRecommendationsModel.Recommendations))
+            // A Recommendations change refreshes these values, and so do the committed margins,
+            // which the model updates after raising Recommendations.
+            // CommittedTotalRecommendationsAmount is re-raised together with the other
+            // amounts.
+            if (e.PropertyName is nameof(IRecommendationsModel.Recommendations)
+                or nameof(IRecommendationsModel.CommittedMonthlyMargin)
+                or nameof(IRecommendationsModel.CommittedOneTimeMargin))
             {
                 OnPropertyChanged(nameof(CommittedMonthlyRecommendationsCount));
                 OnPropertyChanged(nameof(CommittedOneTimeRecommendationsCount));
                 OnPropertyChanged(nameof(CommittedMonthlyRecommendationsAmount));
                 OnPropertyChanged(nameof(CommittedOneTimeRecommendationsAmount));
+                OnPropertyChanged(nameof(CommittedTotalRecommendationsAmount));
             }
         }
     }
