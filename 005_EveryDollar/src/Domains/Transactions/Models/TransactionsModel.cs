@@ -23,6 +23,7 @@ public class TransactionsModel : ObservableObject, ITransactionsModel
   private readonly ISettingsRepository settingsRepository;
   private readonly AppData appData;
   private bool transactionsRefreshing;
+  private bool refreshPending;
   private bool disposed;
 
   public TransactionsModel(ITransactionRepository transactionRepository, IAllocationSyncService allocationSyncService, ISettingsRepository settingsRepository, AppData appData)
@@ -139,11 +140,12 @@ public class TransactionsModel : ObservableObject, ITransactionsModel
 
   public async Task RefreshTransactionsAsync(CancellationToken cancellationToken)
   {
-    // A refresh already in flight makes this call return at once without waiting for it. The flag
-    // is a plain bool, so two calls that start together on different threads can both pass this
-    // check.
+    // A refresh already in flight makes this call return at once without waiting for it; the
+    // running refresh repeats once when it ends. The flag is a plain bool, so two calls that start
+    // together on different threads can both pass this check.
     if (transactionsRefreshing)
     {
+      refreshPending = true;
       return;
     }
 
@@ -184,6 +186,11 @@ public class TransactionsModel : ObservableObject, ITransactionsModel
     {
       // Reset in finally so a failed or cancelled request does not block every later refresh.
       transactionsRefreshing = false;
+      if (refreshPending)
+      {
+        refreshPending = false;
+        await RefreshTransactionsAsync(cancellationToken);
+      }
     }
   }
 
@@ -403,8 +410,8 @@ public class TransactionsModel : ObservableObject, ITransactionsModel
   }
 
   /// <summary>
-  /// async void without a catch, so a failed create raised by this event is not caught by the
-  /// caller.
+  /// async void event handler. Create failures are swallowed here because an exception would
+  /// otherwise escape to the synchronisation context.
   /// </summary>
   private async void CreateTransactionRequested(object? sender, CreateTransactionEventArgs e)
   {
@@ -416,6 +423,13 @@ public class TransactionsModel : ObservableObject, ITransactionsModel
       Allocations = e.Allocations ?? new List<AllocationModel>()
     };
 
-    await CreateTransactionAsync(transaction, CancellationToken.None);
+    try
+    {
+      await CreateTransactionAsync(transaction, CancellationToken.None);
+    }
+    catch
+    {
+      // ignored
+    }
   }
 }
