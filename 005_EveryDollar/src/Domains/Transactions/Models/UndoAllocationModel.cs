@@ -13,6 +13,7 @@ public class UndoAllocationModel : ObservableObject, IUndoAllocationModel
   private ITransactionsModel transactionsModel;
   private ITransactionModel? transactionModel;
   private string budgetItemLabel;
+  private AllocationModel? trackedAllocation;
 
   public UndoAllocationModel(ITransactionsModel transactionsModel)
   {
@@ -65,13 +66,14 @@ public class UndoAllocationModel : ObservableObject, IUndoAllocationModel
     var transaction = transactionModel.GetTransaction();
     // This adds to any existing allocations rather than replacing them, unlike
     // TrackTransactionsAsync.
-    transaction.Allocations.Add(new AllocationModel
+    trackedAllocation = new AllocationModel
     {
       BudgetId = budgetId, 
       BudgetItemId = budgetItemId, 
       Label = budgetItemName,
       Amount = transactionModel.Amount
-    });
+    };
+    transaction.Allocations.Add(trackedAllocation);
 
     await transactionModel.SaveAsync(transaction, cancellationToken);
   }
@@ -84,8 +86,12 @@ public class UndoAllocationModel : ObservableObject, IUndoAllocationModel
     }
 
     var transaction = transactionModel.GetTransaction();
-    // Undo removes all allocations, not only the one added by TrackTransactionAsync.
-    transaction.Allocations.Clear();
+    // Undo removes only the allocation added by TrackTransactionAsync.
+    var added = transaction.Allocations.LastOrDefault(a => a.BudgetId == trackedAllocation?.BudgetId && a.BudgetItemId == trackedAllocation?.BudgetItemId && a.Amount == trackedAllocation?.Amount);
+    if (added != null)
+    {
+      transaction.Allocations.Remove(added);
+    }
 
     await transactionModel.SaveAsync(transaction, cancellationToken);
   }
