@@ -132,7 +132,7 @@ public partial class TransactionsPage
       CancelAction,
       DeleteAction);
 
-    if (confirmation == CancelAction)
+    if (confirmation == null || confirmation == CancelAction)
     {
       return;
     }
@@ -212,7 +212,7 @@ public partial class TransactionsPage
         $"Delete Transaction{pluralSuffix}");
     }
 
-    if (confirmation == CancelAction)
+    if (confirmation == null || confirmation == CancelAction)
     {
       return;
     }
