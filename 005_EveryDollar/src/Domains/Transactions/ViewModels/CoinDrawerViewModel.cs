@@ -201,9 +201,9 @@ public class CoinDrawerViewModel : ObservableObject, ICoinDrawerViewModel
         {
             IsBlueCoinVisible = false;
             firstOnAppearing = false;
-            animateCheckmarkOfAffirmation = false;
             IsAnimationEnabled = true;
             IsCheckmarkOfAffirmationVisible = animateCheckmarkOfAffirmation;
+            animateCheckmarkOfAffirmation = false;
             return;
         }
 
@@ -263,9 +263,9 @@ public class CoinDrawerViewModel : ObservableObject, ICoinDrawerViewModel
 
         if (UnallocatedTransactions.Count == 0)
         {
-            // This blocks on the task; it completes synchronously only when no delay is pending
-            // and the count is zero, which is the case here.
-            CloseDrawerAsync().Wait();
+            // This does not block on the task; it completes synchronously only when no delay is
+            // pending and the count is zero, and otherwise finishes after the pending delay.
+            _ = CloseDrawerAsync();
             // When the user left the page through a coin, the checkmark is deferred until the page
             // is active again instead of being shown offscreen.
             if (!pageActive && transactionOpenedFromDrawer)
