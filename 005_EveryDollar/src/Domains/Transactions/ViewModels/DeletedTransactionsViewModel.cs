@@ -78,9 +78,15 @@ public class DeletedTransactionsViewModel : ObservableObject, IDisposable
         var transactionIds = groupedDeletedTransactions
             .SelectMany(g => g.Where(t => t.IsSelected).Select(t => t.Id))
             .ToHashSet();
-        // If this throws, input stays disabled because there is no finally.
-        await model.RestoreTransactionsAsync(transactionIds, cancellationToken);
-        IsInputEnabled = true;
+        // Input is enabled again whether the restore succeeds, fails or is cancelled.
+        try
+        {
+            await model.RestoreTransactionsAsync(transactionIds, cancellationToken);
+        }
+        finally
+        {
+            IsInputEnabled = true;
+        }
     }
 
     public void Dispose()
@@ -158,7 +164,7 @@ public class DeletedTransactionsViewModel : ObservableObject, IDisposable
             .Select(CreateDeletedTransactionCellViewModel)
             .OrderByDescending(t => t.Date)
             .ThenBy(t => t.Merchant)
-            .GroupBy(t => t.Date.Month)
+            .GroupBy(t => new { t.Date.Year, t.Date.Month })
             .Select(t => new GroupedTransactionCellViewModel(Dates.GetStartOfMonth(t.First().Date),
                 new BatchObservableCollection<ITransactionCellViewModel>(t.ToHashSet()))));
     }
