@@ -40,13 +40,13 @@ public class EditRemoteTransactionViewModel : EditTransactionViewModelBase
 
     protected override Task DeletingAsync(CancellationToken cancellationToken)
     {
-        // If the fetch failed the model is null and delete and save do nothing.
+        // If the fetch failed the model is null and delete does nothing.
         return model != null ? transactionsModel.DeleteTransactionAsync(model.Id, cancellationToken) : Task.CompletedTask;
     }
 
     protected override async Task SavingAsync(CancellationToken cancellationToken)
     {
-        if (model == null) return;
+        if (model == null) throw new InvalidOperationException("Transaction could not be loaded.");
         var transaction = PopulateTransaction(model.GetTransaction());
         await model.SaveAsync(transaction, cancellationToken);
     }
