@@ -172,8 +172,14 @@ public abstract class EditTransactionViewModelBase : ObservableValidator, IDispo
 	public async Task DeleteAsync(CancellationToken cancellationToken)
 	{
 		IsLoading = true;
-		await DeletingAsync(cancellationToken);
-		IsLoading = true;
+		try
+		{
+			await DeletingAsync(cancellationToken);
+		}
+		finally
+		{
+			IsLoading = false;
+		}
 	}
 
 	public async Task LoadAsync(CancellationToken cancellationToken)
