@@ -81,7 +81,14 @@ public class TransactionCellViewModel : ObservableObject, ITransactionCellViewMo
     public string SourceBankAccount
     {
         get => sourceBankAccount;
-        private set => SetProperty(ref sourceBankAccount, value);
+        private set
+        {
+            if (SetProperty(ref sourceBankAccount, value))
+            {
+                OnPropertyChanged(nameof(ShowSourceBankAccount));
+                OnPropertyChanged(nameof(RowSpan));
+            }
+        }
     }
 
     public string SourceBankAccountName
