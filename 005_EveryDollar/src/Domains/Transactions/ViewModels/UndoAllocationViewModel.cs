@@ -234,7 +234,8 @@ public class UndoAllocationViewModel : ObservableObject, IDisposable
     {
         // Kept as a guard, although with OnlyOnRanToCompletion this method only runs after the
         // full delay.
-        if (task.IsCanceled)
+        // While tracking or undoing, the IsTracking setter decides when the banner hides.
+        if (task.IsCanceled || isTracking)
         {
             return;
         }
