@@ -65,12 +65,12 @@ public sealed class TransactionListAdapter : VirtualListViewAdapterBase<DateTime
         // later changes inside a month reach the list only through a new group emission.
         disposable.Add(transactionsChangeSet
             .GroupOnProperty(t => t.Month)
-            .Throttle(TimeSpan.FromMilliseconds(200), taskpoolThreadScheduler)
+            .Batch(TimeSpan.FromMilliseconds(200), taskpoolThreadScheduler)
             .Transform(group => new GroupedTransactions(group, InvalidateData, mainThreadScheduler))
             .SortBy(group => group.Month, SortDirection.Descending, resetThreshold: 100)
+            .ObserveOn(mainThreadScheduler)
             .Bind(transactionGroups)
             .DisposeMany()
-            .ObserveOn(mainThreadScheduler)
             .Subscribe(_ => { InvalidateData(); }, ex => ex.LogException()));
 
         // AutoRefresh re-runs the filter when a cell's IsSelected flips, so the count follows
