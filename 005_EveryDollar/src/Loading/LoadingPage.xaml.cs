@@ -121,8 +121,10 @@ public partial class LoadingPage : ContentPage
         await AnimateImage();
         Application.Current.MainPage = new AppShell();
         // The short delay lets the new shell settle as the main page before the launch flow starts
-        // navigating on it.
-        await Task.Delay(50).ContinueWith(async _ => await appLaunchFlowRouter.StartLaunchFlowAsync());
+        // navigating on it. The launch flow runs here on the main thread, and its failures go to
+        // the error handler rather than out of OnAppearing.
+        await Task.Delay(50);
+        await EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(appLaunchFlowRouter.StartLaunchFlowAsync);
     }
 
     private async Task<bool> RefreshAuthenticationAsync(CancellationToken cancellationToken)
