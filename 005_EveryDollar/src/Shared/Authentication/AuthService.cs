@@ -26,6 +26,7 @@ public class AuthService : IAuthService
     private readonly EnvironmentSettings environmentSettings;
     private readonly object stateLock = new();
     private AuthData authData;
+    private int clearGeneration;
 
     /// <summary>
     /// Background refresh started by GetFreshAuthData. It is replaced only once it has completed,
@@ -204,6 +205,12 @@ public class AuthService : IAuthService
     internal async Task RefreshAsync(AuthData cachedAuthData)
     {
         var refreshToken = cachedAuthData.RefreshToken;
+        int generation;
+
+        lock (stateLock)
+        {
+            generation = clearGeneration;
+        }
 
         if (string.IsNullOrEmpty(refreshToken))
         {
@@ -235,6 +242,15 @@ public class AuthService : IAuthService
         catch (Exception e)
         {
             throw new AuthRefreshException(e.Message, e);
+        }
+
+        lock (stateLock)
+        {
+            // Tokens cleared while the refresh was in flight stay cleared.
+            if (generation != clearGeneration)
+            {
+                return;
+            }
         }
 
         // Failures while storing the refreshed tokens surface as TokenExchangeException, not
@@ -282,6 +298,7 @@ public class AuthService : IAuthService
         lock (stateLock)
         {
             authData = null;
+            clearGeneration++;
         }
 
         return authDataStorage.DeleteAsync(StorageKey);
