@@ -34,7 +34,14 @@ namespace EveryDollar.Shared.Behaviors
                     view.CancelAnimations();
                 }
                 
-                await behavior.runningAnimation;
+                var awaited = behavior.runningAnimation;
+                await awaited;
+
+                // A later change that awaited the same animation takes over from this one.
+                if (behavior.runningAnimation != awaited || (bool)newvalue != behavior.IsVisible)
+                {
+                    return;
+                }
             }
 
             var newVisibility = (bool)newvalue;
