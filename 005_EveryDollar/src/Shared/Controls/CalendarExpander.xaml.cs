@@ -90,6 +90,11 @@ public partial class CalendarExpander : Expander
     {
         if (bindable is not CalendarExpander expander) return;
 
+        if (oldvalue is ObservableCollection<DateTime> oldDates)
+        {
+            oldDates.CollectionChanged -= expander.OnDatesCollectionChanged;
+        }
+
         if (newvalue == null)
         {
             expander.DateText = expander.EmptyDateText;
@@ -104,7 +109,7 @@ public partial class CalendarExpander : Expander
             expander.DateText = BuildMultipleDateString(expander.Dates!);
 
             // Removing before adding keeps one subscription when the same collection is assigned
-            // again. The handler stays attached to a collection after it is replaced.
+            // again. The handler is detached from a collection when it is replaced.
             dates.CollectionChanged -= expander.OnDatesCollectionChanged;
             dates.CollectionChanged += expander.OnDatesCollectionChanged;
         }
