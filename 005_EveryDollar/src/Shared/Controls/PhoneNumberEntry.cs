@@ -5,7 +5,18 @@ namespace EveryDollar.Shared.Controls;
 public class PhoneNumberEntry : EntryLabel
 {
     public static readonly BindableProperty PhoneNumberProperty =
-        BindableProperty.Create(nameof(PhoneNumber), typeof(string), typeof(PhoneNumberEntry), null, BindingMode.TwoWay);
+        BindableProperty.Create(nameof(PhoneNumber), typeof(string), typeof(PhoneNumberEntry), null, BindingMode.TwoWay,
+            propertyChanged: OnPhoneNumberChanged);
+
+    private static void OnPhoneNumberChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        var entry = (PhoneNumberEntry)bindable;
+        var formatted = FormatPhoneNumber((string)newValue);
+        if (!string.Equals(formatted, entry.Text ?? string.Empty))
+        {
+            entry.Text = formatted;
+        }
+    }
 
     public string PhoneNumber
     {
