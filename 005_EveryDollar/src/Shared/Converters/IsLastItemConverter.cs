@@ -15,8 +15,8 @@ namespace EveryDollar.Shared.Converters
         /// <returns>Boolean indicating if it is the last item</returns>
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Null throws here, before the parameter is checked.
-            ArgumentNullException.ThrowIfNull(value, nameof(value));
+            // Null gives false here, before the parameter is checked.
+            if (value is null) return false;
 
             if (parameter is Layout layout && BindableLayout.GetItemsSource(layout) != null)
             {
