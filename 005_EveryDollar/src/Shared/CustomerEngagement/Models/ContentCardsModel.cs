@@ -101,10 +101,11 @@ public sealed class ContentCardsModel : ObservableObject, IContentCardsModel, ID
     }
 
     /// <summary>
-    /// Caches are not cleared here, so cards come from the cached list built before the dismissal.
+    /// The sorted list is cleared here, so it is rebuilt without the dismissed card.
     /// </summary>
     private void OnContentCardDismissed(object? sender, EventArgs e)
     {
+        contentCards = null;
         OnPropertyChanged(nameof(ContentCards));
         OnPropertyChanged(nameof(HasUnreadContentCards));
         OnPropertyChanged(nameof(BudgetGuidanceCards));
