@@ -72,9 +72,11 @@ public sealed class BudgetGuidanceSlotViewModel : ObservableObject, ITappableCar
             this.OnPropertyChanged(nameof(this.BudgetGuidanceCard));
             this.OnPropertyChanged(nameof(this.ClickUrl));
             this.OnPropertyChanged(nameof(this.Id));
-            // IsDismissable and Extras are not re-announced, so bindings to them keep their old
-            // values after the cards change.
+            // IsDismissable and Extras are re-announced as well, so bindings to them follow the
+            // cards when they change.
             this.OnPropertyChanged(nameof(this.OpenUrlInInsideApp));
+            this.OnPropertyChanged(nameof(this.IsDismissable));
+            this.OnPropertyChanged(nameof(this.Extras));
         }
     }
 }
