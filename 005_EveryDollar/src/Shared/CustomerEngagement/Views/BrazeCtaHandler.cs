@@ -50,10 +50,6 @@ public static class BrazeCtaHandler
     /// </summary>
     private static async Task HandleBrazeCtaTapped(ITappableCardViewModel tappableCardViewModel)
     {
-        // LogClick runs again here after the caller already ran it, so each tap reaches LogClick
-        // twice.
-        tappableCardViewModel.LogClick();
-
         // RelativeOrAbsolute lets strings without a scheme parse; reading Scheme on a relative Uri
         // throws, which lands in the caller's catch.
         var success = Uri.TryCreate(tappableCardViewModel.ClickUrl, UriKind.RelativeOrAbsolute, out var ctaUri);
