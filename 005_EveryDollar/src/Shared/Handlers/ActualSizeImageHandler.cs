@@ -9,28 +9,30 @@ namespace EveryDollar.Shared.Handlers;
 
 public class ActualSizeImageHandler : ImageHandler
 {
-    protected override void ConnectHandler(ImageView platformView)
+    protected override async void ConnectHandler(ImageView platformView)
     {
+        // The base setup runs first for every image, without waiting for a download.
+        base.ConnectHandler(platformView);
+
         var sourcePath = VirtualView.Source?.ToString();
         var scale = Context.Resources?.DisplayMetrics?.Density;
-        // Only .png sources with a known screen density are resized; anything else returns before
-        // the base handler runs.
-        if (sourcePath?.EndsWith(".png") != true || !scale.HasValue)
+        // Only remote .png sources with a known screen density are resized.
+        if (sourcePath?.EndsWith(".png") != true || !scale.HasValue || VirtualView.Source is not UriImageSource)
         {
             return;
         }
 
-        // Blocks the calling thread until the whole image is downloaded and decoded.
-        var imageSize = Task.Run(GetImageSizeFromSource).Result;
+        // Downloads and decodes the whole image without blocking the calling thread.
+        var imageSize = await Task.Run(GetImageSizeFromSource);
 
-        PlatformView.SetAdjustViewBounds(true);
+        // The view passed in is used, as the handler may be disconnected by the time the download
+        // ends.
+        platformView.SetAdjustViewBounds(true);
 
         // Image pixels are multiplied by the display density, so a 100-pixel image at density 2.0
         // is capped at 200 device pixels.
-        PlatformView.SetMaxHeight((int)((double?)(imageSize.Height * scale) ?? 0));
-        PlatformView.SetMaxWidth((int)((double?)(imageSize.Width * scale) ?? 0));
-
-        base.ConnectHandler(platformView);
+        platformView.SetMaxHeight((int)((double?)(imageSize.Height * scale) ?? 0));
+        platformView.SetMaxWidth((int)((double?)(imageSize.Width * scale) ?? 0));
     }
 
     private async Task<Size> GetImageSizeFromSource()
