@@ -85,9 +85,9 @@ public class BadgeShellItemRenderer : ShellItemRenderer
             return;
         }
 
-        // Hiding a tab shifts the positions of every tab after it, so all badges are reapplied
-        // rather than just the one that changed.
-        if (sender is Tab { IsVisible: false })
+        // Hiding or showing a tab shifts the positions of every tab after it, so all badges are
+        // reapplied rather than just the one that changed.
+        if (sender is Tab tab && (!tab.IsVisible || e.PropertyName == BaseShellItem.IsVisibleProperty.PropertyName))
         {
             MainThread.InvokeOnMainThreadAsync(InitBadges);
             return;
