@@ -20,9 +20,9 @@ internal class LocalStorageService : ILocalStorage
   {
     try
     {
-      // Stores an empty string instead of removing the entry, so ContainsKey still returns true
+      // Removes the entry, so ContainsKey returns false
       // for this key afterwards.
-      Preferences.Set (key, string.Empty);
+      Preferences.Remove (key);
     }
     catch (Exception ex)
     {
