@@ -92,9 +92,8 @@ public class AppCenterLogger : IMobilePlatformLogger
 
     private static void LogHttpException(EveryDollarHttpException e)
     {
-        // Example: a 404 becomes "404 - NotFound". A null StatusCode throws here, and the catch in
-        // LogException only prints it.
-        var code =  $"{(int)e.StatusCode.Value} - {e.StatusCode}";
+        // Example: a 404 becomes "404 - NotFound". A null StatusCode leaves the code empty.
+        var code = e.StatusCode.HasValue ? $"{(int)e.StatusCode.Value} - {e.StatusCode}" : null;
 
         var properties = new Dictionary<string, string>
         {
