@@ -46,8 +46,8 @@ public class MainThreadScheduler : IScheduler
 
     public IDisposable Schedule<TState>(TState state, TimeSpan dueTime, Func<IScheduler, TState, IDisposable> action)
     {
-        // When already on the main thread the due time is ignored and the action runs at once.
-        if (_mainThreadSynchronizationContext.IsDispatchRequired)
+        // When already on the main thread and no delay is requested, the action runs at once.
+        if (_mainThreadSynchronizationContext.IsDispatchRequired || dueTime > TimeSpan.Zero)
         {
             _mainThreadSynchronizationContext.DispatchDelayed(dueTime, () => action(this, state));
         }
@@ -61,7 +61,7 @@ public class MainThreadScheduler : IScheduler
 
     public IDisposable Schedule<TState>(TState state, DateTimeOffset dueTime, Func<IScheduler, TState, IDisposable> action)
     {
-        if (_mainThreadSynchronizationContext.IsDispatchRequired)
+        if (_mainThreadSynchronizationContext.IsDispatchRequired || dueTime > Now)
         {
             // A due time in the past is clamped to zero and dispatched straight away.
             var delay = dueTime - Now;
