@@ -161,12 +161,11 @@ public partial class EmailVerificationPage : ContentPage
             this.entryLabels[i + selectedIndex].Text = text[i].ToString();
         }
 
-        // The focus target comes from the text length, not from the starting box: a
-        // three-character paste focuses the box at index 4 from any start, and six or more
-        // characters focus the last box.
-        if (text.Length + 1 < this.entryLabels.Length)
+        // Focus moves to the box after the last one filled; if the text reaches the last box,
+        // the last box is focused.
+        if (selectedIndex + text.Length < this.entryLabels.Length)
         {
-            this.entryLabels[text.Length + 1].Focus();
+            this.entryLabels[selectedIndex + text.Length].Focus();
         }
         else
         {
