@@ -36,7 +36,13 @@ public class MultiTierSecureStorage<T> : ISecureStorage<T>
     {
         // The first read of a key after startup, or after a failed write, copies the last tier's
         // value into the earlier tiers.
-        if (keysKnownConsistent.Contains(key) is false)
+        bool known;
+        lock (keysKnownConsistent)
+        {
+            known = keysKnownConsistent.Contains(key);
+        }
+
+        if (known is false)
         {
             return await PropagateAuthoritativeValue(key).ConfigureAwait(false);
         }
@@ -98,9 +104,17 @@ public class MultiTierSecureStorage<T> : ISecureStorage<T>
     {
         using (await stateLock.EnterAsync().ConfigureAwait(false))
         {
-            keysKnownConsistent.Remove(key);
+            lock (keysKnownConsistent)
+            {
+                keysKnownConsistent.Remove(key);
+            }
+
             var result = await action().ConfigureAwait(false);
-            keysKnownConsistent.Add(key);
+
+            lock (keysKnownConsistent)
+            {
+                keysKnownConsistent.Add(key);
+            }
 
             return result;
         }
