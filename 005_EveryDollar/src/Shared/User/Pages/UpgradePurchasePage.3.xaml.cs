@@ -20,10 +20,14 @@ namespace EveryDollar.Shared.User.Pages;
 public partial class UpgradePurchasePage : ContentPage
 {
     /// <summary>
-    /// This property keeps its own value and never reads or writes AccountsCtaTextProperty, so the
-    /// "Upgrade Now" default and any binding apply only to the bindable property.
+    /// This property reads and writes AccountsCtaTextProperty, so the "Upgrade Now" default and any
+    /// binding apply to it.
     /// </summary>
-    public string AccountsCtaText { get; set; } = null!;
+    public string AccountsCtaText
+    {
+        get => (string)GetValue(AccountsCtaTextProperty);
+        set => SetValue(AccountsCtaTextProperty, value);
+    }
 
     /// <summary>
     /// TwoWay by default, so a change on this page flows back to the bound source unless a binding
