@@ -9,6 +9,7 @@ using Lorrivik.Logging.Loggers.Mobile;
 using Syncfusion.Maui.ListView;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace EveryDollar.Shared.User.Pages
 {
@@ -117,7 +118,14 @@ namespace EveryDollar.Shared.User.Pages
             {
                 e.LogException();
                 await this.DisplayAlert(ErrorHandling.AlertMessage.SomethingWentWrong, "OK");
-                await Shell.Current.GoToAsync("..");
+                if (Shell.Current == null)
+                {
+                    await Navigation.PopModalAsync();
+                }
+                else
+                {
+                    await Shell.Current.GoToAsync("..");
+                }
             }
         }
 
@@ -230,11 +238,11 @@ namespace EveryDollar.Shared.User.Pages
                 else
                 {
                     // Worked example: a CurrentPriceText of "$59.99" becomes 59.99, divided by 12
-                    // gives 4.99916..., and "$0.##" formats it as "$5". Parsing uses the current
-                    // culture and expects only a leading "$", so any other currency text would
-                    // throw here.
-                    var priceString = (double.Parse(selectedOption.CurrentPriceText.Replace("$", "")) / 12).ToString("$0.##");
-                    SelectedPriceSubText = selectedOption.DurationTextTest == "12 Months" ? $"That comes out to be {priceString}/mo. Cancel anytime." : $"Cancel anytime.";
+                    // gives 4.99916..., and "$0.##" formats it as "$5". Parsing uses the invariant
+                    // culture and expects only a leading "$"; any other price text falls back to
+                    // "Cancel anytime."
+                    var priceString = double.TryParse(selectedOption.CurrentPriceText?.Replace("$", ""), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture, out double price) ? (price / 12).ToString("$0.##") : null;
+                    SelectedPriceSubText = selectedOption.DurationTextTest == "12 Months" && priceString != null ? $"That comes out to be {priceString}/mo. Cancel anytime." : $"Cancel anytime.";
                 }
             }
             else
