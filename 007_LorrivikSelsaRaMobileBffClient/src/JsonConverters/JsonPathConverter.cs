@@ -18,6 +18,10 @@ namespace Lorrivik.SelsaRa.MobileBff.Client.JsonConverters
 
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
 		{
+			if (reader.TokenType == JsonToken.Null)
+			{
+				return null!;
+			}
 			JObject jo = JObject.Load(reader);
 			// Populates an existing instance if one is given; otherwise the type needs a public
 			// parameterless constructor.
