@@ -201,7 +201,7 @@ namespace Lorrivik.Common.ApiClient.Core
                 throw new ArgumentNullException(nameof(paramName));
             }
 
-            // The value is not URL-encoded, and a null value is emitted as "name=".
+            // The value is URL-encoded when the URI is built, and a null value is emitted as "name=".
             this.queryParameters[paramName] = paramValue;
             return this;
         }
@@ -327,9 +327,9 @@ namespace Lorrivik.Common.ApiClient.Core
 
         private Uri BuildUri()
         {
-            // Joined in dictionary order and without encoding. For example, a=1 and b=x y gives
-            // "?a=1&b=x y".
-            var queryString = String.Join("&", queryParameters.Select(qp => qp.Key + "=" + qp.Value));
+            // Joined in dictionary order with values URL-encoded. For example, a=1 and b=x y gives
+            // "?a=1&b=x%20y".
+            var queryString = String.Join("&", queryParameters.Select(qp => qp.Key + "=" + Uri.EscapeDataString(qp.Value ?? string.Empty)));
 
             // If WithUri was never called, uri is null, so only the query string remains.
             return new Uri(uri + (queryString.Length > 0 ? "?" + queryString : string.Empty), UriKind.RelativeOrAbsolute);
