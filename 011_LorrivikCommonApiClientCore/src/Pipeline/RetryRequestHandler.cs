@@ -59,8 +59,8 @@ namespace Lorrivik.Common.ApiClient.Core.Pipeline
 
             while (true)
             {
-                // The same request object is sent again. Earlier responses are dropped without
-                // being disposed.
+                // The same request object is sent again. Earlier responses are disposed before
+                // the next attempt.
                 var response = await base.SendAsync(request, cancellationToken);
 
                 tries++;
@@ -74,6 +74,8 @@ namespace Lorrivik.Common.ApiClient.Core.Pipeline
                     // The logger is optional. The same context object is updated and logged on
                     // each retry.
                     this.logger?.RetryRequest(retryLogContext);
+
+                    response.Dispose();
 
                     // Cancelling while waiting throws instead of returning the last response.
                     await Task.Delay(retryDelay, cancellationToken);
