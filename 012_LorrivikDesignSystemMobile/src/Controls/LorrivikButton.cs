@@ -485,11 +485,10 @@ public class LorrivikButton : ContentButton
 			this.SetAppTheme(BackgroundProperty, newAppearance.BackgroundLight, newAppearance.BackgroundDark);
 		}
 
-		// Two conditions guard the radius: it must never have been set through the property
-		// system, and it must still be within 0.01 of the old appearance's radius. The constructor
-		// assigns CornerRadius directly, which counts as set, so IsSet may already be true on a
-		// fresh button and block this update.
-		if (!IsSet(CornerRadiusProperty) && Math.Abs(CornerRadius - oldAppearance.CornerRadius) < 0.01)
+		// The radius must still be within 0.01 of the old appearance's radius. IsSet is not
+		// consulted, because the constructor assigns CornerRadius directly, which counts as set on
+		// a fresh button.
+		if (Math.Abs(CornerRadius - oldAppearance.CornerRadius) < 0.01)
 		{
 			// only change the corner radius when it hasn't been overridden.
 			CornerRadius = newAppearance.CornerRadius;
@@ -513,7 +512,7 @@ public class LorrivikButton : ContentButton
 			InternalFontFamily = newAppearance.FontFamily;
 		}
 
-		// Unlike the other checks, this one does not consult IsSet, so an explicit StrokeThickness
+		// Like the corner radius check, this one does not consult IsSet, so an explicit StrokeThickness
 		// within 0.1 of the old appearance's value is treated as unchanged and replaced. For
 		// example, an old thickness of 1 and an explicit value of 1.05 would still be overwritten.
 		if (Math.Abs(StrokeThickness - oldAppearance.BorderThickness) < 0.1)
@@ -533,22 +532,20 @@ public class LorrivikButton : ContentButton
 		var (oldFontSize, oldHeightRequest, oldIconSpace) = LorrivikButtonHelpers.ButtonSizes.SelectSize(oldHeight);
 		var (newFontSize, newHeightRequest, newIconSpace) = LorrivikButtonHelpers.ButtonSizes.SelectSize(newHeight);
 
-		// The height moves to the new preset only when the HeightRequest property here differs
-		// from its -1 default and the base height still equals the old preset. With the default of
-		// -1, the base height set in the constructor is left untouched by later ButtonHeight
-		// changes.
-		if (Math.Abs(HeightRequest - -1) > 0.01 && Math.Abs(base.HeightRequest - oldHeightRequest) < 0.01)
+		// The height moves to the new preset only when the base height still equals the old
+		// preset, so an explicit HeightRequest that differs from it is kept.
+		if (Math.Abs(base.HeightRequest - oldHeightRequest) < 0.01)
 		{
-			// only change the height if it's been set and hasn't been overridden after setting.
+			// only change the height if it hasn't been overridden.
 			HeightRequest = newHeightRequest;
 		}
 
-		// FontSize starts at -1, so it matches a preset size only once it has been assigned that
-		// value. An explicit FontSize that differs from the old preset by 0.01 or more is kept.
-		if (Math.Abs(FontSize - oldFontSize) < 0.01)
+		// The label size follows the preset while it still equals the old preset size. An explicit
+		// FontSize that differs from the old preset by 0.01 or more is kept.
+		if (Math.Abs(InternalFontSize - oldFontSize) < 0.01)
 		{
 			// only change the font size if it hasn't been overridden after setting.
-			FontSize = newFontSize;
+			InternalFontSize = newFontSize;
 		}
 
 		// The icon size always follows the height preset, whatever overrides exist, because it has
