@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -33,7 +34,7 @@ internal static class LoggingHelperExtensions
             foreach ((string key, object value) in properties.Where(kvp => kvp.Value != null))
             {
                 builder.Append('\"');
-                builder.Append(propertyNameTransform(key));
+                builder.Append(EscapeJsonString(propertyNameTransform(key)));
                 builder.Append("\":");
                 builder.Append(FormatJsonValue(value, propertyNameTransform));
                 builder.Append(',');
@@ -84,14 +85,14 @@ internal static class LoggingHelperExtensions
     private static string FormatJsonValue(this object value, Func<string, string> propertyNameTransform)
     {
         // Case order matters: dictionaries and tuple sequences must match before ICollection so
-        // they become objects, not arrays. Strings fall to the default and are quoted without
+        // they become objects, not arrays. Strings fall to the default and are quoted with JSON
         // escaping. Example: 1.5 becomes "1.5", 2.0 becomes "2.0".
         return value switch
         {
             int @int => @int.ToString(),
-            float @float => @float.ToString("0.0#########"),
-            double @double => @double.ToString("0.0#########"),
-            decimal @decimal => @decimal.ToString("0.0#########"),
+            float @float => @float.ToString("0.0#########", CultureInfo.InvariantCulture),
+            double @double => @double.ToString("0.0#########", CultureInfo.InvariantCulture),
+            decimal @decimal => @decimal.ToString("0.0#########", CultureInfo.InvariantCulture),
             bool @bool => @bool.ToString().ToLower(),
             DateTime dt =>
                 dt.Kind == DateTimeKind.Utc ? "\"" + dt.ToString("yyyy-MM-ddTHH:mm:ss.fffZ") + "\"" :
@@ -102,8 +103,41 @@ internal static class LoggingHelperExtensions
             ILogProvider le => le.GetEventProperties().GetPropertiesString(propertyNameTransform),
             ICollection col => FormatJsonList(col, propertyNameTransform),
             null => "null",
-            _ => $"\"{value}\""
+            _ => $"\"{EscapeJsonString(value.ToString())}\""
         };
+    }
+
+    private static string EscapeJsonString(string text)
+    {
+        if (string.IsNullOrEmpty(text))
+        {
+            return text ?? string.Empty;
+        }
+
+        StringBuilder escaped = new StringBuilder(text.Length);
+        foreach (char c in text)
+        {
+            switch (c)
+            {
+                case '"': escaped.Append("\\\""); break;
+                case '\\': escaped.Append("\\\\"); break;
+                case '\n': escaped.Append("\\n"); break;
+                case '\r': escaped.Append("\\r"); break;
+                case '\t': escaped.Append("\\t"); break;
+                default:
+                    if (c < ' ')
+                    {
+                        escaped.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
+                    }
+                    else
+                    {
+                        escaped.Append(c);
+                    }
+                    break;
+            }
+        }
+
+        return escaped.ToString();
     }
 
     /// <summary>
