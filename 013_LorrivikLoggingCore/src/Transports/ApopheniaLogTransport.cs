@@ -96,6 +96,11 @@ public abstract class ApopheniaLogTransport : LogTransport
         }
 
         // An assembly loaded from memory has an empty Location, which this call does not accept.
+        if (string.IsNullOrEmpty(entryAssembly.Location))
+        {
+            return null;
+        }
+
         return FileVersionInfo.GetVersionInfo(entryAssembly.Location).FileVersion;
     }
 }
