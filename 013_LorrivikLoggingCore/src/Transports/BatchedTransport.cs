@@ -212,12 +212,22 @@ public class BatchedTransport
         // The thread must be stopped before the queue it blocks on is disposed.
         Stop();
 
+        // Wait for the initial send and any send holding the semaphore before releasing resources.
+        try
+        {
+            this.InitializationTask.Wait();
+        }
+        catch (AggregateException)
+        {
+        }
+
+        this.batchSemaphore.Wait();
+
         this.logQueue.Dispose();
         this.persistence.Dispose();
         this.cancellationTokenSource.Dispose();
         this.batchSemaphore.Dispose();
-        // These tasks may still be running if a send is in flight, and Task.Dispose throws in that
-        // case.
+        // These tasks have completed by now, as Task.Dispose throws on a running task.
         this.InitializationTask.Dispose();
         this.BatchProcessingTask.Dispose();
         GC.SuppressFinalize(this);
