@@ -84,11 +84,24 @@ public static class MauiHostBuilderExtensions
     private static MauiAppBuilder PlatformAutomaticLifeCycleEvents(this MauiAppBuilder builder)
     {
 #if ANDROID
+        var justCreated = false;
         builder.ConfigureLifecycleEvents(events => events.AddAndroid(android =>
         {
             android
-                .OnPostCreate((_, _) => new ApplicationOpened {FromBackground = false}.Track())
-                .OnResume(_ => new ApplicationOpened{FromBackground = true}.Track())
+                .OnPostCreate((_, _) =>
+                {
+                    justCreated = true;
+                    new ApplicationOpened {FromBackground = false}.Track();
+                })
+                .OnResume(_ =>
+                {
+                    if (justCreated)
+                    {
+                        justCreated = false;
+                        return;
+                    }
+                    new ApplicationOpened{FromBackground = true}.Track();
+                })
                 .OnPause(_ => new ApplicationBackgrounded().Track());
         }));
 #endif
