@@ -150,15 +150,25 @@ public class SegmentFormatter: ILogFormatter
             return;
         }
         sb.Append("\"userId\":\"");
-        sb.Append(userId);
+        AppendEscaped(sb, userId);
         sb.Append("\",");
+    }
+
+    static void AppendEscaped(StringBuilder sb, string value)
+    {
+        foreach (var c in value ?? String.Empty)
+        {
+            if (c == '"' || c == '\\') sb.Append('\\').Append(c);
+            else if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+            else sb.Append(c);
+        }
     }
 
     static void AddAnonymousId(StringBuilder sb, string anonymousId)
     {
         ArgumentException.ThrowIfNullOrEmpty(anonymousId, nameof(anonymousId));
         sb.Append("\"anonymousId\":\"");
-        sb.Append(anonymousId);
+        AppendEscaped(sb, anonymousId);
         sb.Append("\",");
     }
 
@@ -166,14 +176,14 @@ public class SegmentFormatter: ILogFormatter
     {
         ArgumentException.ThrowIfNullOrEmpty(eventName, nameof(eventName));
         sb.Append("\"event\":\"");
-        sb.Append(eventName.ToSentenceCase());
+        AppendEscaped(sb, eventName.ToSentenceCase());
         sb.Append("\",");
     }
 
     static void AddScreenName(StringBuilder sb, string screenName)
     {
         sb.Append("\"name\":\"");
-        sb.Append(screenName?.ToSentenceCase());
+        AppendEscaped(sb, screenName?.ToSentenceCase());
         sb.Append("\",");
     }
 
@@ -217,9 +227,8 @@ public class SegmentFormatter: ILogFormatter
         }
         
         sb.Append('"');
-        // Compares to lowercase "identify" while the switch above uses "Track", so casing of
-        // EventType decides the key.
-        sb.Append(log.EventType == "identify"? "traits": "properties");
+        // Compares to "identify" ignoring case, so "Identify" and "identify" both use traits.
+        sb.Append(String.Equals(log.EventType, "identify", StringComparison.OrdinalIgnoreCase)? "traits": "properties");
         sb.Append("\":");
         // Property keys are snake-cased, e.g. "userAge" becomes "user_age"; context and
         // integrations keys are left as given.
