@@ -26,6 +26,11 @@ namespace Lorrivik.SelsaRa.UserFinalize.Client
             object? existingValue,
             JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null!;
+            }
+
             var jObject = JObject.Load(reader);
             // An existing instance is filled in place; otherwise the type needs a parameterless
             // constructor, or this throws.
