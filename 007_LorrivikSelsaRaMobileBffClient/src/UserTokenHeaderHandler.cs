@@ -25,6 +25,7 @@ namespace Lorrivik.SelsaRa.MobileBff.Client
 			var token = await this.jwtTokenProvider();
 			if (!string.IsNullOrEmpty(token))
 			{
+				request.Headers.Remove("Legacy-Authorization");
 				request.Headers.Add("Legacy-Authorization", token);
 			}
 
