@@ -49,6 +49,16 @@ public class ApiClientPipelineTests
         Assert.Equal(vectors[0][..^2] + ".1", vectors[1]);
     }
 
+    [Fact]
+    public void QueryValueWithAnAmpersandStaysOneParameter()
+    {
+        var request = HttpRequestBuilder.BuildGetRequest().WithUri("http://127.0.0.1/api/institutions")
+            .WithParameter("name", "Farmers & Merchants Bank").WithParameter("includeDegraded", "true").Build();
+
+        var query = System.Web.HttpUtility.ParseQueryString(request.RequestUri.Query);
+        Assert.Equal(("Farmers & Merchants Bank", "true"), (query["name"], query["includeDegraded"]));
+    }
+
     private sealed class AnswerHandler(Func<HttpRequestMessage, HttpResponseMessage> answer) : HttpMessageHandler
     {
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) => Task.FromResult(answer(request));
