@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Lorrivik.Logging.Core;
+using Lorrivik.Logging.Core.Internal;
 using Lorrivik.Logging.Transports.Segment;
 
 namespace Libraries.Tests;
@@ -46,5 +48,32 @@ public class LoggingPipelineTests
         Assert.Equal("mobile", (string)received["channel"]);
         Assert.Equal("SaveButton", (string)received["properties"]!["element_id"]);
         Assert.True(File.Exists(Path.Combine(cache, "com.lorrivik.segment.persistence")));
+    }
+
+    // A phone set to a comma-decimal language, and a trait holding quotes.
+    [Fact]
+    public void IdentifyEntryBecomesValidSegmentJsonWithItsTraits()
+    {
+        var commaCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        commaCulture.NumberFormat.NumberDecimalSeparator = ",";
+        var before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = commaCulture;
+        try
+        {
+            var entry = new AnalyticsLogEntry
+            {
+                EventType = "Identify", EventName = "Identity", AnonymousId = "anon-1", UserId = "user-1",
+                Properties = new() { ["FirstName"] = "Pat \"PJ\"", ["MonthlyIncome"] = 4250.5 },
+            };
+
+            var traits = JsonNode.Parse(new SegmentFormatter(SegmentChannel.Mobile).Format(entry))!["traits"]!;
+
+            Assert.Equal("Pat \"PJ\"", (string)traits["first_name"]);
+            Assert.Equal(4250.5, (double)traits["monthly_income"]);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 }
