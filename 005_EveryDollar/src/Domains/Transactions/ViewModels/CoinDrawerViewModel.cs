@@ -432,7 +432,7 @@ public class CoinDrawerViewModel : ObservableObject, ICoinDrawerViewModel
             // shown.
             if (pageActive && UnallocatedTransactions.Count == 1)
             {
-                OpenDrawer().Wait();
+                _ = OpenDrawer();
             }
         }
         else if (existingUnallocatedTransaction is not null)
