@@ -21,6 +21,7 @@ public sealed class GroupedTransactions : ObservableCollectionExtended<ITransact
         // Each group change re-sorts and rebinds this collection; disposing the subscription stops
         // updates.
         _disposable = group.Cache.Connect()
+            .ObserveOn(mainThreadScheduler)
             .SortAndBind(
                 this,
                 TransactionSortComparer.Instance)
@@ -33,7 +34,6 @@ public sealed class GroupedTransactions : ObservableCollectionExtended<ITransact
                     this[i].IsLastItem = i == Count - 1;
                 }
             })
-            .ObserveOn(mainThreadScheduler)
             .Subscribe(_ => notifiyChange(), ex =>
             {
                 Lorrivik.Logging.Loggers.Mobile.LoggingExtensions.LogException(ex);
