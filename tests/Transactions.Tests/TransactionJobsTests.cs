@@ -140,6 +140,21 @@ public class TransactionJobsTests
     }
 
     [Fact]
+    public async Task Transactions_of_two_months_added_together_both_show_in_the_list()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var list = app.Get<TransactionsViewModel>();
+        var transactions = app.Get<ITransactionsModel>();
+
+        // Two creates in quick succession, as a sync brings them, each in its own month.
+        await transactions.CreateTransactionAsync(new Transaction { Amount = -5m, Date = DateTime.Today, Merchant = "Deli" }, CancellationToken.None);
+        await transactions.CreateTransactionAsync(new Transaction { Amount = -7m, Date = DateTime.Today.AddMonths(-1), Merchant = "Diner" }, CancellationToken.None);
+
+        await UntilAsync(() => list.Adapter.GetTransactions().Count() == 2);
+        Assert.Equal(2, list.Adapter.GetTransactions().Count());
+    }
+
+    [Fact]
     public async Task A_zero_amount_is_refused_and_an_empty_merchant_is_not()
     {
         await using var app = await AppOverServer.StartAsync();
