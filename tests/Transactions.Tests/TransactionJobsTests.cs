@@ -1,6 +1,7 @@
 using EveryDollar.Common;
 using EveryDollar.Common.User;
 using EveryDollar.Domains.BankConnect.ViewModels;
+using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Transactions.Models;
 using EveryDollar.Domains.Transactions.Services;
 using EveryDollar.Domains.Transactions.ViewModels;
@@ -152,6 +153,24 @@ public class TransactionJobsTests
 
         await UntilAsync(() => list.Adapter.GetTransactions().Count() == 2);
         Assert.Equal(2, list.Adapter.GetTransactions().Count());
+    }
+
+    [Fact]
+    public async Task A_month_picked_while_the_list_refreshes_is_the_one_shown()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budgets = app.Get<IBudgetsModel>();
+        await app.BudgetAsync();
+        var thisMonth = budgets.SelectedBudgetMonth;
+        await app.Get<ITransactionRepository>().CreateTransactionAsync(new Transaction { Amount = -8m, Date = thisMonth, Merchant = "Bakery" }, CancellationToken.None);
+        var transactions = app.Get<ITransactionsModel>();
+
+        // A year back, then this month again before the first month's list has come.
+        budgets.SelectedBudgetMonth = thisMonth.AddYears(-1);
+        budgets.SelectedBudgetMonth = thisMonth;
+
+        await UntilAsync(() => transactions.Transactions.Any(t => t.Merchant == "Bakery"));
+        Assert.Contains(transactions.Transactions, t => t.Merchant == "Bakery");
     }
 
     [Fact]
