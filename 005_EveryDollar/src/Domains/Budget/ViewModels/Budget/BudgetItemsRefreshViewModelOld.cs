@@ -267,6 +267,16 @@ public sealed class BudgetItemsRefreshViewModelOld : ObservableObject, IBudgetIt
 
     internal void OnContentCardsChanged(object sender, PropertyChangedEventArgs e)
     {
+        // The ad slot follows the ad card when it loads or goes after the list was built.
+        if (e.PropertyName == nameof(IContentCardsModel.BudgetAdCard))
+        {
+            this.BudgetItemViewModels.RemoveAll(i => i is AdBudgetItemCellViewModel);
+            if (this.ShouldIncludeAdSlot())
+            {
+                this.BudgetItemViewModels.Add(new AdBudgetItemCellViewModel());
+            }
+        }
+
         if (e.PropertyName == nameof(IContentCardsModel.BudgetGuidanceCards))
         {
             if (!this.ShouldIncludeGuidanceSlot())
