@@ -64,6 +64,24 @@ public class BudgetJobsTests
     }
 
     [Fact]
+    public async Task TheHeaderShowsTheTotalsOfTheMonthSwitchedTo()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        await AddItemAsync<IncomeBudgetGroupFooterModel>(budget, "Paycheck", 5000m);
+        var header = app.Get<BudgetHeaderViewModel>();
+        // What the header's label shows: it reads the total again whenever the total is announced.
+        var shown = header.TotalAmountFormatted;
+        header.PropertyChanged += (_, e) => shown = e.PropertyName == nameof(header.TotalAmountFormatted) ? header.TotalAmountFormatted : shown;
+        Assert.Equal("$5,000.00", shown);
+
+        var budgets = app.Get<IBudgetsModel>();
+        budgets.SelectedBudgetMonth = budgets.SelectedBudgetMonth.AddMonths(1);
+
+        Assert.Equal("$0.00", shown);
+    }
+
+    [Fact]
     public async Task AnItemIsRenamedReorderedFavoritedAndDeleted()
     {
         await using var app = await AppOverServer.StartAsync();
