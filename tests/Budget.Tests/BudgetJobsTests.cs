@@ -178,6 +178,24 @@ public class BudgetJobsTests
     }
 
     [Fact]
+    public async Task RenamingADebtToANameInUseEndsItsLoading()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        using (var create = new CreateBudgetItemSnowballDebtViewModel(budget) { Label = "Card", Balance = 900m, OriginalBalance = 900m, MinimumPayment = 50m, DebtType = DebtType.CreditCard })
+        {
+            await create.SaveSnowballDebtAsync(None);
+        }
+
+        var edit = new EditBudgetItemSnowballDebtViewModel(budget.BudgetItems.OfType<ISnowballDebtBudgetItemModel>().Single()) { Label = "Rent" };
+
+        // The server refuses the name; the page shows its sheet and stays open for another name.
+        await Assert.ThrowsAnyAsync<Exception>(() => edit.SaveSnowballDebtAsync(None));
+        Assert.False(edit.IsLoading);
+    }
+
+    [Fact]
     public async Task ResettingAMonthsPlannedAmountsGoesThroughTheResetSheetsSteps()
     {
         await using var app = await AppOverServer.StartAsync();
