@@ -18,7 +18,8 @@ namespace EveryDollar.Shared.Converters
             // an item that is not found.
             if (parameter is Layout layout && BindableLayout.GetItemsSource(layout) != null)
             {
-                ArgumentNullException.ThrowIfNull(value, nameof(value));
+                // A null value, as before the item's binding context is set, is not found.
+                if (value is null) return -1;
                 // The items source is copied to a list on every call, so each bound row costs a
                 // pass over the whole collection.
                 return BindableLayout.GetItemsSource(layout).Cast<object>().ToList().IndexOf(value);
