@@ -236,6 +236,18 @@ public class SmartMoneyTests
         Assert.Equal(GetOutOfDebtMotivation.BuildWealth, profile.Profile.GetOutOfDebtMotivation);
     }
 
+    /// <summary>A phone number answered before shows in the field that binds the question.</summary>
+    [Fact]
+    public void A_phone_number_answered_before_shows_in_its_field()
+    {
+        var question = new PhoneNumberQuestionModel(new() { Key = "PhoneNumber", Type = Lorrivik.SelsaRa.MobileBff.Client.Common.PromptQuestionType.PhoneNumber, MostRecentTakingValue = "5551234567" });
+        var entry = new EveryDollar.Shared.Controls.PhoneNumberEntry { BindingContext = question };
+
+        entry.SetBinding(EveryDollar.Shared.Controls.PhoneNumberEntry.PhoneNumberProperty, nameof(question.PhoneNumber));
+
+        Assert.Equal("(555) 123-4567", entry.Text);
+    }
+
     /// <summary>The application's handler, as the phone host gives it one.</summary>
     sealed class AppHandler() : ElementHandler<IApplication, object>(new PropertyMapper<IApplication, AppHandler>())
     {
