@@ -140,6 +140,20 @@ public class BudgetJobsTests
         Assert.Equal([-300m, -300m], food.FillSchedule.FillRates.Select(r => r.Amount));
     }
 
+    /// <summary>The fill schedule's date header, once its dates are taken away, is not moved by later changes to them.</summary>
+    [Fact]
+    public async Task TheDateHeaderLetsGoOfDatesItNoLongerShows()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var dates = new System.Collections.ObjectModel.ObservableCollection<DateTime> { new(2026, 12, 1) };
+        var header = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new EveryDollar.Shared.Controls.CalendarExpander { EmptyDateText = "Select Date(s)", Dates = dates });
+
+        header.Dates = null;
+        dates.Add(new DateTime(2026, 12, 15));
+
+        Assert.Equal("Select Date(s)", header.DateText);
+    }
+
     [Fact]
     public async Task DatesOnEveryMondayOfTheMonthReadAsWeekly()
     {
