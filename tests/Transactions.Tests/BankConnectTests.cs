@@ -96,4 +96,23 @@ public class BankConnectTests
         Assert.Empty(bankAccounts.Registrations(app.Account.UserId));
         Assert.Empty(page.GetVisualTreeDescendants().OfType<FlattenedAccountView>());
     }
+
+    [Fact]
+    public async Task A_failed_bank_removal_stops_the_accounts_spinner()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        var bankAccounts = app.Server.Services.GetRequiredService<BankConnectStore>();
+        var bank = bankAccounts.AddInstitution(new Institution { Name = $"Test Bank {Guid.NewGuid():N}", Accounts = [new Account { Name = "Checking", Last4 = "1234" }] });
+        bankAccounts.StartLogin(app.Account.UserId, bank.Id, fix: false);
+        bankAccounts.CompleteLogins(app.Account.UserId);
+        var accounts = app.Get<AccountsViewModel>();
+        await accounts.RefreshAccountsAsync();
+
+        // The bank was removed elsewhere (the web app) since: the app's removal fails and says so,
+        // and the accounts tab's spinner stops.
+        bankAccounts.Remove(app.Account.UserId, Assert.Single(bankAccounts.Registrations(app.Account.UserId)).Number);
+        await Assert.ThrowsAnyAsync<Exception>(() => Assert.Single(accounts.FlattenedAccountViewModels).RemoveAccountGroup());
+        Assert.False(accounts.IsLoadingAccounts);
+    }
 }
