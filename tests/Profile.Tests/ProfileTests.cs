@@ -4,9 +4,14 @@ using EveryDollar.Common.User;
 using EveryDollar.Configuration;
 using EveryDollar.DebugMenu;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.Insights;
+using EveryDollar.Domains.Insights.Controls;
 using EveryDollar.Domains.Insights.Exceptions;
 using EveryDollar.Domains.Insights.Models;
+using EveryDollar.Domains.Insights.Subviews;
+using EveryDollar.Domains.Insights.ViewModels;
 using EveryDollar.Domains.Profile.ViewModels;
+using EveryDollar.Domains.Transactions;
 using EveryDollar.Domains.Transactions.ViewModels;
 using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.Navigation;
@@ -161,5 +166,36 @@ public class ProfileTests
 
         Assert.Equal(-65.50m, insights.TotalExpense);
         Assert.Equal(-65.50m, Assert.Single(insights.InsightsBudgets).TotalSpent);
+    }
+
+    [Fact]
+    public async Task MonthlyIncomeLegendNamesAnIncomeTrackedSinceTheInsightsTabWasShown()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        var budgets = app.Get<IBudgetsModel>();
+        await budgets.GetBudgetsAsync(CancellationToken.None);
+        await budgets.CreateBudgetAsync(CancellationToken.None);
+        var main = (IDispatcher)DispatcherProvider.Current;
+        var view = await main.DispatchAsync(() => new LcMonthlyIncomeView());
+        await app.Get<IMonthlyIncomeViewModel>().SetTimeFrameAsync(Timeframe.YearToDate);
+
+        // Income from a new item tracked, then the tab shown again (its refresh of the same
+        // timeframe): the legend under the redrawn columns names the item.
+        var budget = (await app.Get<IBudgetClient>().GetBudgetAsync(budgets.SelectedBudget.Id, new CorrelationVector(), CancellationToken.None)).Data!;
+        var item = (await app.Get<IBudgetClient>().CreateBudgetItemAsync(budget.Id,
+            new BudgetItemContract { GroupId = budget.Groups.First(g => g.Type == BudgetItemType.Income).Id, Label = "Side Job", Type = BudgetItemType.Income, PlannedAmount = 300m },
+            new CorrelationVector(), CancellationToken.None)).Data!;
+        var create = app.Get<CreateTransactionViewModel>();
+        create.TransactionType = TransactionType.Income;
+        create.AbsoluteAmount = 300m;
+        create.Merchant = "Client";
+        create.AddAllocations([new AllocationModel { BudgetId = budget.Id, BudgetItemId = item.Id.ToString(), Label = item.Label }]);
+        create.AllocationViewModels.Single().AbsoluteAmount = 300m;
+        await create.SaveAsync(CancellationToken.None);
+        await app.Get<IInsightsViewModel>().RefreshCurrentTimeframeAsync();
+
+        var legend = await main.DispatchAsync(() => view.GetVisualTreeDescendants().OfType<InsightsLegend>().Single().ItemsSource.Cast<LegendInfo>().ToList());
+        Assert.Contains("Side Job", legend.Select(l => l.Name));
     }
 }
