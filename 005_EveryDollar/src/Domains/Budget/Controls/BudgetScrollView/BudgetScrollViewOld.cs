@@ -15,6 +15,7 @@ public class BudgetScrollViewOld : ScrollView
     }
 
     private double ScrollVelocity { get; set; }
+    private bool isLoopRunning;
 
     public BudgetScrollViewOld()
     {
@@ -31,7 +32,14 @@ public class BudgetScrollViewOld : ScrollView
         if (!IsAutoScrolling)
         {
             IsAutoScrolling = true;
+            if (isLoopRunning)
+            {
+                return;
+            }
+
+            isLoopRunning = true;
             await AutoScrollAsync();
+            isLoopRunning = false;
         }
     }
 
