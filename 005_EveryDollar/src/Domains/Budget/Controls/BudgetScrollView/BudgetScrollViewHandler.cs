@@ -63,6 +63,7 @@ public class BudgetScrollViewHandler : VirtualListViewHandler
     private BudgetScrollView CrossPlatformView => (BudgetScrollView)VirtualView;
 
     private double ScrollVelocity { get; set; }
+    private bool isLoopRunning;
 
     public void StartScrolling(double scrollVelocity)
     {
@@ -74,7 +75,10 @@ public class BudgetScrollViewHandler : VirtualListViewHandler
             CrossPlatformView.IsAutoScrolling = true;
             // Not awaited: the loop runs on its own and ends when ShouldScroll fails or
             // StopScrolling sets the velocity to zero.
-            AutoScrollAsync();
+            if (!isLoopRunning)
+            {
+                AutoScrollAsync();
+            }
         }
     }
 
@@ -97,6 +101,7 @@ public class BudgetScrollViewHandler : VirtualListViewHandler
 
     private async Task AutoScrollAsync()
     {
+        isLoopRunning = true;
         try
         {
             // Each pass scrolls by the current velocity and then waits 25 ms, so speed changes
@@ -115,5 +120,6 @@ public class BudgetScrollViewHandler : VirtualListViewHandler
         {
             e.LogException();
         }
+        isLoopRunning = false;
     }
 }
