@@ -37,6 +37,6 @@ public class BudgetTemplateSelector : DataTemplateSelector
             return this.budgetMonthTemplate;
         }
 
-        return base.SelectTemplate(item, container);
+        return null;
     }
 }
