@@ -26,7 +26,7 @@ namespace EveryDollar.Domains.PaycheckPlanning.Pages
                 IncomeFillPlanViewModel income => incomeItemTemplate,
                 ExpenseFillPlanViewModel expense => expenseItemTemplate,
                 TodayFillPlanViewModel today => todayItemTemplate,
-                _ => base.SelectTemplate(item, container)
+                _ => null
             };
         }
     }
