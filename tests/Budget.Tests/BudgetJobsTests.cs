@@ -123,6 +123,22 @@ public class BudgetJobsTests
     }
 
     [Fact]
+    public async Task ARenamedItemKeepsItsDueDateReminder()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        var rent = (IDueDateBudgetItemModel)await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Rent", 1200m);
+        var water = (IDueDateBudgetItemModel)await AddItemAsync<ExpenseBudgetGroupFooterModel>(budget, "Water", 40m);
+        await rent.SaveDueDateAsync(rent.BudgetMonth.AddDays(4), false, true, None);
+        await water.SaveDueDateAsync(water.BudgetMonth.AddDays(9), false, false, None);
+
+        await rent.SaveLabelAsync("Mortgage", None);
+        await water.SaveLabelAsync("Utilities", None);
+
+        Assert.Equal((true, false), (rent.IsReminding, water.IsReminding));
+    }
+
+    [Fact]
     public async Task AFillScheduleSplitsThePlannedAmountOverItsDates()
     {
         await using var app = await AppOverServer.StartAsync();
