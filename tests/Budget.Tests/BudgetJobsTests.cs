@@ -50,6 +50,19 @@ public class BudgetJobsTests
     }
 
     [Fact]
+    public async Task TheCountOfConsecutiveBudgetsReadBeforeTheyLoadFollowsThem()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        await StartBudgetAsync(app);
+        var budgets = app.Create<BudgetsModel>();
+        Assert.Equal(0u, budgets.CountOfConsecutiveBudgets);
+
+        await budgets.GetBudgetsAsync(None);
+
+        Assert.Equal(1u, budgets.CountOfConsecutiveBudgets);
+    }
+
+    [Fact]
     public async Task PlannedAmountsChangeWhatIsLeftToBudget()
     {
         await using var app = await AppOverServer.StartAsync();
