@@ -1,8 +1,11 @@
+using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Models;
 using EveryDollar.Domains.Budget.Models.BudgetItems;
 using EveryDollar.Domains.Budget.Pages;
+using EveryDollar.Domains.Budget.Services.DueDates;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
+using EveryDollar.Domains.Shared.Services;
 using Tests.Shared;
 
 namespace Budget.Tests;
@@ -149,6 +152,26 @@ public class BudgetJobsTests
         await water.SaveLabelAsync("Utilities", None);
 
         Assert.Equal((true, false), (rent.IsReminding, water.IsReminding));
+    }
+
+    [Fact]
+    public async Task AReminderSetAfterEightPmForADateWeeksAheadComesThreeDaysBeforeIt()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var evening = new DateTime(2026, 12, 13, 21, 0, 0);
+        var notifications = new ScheduleNotifications();
+        var reminders = new ScheduleReminderService(new FixedClock(evening), notifications, app.Get<ILocalDataService>());
+
+        await reminders.ScheduleAndSaveReminderAsync(new DateTime(2027, 1, 10), "budget-1", "Rent", false);
+
+        Assert.Equal(new DateTime(2027, 1, 7, 20, 0, 0), notifications.Scheduled.Values.Single().ScheduledTime);
+    }
+
+    private sealed class FixedClock(DateTime now) : IDateTimeProvider
+    {
+        public DateTime Now() => now;
+
+        public DateTime Today() => now.Date;
     }
 
     [Fact]
