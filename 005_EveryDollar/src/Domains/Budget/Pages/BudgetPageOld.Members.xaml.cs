@@ -144,6 +144,7 @@ public partial class BudgetPageOld
             appFeatures.PropertyChanged -= OnAppFeaturesPropertyChanged;
             CoinDrawerViewModel.PropertyChanged -= ToggleTabBarVisibility;
             budgetsViewModel.PropertyChanged -= OnBudgetsViewModelPropertyChanged;
+            smartMoneyEligibilityService.BecameEligibleForSmartMoney -= OnBecameEligibleForSmartMoney;
         }
     }
 
