@@ -248,6 +248,31 @@ public class SmartMoneyTests
         Assert.Equal("(555) 123-4567", entry.Text);
     }
 
+    [Fact]
+    public async Task The_onboarding_results_bound_before_their_load_show_the_committed_total()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        app.CreateBudget(("Rent", 1200m));
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        await app.Get<ISmartMoneyEnrollmentModel>().SaveAsync(true, CancellationToken.None);
+        var recommendations = app.Get<IRecommendationsModel>();
+        await recommendations.LoadAsync(CancellationToken.None);
+        await recommendations.Recommendations[0].UpdateRecommendationAsync(new UpdateRecommendationContract { Status = RecommendationTaskStatus.Committed }, CancellationToken.None);
+
+        // The next start: the results page binds, then loads.
+        Startup.RebuildServiceProvider();
+        Assert.True(await app.Get<IAuthService>().AuthenticateAsync());
+        var results = app.Create<RecommendationsOnboardingResultsPageViewModel>();
+        var shown = results.CommittedTotalRecommendationsAmount;
+        results.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(results.CommittedTotalRecommendationsAmount)) shown = results.CommittedTotalRecommendationsAmount;
+        };
+        await results.LoadAsync();
+
+        Assert.Equal("$120", shown);
+    }
+
     /// <summary>The application's handler, as the phone host gives it one.</summary>
     sealed class AppHandler() : ElementHandler<IApplication, object>(new PropertyMapper<IApplication, AppHandler>())
     {
