@@ -15,6 +15,7 @@ using EveryDollar.Domains.SmartMoney.Models.Prompts;
 using EveryDollar.Domains.SmartMoney.Models.Questions;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
 using EveryDollar.Domains.SmartMoney.Pages.Recommendations;
+using EveryDollar.Domains.SmartMoney.Subviews.Modalities.Questions;
 using EveryDollar.Domains.SmartMoney.ViewModels;
 using Lorrivik.SelsaRa.MobileBff.Client.Contracts.Recommendation;
 using Microsoft.CorrelationVector;
@@ -22,6 +23,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
 using Microsoft.Maui.Handlers;
 using Server.Areas.SmartMoney;
+using System.Windows.Input;
 
 using Tests.Shared;
 
@@ -126,6 +128,37 @@ public class SmartMoneyTests
         }
 
         Assert.Equal(150m, ((ICurrencyQuestionModel)((ISingleQuestionPromptModel)unit.Prompt).Question).Currency);
+    }
+
+    [Fact]
+    public async Task A_second_thumbs_tap_while_the_answer_is_sent_sends_it_once()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var unit = app.Get<UnitViewModel>();
+        unit.ModuleSlug = "intake-essential-units";
+        unit.UnitSlug = "zero-based-budget";
+        await unit.LoadAsync();
+        while (unit.Prompt is not ISingleQuestionPromptModel { Question: IBinaryQuestionModel })
+        {
+            await unit.SubmitAsync();
+        }
+
+        var sent = 0;
+        var sending = new TaskCompletionSource();
+        var view = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new BinaryQuestionView
+        {
+            BindingContext = ((ISingleQuestionPromptModel)unit.Prompt).Question,
+            GoToNextPromptCommand = () => { sent++; return sending.Task; },
+        });
+        // Two quick taps on the thumbs up, as its tap recognizer hands them to the command.
+        ICommand tap = view.SubmitCommand;
+        for (var taps = 0; taps < 2; taps++)
+        {
+            if (tap.CanExecute("thumbs_up")) tap.Execute("thumbs_up");
+        }
+
+        sending.SetResult();
+        Assert.Equal(1, sent);
     }
 
     [Fact]
