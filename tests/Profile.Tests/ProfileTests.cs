@@ -13,7 +13,9 @@ using EveryDollar.Domains.Insights.ViewModels;
 using EveryDollar.Domains.Profile.ViewModels;
 using EveryDollar.Domains.Transactions;
 using EveryDollar.Domains.Transactions.ViewModels;
+using EveryDollar.Shared.Authentication;
 using EveryDollar.Shared.Allocations.Models;
+using EveryDollar.Shared.LocalStorage;
 using EveryDollar.Shared.Navigation;
 using EveryDollar.Shared.User.Pages;
 using EveryDollar.Shared.User.Services;
@@ -72,6 +74,25 @@ public class ProfileTests
             switcher.SelectedEnvironment = ApiEnvironment.Production;
             await switcher.SwitchApiEnvironments();
         }
+    }
+
+    [Fact]
+    public async Task SigningOutWhileTheStartRefreshesAnExpiringSessionKeepsItSignedOut()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        // The session kept on the phone, its id token minutes from expiry: the next start refreshes it.
+        var storage = app.Get<ISecureStorage<AuthData>>();
+        var stored = await storage.RetrieveAsync(AuthService.StorageKey);
+        await storage.StoreAsync(AuthService.StorageKey, stored with { IdTokenExpiresAt = DateTimeOffset.UtcNow.AddMinutes(2) });
+        Startup.RebuildServiceProvider();
+        var auth = app.Get<IAuthService>();
+
+        var starting = auth.AuthenticateAsync();
+        await auth.LogoutAsync();
+        await starting;
+
+        Assert.False(auth.IsAuthenticated);
+        Assert.Null(await storage.RetrieveAsync(AuthService.StorageKey));
     }
 
     [Fact]
