@@ -1,5 +1,6 @@
 using EveryDollar;
 using EveryDollar.Common;
+using EveryDollar.Common.CustomerEngagement;
 using EveryDollar.Common.User;
 using EveryDollar.Configuration;
 using EveryDollar.DebugMenu;
@@ -10,11 +11,13 @@ using EveryDollar.Domains.Insights.Exceptions;
 using EveryDollar.Domains.Insights.Models;
 using EveryDollar.Domains.Insights.Subviews;
 using EveryDollar.Domains.Insights.ViewModels;
+using EveryDollar.Domains.Profile.Pages;
 using EveryDollar.Domains.Profile.ViewModels;
 using EveryDollar.Domains.Transactions;
 using EveryDollar.Domains.Transactions.ViewModels;
-using EveryDollar.Shared.Authentication;
 using EveryDollar.Shared.Allocations.Models;
+using EveryDollar.Shared.Authentication;
+using EveryDollar.Shared.CustomerEngagement.ViewModels;
 using EveryDollar.Shared.LocalStorage;
 using EveryDollar.Shared.Navigation;
 using EveryDollar.Shared.User.Pages;
@@ -93,6 +96,26 @@ public class ProfileTests
 
         Assert.False(auth.IsAuthenticated);
         Assert.Null(await storage.RetrieveAsync(AuthService.StorageKey));
+    }
+
+    [Fact]
+    public async Task TheFeedFollowsItsCardsAfterThePageOpenedFromItIsClosed()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var main = Application.Current!.Dispatcher;
+        await main.DispatchAsync(() => Application.Current.MainPage = new AppShell());
+        await main.DispatchAsync(() => Shell.Current.GoToAsync("//dashboard"));
+        var feed = await main.DispatchAsync(() => new ContentFeedPage());
+        await main.DispatchAsync(() => Shell.Current.Navigation.PushAsync(feed));
+        // A card's page opened from the feed, then closed: the feed shows again.
+        await main.DispatchAsync(() => Shell.Current.Navigation.PushAsync(new AuthenticatedWebViewPage()));
+        await main.DispatchAsync(() => Shell.Current.Navigation.PopAsync());
+
+        var followed = false;
+        ((IContentFeedViewModel)feed.BindingContext).PropertyChanged += (_, e) => followed |= e.PropertyName == nameof(IContentFeedViewModel.ContentCardViewModels);
+        app.Get<IContentCardsModel>().RefreshContentCards();
+
+        Assert.True(followed);
     }
 
     [Fact]
