@@ -44,8 +44,8 @@ public class PaycheckPlanTests
         var page = await main.DispatchAsync(() => new PaycheckPlanningPage());
         var plan = (PaycheckPlanningViewModel)page.BindingContext;
         await main.DispatchAsync(() => plan.ReloadPaycheckPlanAsync());
-        // A reload while the plan model's first load runs is dropped; that load's end updates the rows.
-        for (var waited = 0; !plan.FillPlans.OfType<IncomeFillPlanViewModel>().Any() && waited < 5000; waited += 50)
+        // A reload while the plan model's first load runs is dropped; that load's end updates the rows, made on the main thread.
+        for (var waited = 0; !page.GetVisualTreeDescendants().OfType<IncomeFillPlanCellTemplate>().Any() && waited < 5000; waited += 50)
         {
             await Task.Delay(50);
         }
