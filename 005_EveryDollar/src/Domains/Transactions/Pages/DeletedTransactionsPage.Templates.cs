@@ -5,7 +5,7 @@ namespace EveryDollar.Domains.Transactions.Pages;
 
 /// <summary>
 /// The named elements and the list templates of the code-built InitializeComponent
-/// (DeletedTransactionsPage.2).
+/// (DeletedTransactionsPage.Layout).
 /// </summary>
 public partial class DeletedTransactionsPage
 {
