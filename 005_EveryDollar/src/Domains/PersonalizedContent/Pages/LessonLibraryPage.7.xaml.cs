@@ -1,8 +1,0 @@
-using Microsoft.Maui.Controls;
-
-namespace EveryDollar.Domains.PersonalizedContent.Pages
-{
-    public partial class LessonLibraryPage : ContentPage
-    {
-    }
-}
