@@ -14,11 +14,11 @@ namespace EveryDollar.Domains.Dashboard.Templates
 {
     public partial class LessonsComponentTemplate : global::EveryDollar.Shared.Controls.LorrivikCard
     {
-        private sealed partial class arw
+        private sealed partial class LessonTemplateLoader
         {
             private readonly LessonsComponentTemplate owner;
 
-            public arw(LessonsComponentTemplate owner) => this.owner = owner;
+            public LessonTemplateLoader(LessonsComponentTemplate owner) => this.owner = owner;
 
             /// <summary>
             /// Builds the visual tree for one lesson row; the row's binding context is the lesson

@@ -34,7 +34,7 @@ public partial class LessonsComponentTemplate : LorrivikCard
     private LessonsComponentTemplate LessonsComponentTemplateRef;
     private StackLayout LessonsStackLayout;
 
-    private object LoadLessonTemplate() => new arw(this).LoadDataTemplate();
+    private object LoadLessonTemplate() => new LessonTemplateLoader(this).LoadDataTemplate();
 
     /// <summary>
     /// A lesson row's tap: opens the lesson.

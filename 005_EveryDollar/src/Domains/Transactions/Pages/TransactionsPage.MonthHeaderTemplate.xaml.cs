@@ -16,7 +16,7 @@ namespace EveryDollar.Domains.Transactions.Pages;
 
 public partial class TransactionsPage
 {
-    private sealed partial class wn
+    private sealed partial class MonthHeaderTemplateLoader
     {
         internal object LoadDataTemplate()
         {

@@ -9,7 +9,7 @@ namespace EveryDollar.Shared.User.Pages {
     
     
     public partial class UpgradePurchasePage : global::Microsoft.Maui.Controls.ContentPage {
-        private sealed partial class gs {
+        private sealed partial class HeaderTemplateLoader {
             internal object LoadDataTemplate() {
                 Label label = new Label();
                 NameScope labelScope = new NameScope();
