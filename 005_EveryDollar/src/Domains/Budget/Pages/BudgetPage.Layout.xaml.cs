@@ -68,7 +68,7 @@ public partial class BudgetPage : ContentPage
         SetValue(PageAnalytics.ScreenNameProperty, "Budget");
         SetValue(Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, false);
         AutomationId = "BudgetPage";
-        BackgroundColor = GetRdsColor((RdsColors)49);
+        BackgroundColor = GetRdsColor(RdsColors.Green700);
         HideSoftInputOnTapped = true;
         Shell.SetNavBarIsVisible(this, false);
 
@@ -93,7 +93,7 @@ public partial class BudgetPage : ContentPage
 
         // Budget content
         Grid.SetRow(BudgetContainer, 1);
-        BudgetContainer.BackgroundColor = GetRdsColor((RdsColors)34);
+        BudgetContainer.BackgroundColor = GetRdsColor(RdsColors.Grey100);
         BudgetContainer.IgnoreSafeArea = true;
         BudgetContainer.RowDefinitions = new RowDefinitionCollection(
             new RowDefinition(GridLength.Auto),
@@ -103,7 +103,7 @@ public partial class BudgetPage : ContentPage
 
         var stateSelectorGrid = new StateSelectorGrid
         {
-            BackgroundColor = GetRdsColor((RdsColors)49),
+            BackgroundColor = GetRdsColor(RdsColors.Green700),
             VerticalOptions = LayoutOptions.Start
         };
         Grid.SetRow(stateSelectorGrid, 0);
@@ -112,7 +112,7 @@ public partial class BudgetPage : ContentPage
         var summaryLabelContentView = new SummaryLabelContentView
         {
             Padding = new Thickness(0, 14),
-            BackgroundColor = GetRdsColor((RdsColors)131)
+            BackgroundColor = GetRdsColor(RdsColors.White)
         };
         Grid.SetRow(summaryLabelContentView, 1);
         summaryLabelContentView.SetBinding(BindingContextProperty, new Binding("SelectedBudget"));
@@ -131,13 +131,13 @@ public partial class BudgetPage : ContentPage
         loadingGrid.Children.Add(new BoxView
         {
             Opacity = 0.5,
-            Color = GetRdsColor((RdsColors)34)
+            Color = GetRdsColor(RdsColors.Grey100)
         });
         loadingGrid.Children.Add(new ActivityIndicator
         {
             IsRunning = true,
             VerticalOptions = LayoutOptions.CenterAndExpand,
-            Color = GetRdsColor((RdsColors)38)
+            Color = GetRdsColor(RdsColors.Grey500)
         });
         BudgetContainer.Children.Add(loadingGrid);
         BudgetContentGrid.Children.Add(BudgetContainer);
@@ -181,7 +181,7 @@ public partial class BudgetPage : ContentPage
         DrawerCloseButton.WidthRequest = 30;
         DrawerCloseButton.HeightRequest = 30;
         DrawerCloseButton.AutomationId = "UnallocatedTransactionsCloseButton";
-        DrawerCloseButton.BackgroundColor = GetRdsColor((RdsColors)39);
+        DrawerCloseButton.BackgroundColor = GetRdsColor(RdsColors.Grey600);
         DrawerCloseButton.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         DrawerCloseButton.HorizontalOptions = LayoutOptions.Center;
         DrawerCloseButton.VerticalOptions = LayoutOptions.End;
@@ -211,7 +211,7 @@ public partial class BudgetPage : ContentPage
         BlueCoin.WidthRequest = 60;
         BlueCoin.HeightRequest = 60;
         BlueCoin.AutomationId = "UnallocatedTransactionsCoin";
-        BlueCoin.BackgroundColor = GetRdsColor((RdsColors)29);
+        BlueCoin.BackgroundColor = GetRdsColor(RdsColors.Blue700);
         BlueCoin.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         BlueCoin.VerticalOptions = LayoutOptions.End;
         BlueCoin.StrokeShape = new Ellipse();
@@ -225,12 +225,12 @@ public partial class BudgetPage : ContentPage
         BlueCoin.Behaviors.Add(openDrawerTapBehavior);
         var unallocatedCountLabel = new Label
         {
-            FontFamily = (string)ProvideRdsValue(new FontFamily { RdsFontFamily = (RdsFontFamily)0 }),
-            FontSize = (double)ProvideRdsValue(new FontSize { RdsFontSize = (RdsFontSize)5 }),
+            FontFamily = (string)ProvideRdsValue(new FontFamily { RdsFontFamily = RdsFontFamily.Gibson_Regular }),
+            FontSize = (double)ProvideRdsValue(new FontSize { RdsFontSize = RdsFontSize.Size600 }),
             HorizontalTextAlignment = TextAlignment.Center,
             LineBreakMode = LineBreakMode.NoWrap,
-            LineHeight = (double)ProvideRdsValue(new LineHeight { RdsLineHeight = (RdsLineHeight)0 }),
-            TextColor = GetRdsColor((RdsColors)131),
+            LineHeight = (double)ProvideRdsValue(new LineHeight { RdsLineHeight = RdsLineHeight.Tight }),
+            TextColor = GetRdsColor(RdsColors.White),
             VerticalTextAlignment = TextAlignment.Center
         };
         unallocatedCountLabel.SetBinding(Label.TextProperty, new Binding("UnallocatedTransactionCount"));
@@ -244,7 +244,7 @@ public partial class BudgetPage : ContentPage
         CheckmarkOfAffirmation.WidthRequest = 60;
         CheckmarkOfAffirmation.HeightRequest = 60;
         CheckmarkOfAffirmation.AutomationId = "CheckmarkOfAffirmation";
-        CheckmarkOfAffirmation.BackgroundColor = GetRdsColor((RdsColors)49);
+        CheckmarkOfAffirmation.BackgroundColor = GetRdsColor(RdsColors.Green700);
         CheckmarkOfAffirmation.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         CheckmarkOfAffirmation.IsVisible = false;
         CheckmarkOfAffirmation.Opacity = 0.25;
@@ -291,7 +291,7 @@ public partial class BudgetPage : ContentPage
         BudgetOverlayContainer.IgnoreSafeArea = true;
         BudgetOverlayContainer.IsVisible = false;
         BudgetOverlay.Opacity = 0.5;
-        BudgetOverlay.Color = GetRdsColor((RdsColors)42);
+        BudgetOverlay.Color = GetRdsColor(RdsColors.Grey900);
         BudgetOverlayContainer.Children.Add(BudgetOverlay);
         BudgetContentGrid.Children.Add(BudgetOverlayContainer);
 

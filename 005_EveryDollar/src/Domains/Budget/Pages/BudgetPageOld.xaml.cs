@@ -89,7 +89,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         SetValue(PageAnalytics.CategoryProperty, "General");
         SetValue(PageAnalytics.ScreenNameProperty, "Budget");
         SetValue(iOSPage.UseSafeAreaProperty, false);
-        BackgroundColor = RdsColor((RdsColors)49);
+        BackgroundColor = RdsColor(RdsColors.Green700);
         HideSoftInputOnTapped = true;
         Shell.SetNavBarIsVisible(this, false);
 
@@ -115,7 +115,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
 
         // Budget container
         Grid.SetRow(BudgetContainer, 1);
-        BudgetContainer.BackgroundColor = RdsColor((RdsColors)34);
+        BudgetContainer.BackgroundColor = RdsColor(RdsColors.Grey100);
         BudgetContainer.IgnoreSafeArea = true;
         BudgetContainer.RowDefinitions = new RowDefinitionCollection(
             new RowDefinition(GridLength.Auto),
@@ -125,7 +125,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
 
         var stateSelector = new StateSelectorGrid
         {
-            BackgroundColor = RdsColor((RdsColors)49),
+            BackgroundColor = RdsColor(RdsColors.Green700),
             VerticalOptions = LayoutOptions.Start
         };
         Grid.SetRow(stateSelector, 0);
@@ -134,7 +134,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         var summaryLabel = new SummaryLabelContentView
         {
             Padding = new Thickness(0, 14),
-            BackgroundColor = RdsColor((RdsColors)131)
+            BackgroundColor = RdsColor(RdsColors.White)
         };
         Grid.SetRow(summaryLabel, 1);
         summaryLabel.SetBinding(BindingContextProperty, "SelectedBudget");
@@ -154,7 +154,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         var loadingBackground = new BoxView
         {
             Opacity = 0.5,
-            Color = RdsColor((RdsColors)34)
+            Color = RdsColor(RdsColors.Grey100)
         };
         loadingGrid.Children.Add(loadingBackground);
 
@@ -162,7 +162,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         {
             IsRunning = true,
             VerticalOptions = LayoutOptions.CenterAndExpand,
-            Color = RdsColor((RdsColors)38)
+            Color = RdsColor(RdsColors.Grey500)
         };
         loadingGrid.Children.Add(loadingIndicator);
 
@@ -210,7 +210,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         DrawerCloseButton.WidthRequest = 30;
         DrawerCloseButton.HeightRequest = 30;
         DrawerCloseButton.AutomationId = "UnallocatedTransactionsCloseButton";
-        DrawerCloseButton.BackgroundColor = RdsColor((RdsColors)39);
+        DrawerCloseButton.BackgroundColor = RdsColor(RdsColors.Grey600);
         DrawerCloseButton.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         DrawerCloseButton.HorizontalOptions = LayoutOptions.Center;
         DrawerCloseButton.VerticalOptions = LayoutOptions.End;
@@ -243,7 +243,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         BlueCoin.WidthRequest = 60;
         BlueCoin.HeightRequest = 60;
         BlueCoin.AutomationId = "UnallocatedTransactionsCoin";
-        BlueCoin.BackgroundColor = RdsColor((RdsColors)29);
+        BlueCoin.BackgroundColor = RdsColor(RdsColors.Blue700);
         BlueCoin.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         BlueCoin.VerticalOptions = LayoutOptions.End;
         BlueCoin.StrokeShape = new Ellipse();
@@ -260,15 +260,15 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
 
         var coinCountLabel = new Label();
         coinCountLabel.SetValue(Label.FontFamilyProperty,
-            ((IMarkupExtension)new RdsFontFamilyExtension { RdsFontFamily = (RdsFontFamily)0 }).ProvideValue(null!));
+            ((IMarkupExtension)new RdsFontFamilyExtension { RdsFontFamily = RdsFontFamily.Gibson_Regular }).ProvideValue(null!));
         coinCountLabel.SetValue(Label.FontSizeProperty,
-            (double)((IMarkupExtension)new RdsFontSizeExtension { RdsFontSize = (RdsFontSize)5 }).ProvideValue(null!));
+            (double)((IMarkupExtension)new RdsFontSizeExtension { RdsFontSize = RdsFontSize.Size600 }).ProvideValue(null!));
         coinCountLabel.HorizontalTextAlignment = TextAlignment.Center;
         coinCountLabel.LineBreakMode = LineBreakMode.NoWrap;
         coinCountLabel.SetValue(Label.LineHeightProperty,
-            (double)((IMarkupExtension)new RdsLineHeightExtension { RdsLineHeight = (RdsLineHeight)0 }).ProvideValue(null!));
+            (double)((IMarkupExtension)new RdsLineHeightExtension { RdsLineHeight = RdsLineHeight.Tight }).ProvideValue(null!));
         coinCountLabel.SetBinding(Label.TextProperty, "UnallocatedTransactionCount");
-        coinCountLabel.TextColor = RdsColor((RdsColors)131);
+        coinCountLabel.TextColor = RdsColor(RdsColors.White);
         coinCountLabel.VerticalTextAlignment = TextAlignment.Center;
         BlueCoin.Content = coinCountLabel;
         BudgetContentGrid.Children.Add(BlueCoin);
@@ -280,7 +280,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         CheckmarkOfAffirmation.WidthRequest = 60;
         CheckmarkOfAffirmation.HeightRequest = 60;
         CheckmarkOfAffirmation.AutomationId = "CheckmarkOfAffirmation";
-        CheckmarkOfAffirmation.BackgroundColor = RdsColor((RdsColors)49);
+        CheckmarkOfAffirmation.BackgroundColor = RdsColor(RdsColors.Green700);
         CheckmarkOfAffirmation.SetBinding(BindingContextProperty, new Binding("CoinDrawerViewModel", source: this));
         CheckmarkOfAffirmation.IsVisible = false;
         CheckmarkOfAffirmation.Opacity = 0.25;
@@ -331,7 +331,7 @@ public partial class BudgetPageOld : ContentPage, IBudgetPageOld, IDisposable
         BudgetOverlayContainer.IsVisible = false;
 
         BudgetOverlay.Opacity = 0.5;
-        BudgetOverlay.Color = RdsColor((RdsColors)42);
+        BudgetOverlay.Color = RdsColor(RdsColors.Grey900);
         BudgetOverlayContainer.Children.Add(BudgetOverlay);
         BudgetContentGrid.Children.Add(BudgetOverlayContainer);
 

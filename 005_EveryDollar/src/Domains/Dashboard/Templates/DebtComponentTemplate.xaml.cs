@@ -21,21 +21,21 @@ namespace EveryDollar.Domains.Dashboard.Templates;
 
 public partial class DebtComponentTemplate : LorrivikCard
 {
-	private const RdsColors CardBackgroundColor = (RdsColors)131;
-	private const RdsColors PrimaryTextColor = (RdsColors)42;
-	private const RdsColors SecondaryTextColor = (RdsColors)39;
-	private const RdsColors MutedFillColor = (RdsColors)35;
-	private const RdsColors ProgressFillColor = (RdsColors)49;
+	private const RdsColors CardBackgroundColor = RdsColors.White;
+	private const RdsColors PrimaryTextColor = RdsColors.Grey900;
+	private const RdsColors SecondaryTextColor = RdsColors.Grey600;
+	private const RdsColors MutedFillColor = RdsColors.Grey200;
+	private const RdsColors ProgressFillColor = RdsColors.Green700;
 
-	private const RdsFontFamily BodyFont = (RdsFontFamily)0;
-	private const RdsFontFamily HeadingFont = (RdsFontFamily)1;
-	private const RdsFontFamily DisplayFont = (RdsFontFamily)2;
+	private const RdsFontFamily BodyFont = RdsFontFamily.Gibson_Regular;
+	private const RdsFontFamily HeadingFont = RdsFontFamily.Gibson_Medium;
+	private const RdsFontFamily DisplayFont = RdsFontFamily.Gibson_SemiBold;
 
-	private const RdsFontSize BodyFontSize = (RdsFontSize)1;
-	private const RdsFontSize HeadingFontSize = (RdsFontSize)4;
+	private const RdsFontSize BodyFontSize = RdsFontSize.Size200;
+	private const RdsFontSize HeadingFontSize = RdsFontSize.Size500;
 
-	private const RdsLineHeight DisplayLineHeight = (RdsLineHeight)0;
-	private const RdsLineHeight BodyLineHeight = (RdsLineHeight)3;
+	private const RdsLineHeight DisplayLineHeight = RdsLineHeight.Tight;
+	private const RdsLineHeight BodyLineHeight = RdsLineHeight.Loose;
 
 	private DebtComponentTemplate DebtsDashboardRef;
 	private VerticalStackLayout DebtsStackLayout;

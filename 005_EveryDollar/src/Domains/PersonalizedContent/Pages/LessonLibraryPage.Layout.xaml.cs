@@ -22,17 +22,17 @@ namespace EveryDollar.Domains.PersonalizedContent.Pages;
 
 public partial class LessonLibraryPage : ContentPage
 {
-	private const RdsColors PageBackgroundColor = (RdsColors)34;
-	private const RdsColors CardBackgroundColor = (RdsColors)131;
-	private const RdsColors IntroIconColor = (RdsColors)50;
-	private const RdsColors LabelTextColor = (RdsColors)42;
-	private const RdsColors ChevronColor = (RdsColors)29;
+	private const RdsColors PageBackgroundColor = RdsColors.Grey100;
+	private const RdsColors CardBackgroundColor = RdsColors.White;
+	private const RdsColors IntroIconColor = RdsColors.Green800;
+	private const RdsColors LabelTextColor = RdsColors.Grey900;
+	private const RdsColors ChevronColor = RdsColors.Blue700;
 
-	private const RdsFontFamily BodyFontFamily = (RdsFontFamily)0;
-	private const RdsFontFamily HeadingFontFamily = (RdsFontFamily)1;
-	private const RdsFontSize BodyFontSize = (RdsFontSize)1;
-	private const RdsFontSize HeadingFontSize = (RdsFontSize)3;
-	private const RdsLineHeight DefaultLineHeight = (RdsLineHeight)3;
+	private const RdsFontFamily BodyFontFamily = RdsFontFamily.Gibson_Regular;
+	private const RdsFontFamily HeadingFontFamily = RdsFontFamily.Gibson_Medium;
+	private const RdsFontSize BodyFontSize = RdsFontSize.Size200;
+	private const RdsFontSize HeadingFontSize = RdsFontSize.Size400;
+	private const RdsLineHeight DefaultLineHeight = RdsLineHeight.Loose;
 
 	private LessonLibraryPage LessonLibraryPageRef;
 	private Expander IncompleteExpanderRef;

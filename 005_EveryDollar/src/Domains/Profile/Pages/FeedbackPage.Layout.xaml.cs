@@ -30,12 +30,12 @@ public partial class FeedbackPage : ContentPage
         FeedbackPageView = this;
         SetValue(iOSPage.ModalPresentationStyleProperty, UIModalPresentationStyle.FormSheet);
         SetValue(iOSPage.UseSafeAreaProperty, true);
-        BackgroundColor = RdsColor((RdsColors)34);
+        BackgroundColor = RdsColor(RdsColors.Grey100);
         Shell.SetPresentationMode(this, PresentationMode.Modal);
 
         var rootGrid = new Grid
         {
-            BackgroundColor = RdsColor((RdsColors)34),
+            BackgroundColor = RdsColor(RdsColors.Grey100),
             RowDefinitions =
             {
                 new RowDefinition(new GridLength(56)),
@@ -43,7 +43,7 @@ public partial class FeedbackPage : ContentPage
             }
         };
 
-        var headerGrid = new Grid { BackgroundColor = RdsColor((RdsColors)49) };
+        var headerGrid = new Grid { BackgroundColor = RdsColor(RdsColors.Green700) };
         Grid.SetRow(headerGrid, 0);
 
         var titleLabel = new Label
@@ -51,12 +51,12 @@ public partial class FeedbackPage : ContentPage
             Margin = new Thickness(0, 14, 0, 0),
             AutomationId = "AppFeedbackPage",
             Text = "Give App Feedback",
-            TextColor = RdsColor((RdsColors)131),
+            TextColor = RdsColor(RdsColors.White),
             HorizontalOptions = LayoutOptions.Center,
             VerticalOptions = LayoutOptions.Center
         };
-        titleLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)1));
-        titleLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)3));
+        titleLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Medium));
+        titleLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size400));
         headerGrid.Children.Add(titleLabel);
 
         var closeImage = new SvgImage
@@ -68,7 +68,7 @@ public partial class FeedbackPage : ContentPage
             HorizontalOptions = LayoutOptions.End,
             VerticalOptions = LayoutOptions.Center
         };
-        closeImage.SetValue(SvgImage.ColorProperty, RdsColor((RdsColors)131));
+        closeImage.SetValue(SvgImage.ColorProperty, RdsColor(RdsColors.White));
 
         var closeTapBehavior = new TapGestureBehavior();
         closeTapBehavior.SetBinding(TapGestureBehavior.CommandProperty, new Binding("CloseModalTappedCommand", source: FeedbackPageView));
@@ -105,19 +105,19 @@ public partial class FeedbackPage : ContentPage
             Padding = new Thickness(0, 0, 0, 24),
             HorizontalTextAlignment = TextAlignment.Center,
             Text = "How have you been enjoying EveryDollar so far?",
-            TextColor = RdsColor((RdsColors)42),
+            TextColor = RdsColor(RdsColors.Grey900),
             HorizontalOptions = LayoutOptions.Center
         };
-        questionLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)2));
-        questionLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)4));
-        questionLabel.SetValue(Label.LineHeightProperty, RdsLineSpacing((RdsLineHeight)3));
+        questionLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_SemiBold));
+        questionLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size500));
+        questionLabel.SetValue(Label.LineHeightProperty, RdsLineSpacing(RdsLineHeight.Loose));
         ratingStack.Children.Add(questionLabel);
 
         var ratingControl = new SfRating
         {
             Margin = new Thickness(0, 0, 0, 16),
             AutomationId = "StarsRatingElement",
-            BackgroundColor = RdsColor((RdsColors)34),
+            BackgroundColor = RdsColor(RdsColors.Grey100),
             ItemCount = 5,
             ItemSpacing = 5,
             Path = "M19.2 1.6C19.9 0.1 22.1 0.1 22.8 1.6L27.6 11.3C27.9 11.9 28.4 12.3 29.1 12.4L39.8 14C41.5 14.2 42.1 16.3 40.9 17.4L33.2 25C32.7 25.4 32.5 26.1 32.6 26.7L34.4 37.4C34.7 39.1 33 40.3 31.5 39.5L21.9 34.5C21.3 34.2 20.7 34.2 20.1 34.5L10.5 39.5C9 40.3 7.3 39.1 7.6 37.4L9.4 26.7C9.5 26.1 9.3 25.4 8.8 25L1.1 17.4C-0.1 16.3 0.5 14.2 2.2 14L12.9 12.4C13.6 12.3 14.1 11.9 14.4 11.3L19.2 1.6Z",
@@ -125,11 +125,11 @@ public partial class FeedbackPage : ContentPage
             HorizontalOptions = LayoutOptions.Center,
             RatingSettings = new RatingSettings
             {
-                RatedFill = RdsColor((RdsColors)29),
-                RatedStroke = RdsColor((RdsColors)29),
+                RatedFill = RdsColor(RdsColors.Blue700),
+                RatedStroke = RdsColor(RdsColors.Blue700),
                 RatedStrokeThickness = 0,
-                UnratedFill = RdsColor((RdsColors)36),
-                UnratedStroke = RdsColor((RdsColors)36)
+                UnratedFill = RdsColor(RdsColors.Grey300),
+                UnratedStroke = RdsColor(RdsColors.Grey300)
             }
         };
         RatingControl = ratingControl;
@@ -148,18 +148,18 @@ public partial class FeedbackPage : ContentPage
 
         var ratingTextLabel = new Label
         {
-            TextColor = RdsColor((RdsColors)29),
+            TextColor = RdsColor(RdsColors.Blue700),
             HorizontalOptions = LayoutOptions.Center,
             VerticalOptions = LayoutOptions.Center
         };
-        ratingTextLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)2));
-        ratingTextLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)2));
+        ratingTextLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_SemiBold));
+        ratingTextLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size300));
         ratingTextLabel.SetBinding(Label.TextProperty, new Binding("RatingText"));
 
         var ratingTextFrame = new Frame
         {
             Padding = new Thickness(20, 16),
-            BackgroundColor = RdsColor((RdsColors)23),
+            BackgroundColor = RdsColor(RdsColors.Blue100),
             CornerRadius = 24,
             HasShadow = false,
             Content = ratingTextLabel
@@ -176,10 +176,10 @@ public partial class FeedbackPage : ContentPage
         var tellUsLabel = new Label
         {
             Text = "Tell us more",
-            TextColor = RdsColor((RdsColors)42)
+            TextColor = RdsColor(RdsColors.Grey900)
         };
-        tellUsLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)2));
-        tellUsLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)4));
+        tellUsLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_SemiBold));
+        tellUsLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size500));
         feedbackStack.Children.Add(tellUsLabel);
 
         var feedbackEditor = new Editor
@@ -187,22 +187,22 @@ public partial class FeedbackPage : ContentPage
             Margin = new Thickness(0),
             HeightRequest = 100,
             AutoSize = EditorAutoSizeOption.TextChanges,
-            BackgroundColor = RdsColor((RdsColors)131),
+            BackgroundColor = RdsColor(RdsColors.White),
             IsSpellCheckEnabled = true,
             MaxLength = 3000,
             Placeholder = "Add any details you'd like to share.",
-            PlaceholderColor = RdsColor((RdsColors)39),
-            TextColor = RdsColor((RdsColors)42),
+            PlaceholderColor = RdsColor(RdsColors.Grey600),
+            TextColor = RdsColor(RdsColors.Grey900),
             Keyboard = Keyboard.Create(KeyboardFlags.CapitalizeSentence | KeyboardFlags.Suggestions)
         };
-        feedbackEditor.SetValue(Editor.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-        feedbackEditor.SetValue(Editor.FontSizeProperty, RdsSize((RdsFontSize)2));
+        feedbackEditor.SetValue(Editor.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+        feedbackEditor.SetValue(Editor.FontSizeProperty, RdsSize(RdsFontSize.Size300));
         feedbackEditor.TextChanged += OnFeedbackTextChanged;
 
         var editorFrame = new Frame
         {
             Margin = new Thickness(0, 16, 0, 40),
-            BackgroundColor = RdsColor((RdsColors)131),
+            BackgroundColor = RdsColor(RdsColors.White),
             HasShadow = false,
             Content = feedbackEditor
         };
@@ -211,7 +211,7 @@ public partial class FeedbackPage : ContentPage
         var submitButton = new LorrivikButton
         {
             AutomationId = "SubmitButton",
-            Style = RdsButtonStyle((RdsStyles.RdsButtons)0),
+            Style = RdsButtonStyle(RdsStyles.RdsButtons.Primary),
             Text = "Submit"
         };
         submitButton.Clicked += OnSubmitClicked;
@@ -247,11 +247,11 @@ public partial class FeedbackPage : ContentPage
         {
             Margin = new Thickness(0, 0, 0, 16),
             HorizontalTextAlignment = TextAlignment.Center,
-            TextColor = RdsColor((RdsColors)42)
+            TextColor = RdsColor(RdsColors.Grey900)
         };
         Grid.SetRow(responseHeaderLabel, 1);
-        responseHeaderLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)2));
-        responseHeaderLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)6));
+        responseHeaderLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_SemiBold));
+        responseHeaderLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size700));
         responseHeaderLabel.SetBinding(Label.TextProperty, new Binding("SubmissionResponseHeader"));
         submittedGrid.Children.Add(responseHeaderLabel);
 
@@ -260,26 +260,26 @@ public partial class FeedbackPage : ContentPage
             Margin = new Thickness(0, 0, 0, 32),
             HorizontalTextAlignment = TextAlignment.Center,
             MaximumWidthRequest = 300,
-            TextColor = RdsColor((RdsColors)42)
+            TextColor = RdsColor(RdsColors.Grey900)
         };
         Grid.SetRow(responseSubtextLabel, 2);
-        responseSubtextLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-        responseSubtextLabel.SetValue(Label.FontSizeProperty, RdsSize((RdsFontSize)3));
-        responseSubtextLabel.SetValue(Label.LineHeightProperty, RdsLineSpacing((RdsLineHeight)2));
+        responseSubtextLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+        responseSubtextLabel.SetValue(Label.FontSizeProperty, RdsSize(RdsFontSize.Size400));
+        responseSubtextLabel.SetValue(Label.LineHeightProperty, RdsLineSpacing(RdsLineHeight.Relaxed));
         responseSubtextLabel.SetBinding(Label.TextProperty, new Binding("SubmissionResponseSubtext"));
         submittedGrid.Children.Add(responseSubtextLabel);
 
         var helpCenterButton = new LorrivikButton
         {
-            BackgroundColor = RdsColor((RdsColors)29),
+            BackgroundColor = RdsColor(RdsColors.Blue700),
             IsEnabled = true,
             Text = "Go to Help Center",
-            TextColor = RdsColor((RdsColors)131)
+            TextColor = RdsColor(RdsColors.White)
         };
         Grid.SetRow(helpCenterButton, 3);
         helpCenterButton.Clicked += GoToHelp;
-        helpCenterButton.SetValue(Button.FontFamilyProperty, RdsFont((RdsFontFamily)2));
-        helpCenterButton.SetValue(Button.FontSizeProperty, RdsSize((RdsFontSize)3));
+        helpCenterButton.SetValue(Button.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_SemiBold));
+        helpCenterButton.SetValue(Button.FontSizeProperty, RdsSize(RdsFontSize.Size400));
         helpCenterButton.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowHelpCenterButton"));
         submittedGrid.Children.Add(helpCenterButton);
         contentGrid.Children.Add(submittedGrid);

@@ -12,11 +12,11 @@ namespace EveryDollar.Domains.Transactions.Pages
     [global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Domains/Transactions/Pages/DeletedTransactionsPage.xaml")]
     public partial class DeletedTransactionsPage : global::Microsoft.Maui.Controls.ContentPage
     {
-        private const RdsColors MonthHeaderBackgroundColor = (RdsColors)131;
-        private const RdsColors MonthHeaderTabColor = (RdsColors)34;
-        private const RdsColors MonthHeaderTextColor = (RdsColors)39;
-        private const RdsFontFamily MonthHeaderFontFamily = (RdsFontFamily)1;
-        private const RdsFontSize MonthHeaderFontSize = (RdsFontSize)3;
+        private const RdsColors MonthHeaderBackgroundColor = RdsColors.White;
+        private const RdsColors MonthHeaderTabColor = RdsColors.Grey100;
+        private const RdsColors MonthHeaderTextColor = RdsColors.Grey600;
+        private const RdsFontFamily MonthHeaderFontFamily = RdsFontFamily.Gibson_Medium;
+        private const RdsFontSize MonthHeaderFontSize = RdsFontSize.Size400;
 
         /// <summary>
         /// Builds the header for one month group: a 16-unit strip in the tab colour, then a rounded

@@ -24,7 +24,7 @@ public partial class TransactionsPage : ContentPage
                 Margin = new Thickness(0, 0, 0, 16),
                 HeightRequest = 8,
                 CornerRadius = new CornerRadius(0, 0, 8, 8),
-                Color = ((IMarkupExtension<Microsoft.Maui.Graphics.Color>)new RdsColorsExtension { Color = (RdsColors)131 })
+                Color = ((IMarkupExtension<Microsoft.Maui.Graphics.Color>)new RdsColorsExtension { Color = RdsColors.White })
                     .ProvideValue(new XamlServiceProvider()),
             },
         });

@@ -60,7 +60,7 @@ namespace EveryDollar.Domains.Transactions.Views
 
             Padding = new Thickness(8, 16, 16, 0);
             SetBinding(AutomationIdProperty, new Binding("Merchant", stringFormat: "{0}Transaction"));
-            BackgroundColor = RdsColor((RdsColors)131);
+            BackgroundColor = RdsColor(RdsColors.White);
             ColumnDefinitions = new ColumnDefinitionCollection(
                 new ColumnDefinition(new GridLength(0)),
                 new ColumnDefinition(GridLength.Auto),
@@ -79,15 +79,15 @@ namespace EveryDollar.Domains.Transactions.Views
             Grid.SetColumn(transactionCheckbox, 0);
             transactionCheckbox.Margin = new Thickness(-4, -24, 0, 0);
             transactionCheckbox.AutomationId = "TransactionCheckbox";
-            transactionCheckbox.SetValue(ToggleButton.CheckedColorProperty, RdsColor((RdsColors)29));
+            transactionCheckbox.SetValue(ToggleButton.CheckedColorProperty, RdsColor(RdsColors.Blue700));
             transactionCheckbox.SetValue(SfCheckBox.CornerRadiusProperty, new CornerRadius(50));
             transactionCheckbox.InputTransparent = true;
             transactionCheckbox.SetBinding(SfCheckBox.IsCheckedProperty, new Binding("IsSelected"));
             transactionCheckbox.ScaleX = 1.25;
             transactionCheckbox.ScaleY = 1.25;
             transactionCheckbox.SetValue(ToggleButton.StrokeThicknessProperty, 1d);
-            transactionCheckbox.SetValue(SfCheckBox.TickColorProperty, RdsColor((RdsColors)131));
-            transactionCheckbox.SetValue(ToggleButton.UncheckedColorProperty, RdsColor((RdsColors)37));
+            transactionCheckbox.SetValue(SfCheckBox.TickColorProperty, RdsColor(RdsColors.White));
+            transactionCheckbox.SetValue(ToggleButton.UncheckedColorProperty, RdsColor(RdsColors.Grey400));
             Children.Add(transactionCheckbox);
 
             // Date badge
@@ -101,11 +101,11 @@ namespace EveryDollar.Domains.Transactions.Views
             merchantLabel.SetBinding(Grid.RowSpanProperty, new Binding("RowSpan"));
             Grid.SetColumn(merchantLabel, 2);
             merchantLabel.AutomationId = "TransactionMerchant";
-            merchantLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-            merchantLabel.FontSize = RdsSize((RdsFontSize)3);
+            merchantLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+            merchantLabel.FontSize = RdsSize(RdsFontSize.Size400);
             merchantLabel.LineBreakMode = LineBreakMode.TailTruncation;
             merchantLabel.SetBinding(Label.TextProperty, new Binding("Merchant"));
-            merchantLabel.TextColor = RdsColor((RdsColors)41);
+            merchantLabel.TextColor = RdsColor(RdsColors.Grey800);
             merchantLabel.VerticalOptions = LayoutOptions.Center;
 
             var merchantWithoutAllocationsTrigger = new DataTrigger(typeof(Label))
@@ -113,7 +113,7 @@ namespace EveryDollar.Domains.Transactions.Views
                 Binding = new Binding("HasAllocations"),
                 Value = "false"
             };
-            merchantWithoutAllocationsTrigger.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = RdsFont((RdsFontFamily)2) });
+            merchantWithoutAllocationsTrigger.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = RdsFont(RdsFontFamily.Gibson_SemiBold) });
             merchantLabel.Triggers.Add(merchantWithoutAllocationsTrigger);
 
             var merchantWithAllocationsTrigger = new DataTrigger(typeof(Label))
@@ -121,7 +121,7 @@ namespace EveryDollar.Domains.Transactions.Views
                 Binding = new Binding("HasAllocations"),
                 Value = "True"
             };
-            merchantWithAllocationsTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = RdsColor((RdsColors)38) });
+            merchantWithAllocationsTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = RdsColor(RdsColors.Grey500) });
             merchantLabel.Triggers.Add(merchantWithAllocationsTrigger);
             Children.Add(merchantLabel);
 
@@ -130,12 +130,12 @@ namespace EveryDollar.Domains.Transactions.Views
             amountLabel.SetBinding(Grid.RowSpanProperty, new Binding("RowSpan"));
             Grid.SetColumn(amountLabel, 3);
             amountLabel.AutomationId = "TransactionAmount";
-            amountLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-            amountLabel.FontSize = RdsSize((RdsFontSize)3);
+            amountLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+            amountLabel.FontSize = RdsSize(RdsFontSize.Size400);
             amountLabel.HorizontalTextAlignment = TextAlignment.End;
             var currencyConverter = (IValueConverter)((IMarkupExtension)new CurrencyConverter()).ProvideValue(null);
             amountLabel.SetBinding(Label.TextProperty, new Binding("Amount", converter: currencyConverter, converterParameter: (CurrencyConverterMode)2));
-            amountLabel.TextColor = RdsColor((RdsColors)41);
+            amountLabel.TextColor = RdsColor(RdsColors.Grey800);
             amountLabel.VerticalOptions = LayoutOptions.Center;
 
             var amountWithAllocationsTrigger = new DataTrigger(typeof(Label))
@@ -143,7 +143,7 @@ namespace EveryDollar.Domains.Transactions.Views
                 Binding = new Binding("HasAllocations"),
                 Value = "true"
             };
-            amountWithAllocationsTrigger.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = RdsFont((RdsFontFamily)0) });
+            amountWithAllocationsTrigger.Setters.Add(new Setter { Property = Label.FontFamilyProperty, Value = RdsFont(RdsFontFamily.Gibson_Regular) });
             amountLabel.Triggers.Add(amountWithAllocationsTrigger);
 
             var incomeTrigger = new DataTrigger(typeof(Label))
@@ -151,7 +151,7 @@ namespace EveryDollar.Domains.Transactions.Views
                 Binding = new Binding("IsExpense"),
                 Value = "false"
             };
-            incomeTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = RdsColor((RdsColors)49) });
+            incomeTrigger.Setters.Add(new Setter { Property = Label.TextColorProperty, Value = RdsColor(RdsColors.Green700) });
             amountLabel.Triggers.Add(incomeTrigger);
             Children.Add(amountLabel);
 
@@ -174,19 +174,19 @@ namespace EveryDollar.Domains.Transactions.Views
             bankAccountGrid.VerticalOptions = LayoutOptions.Center;
 
             Grid.SetColumn(bankAccountNameLabel, 0);
-            bankAccountNameLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-            bankAccountNameLabel.FontSize = RdsSize((RdsFontSize)1);
+            bankAccountNameLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+            bankAccountNameLabel.FontSize = RdsSize(RdsFontSize.Size200);
             bankAccountNameLabel.LineBreakMode = LineBreakMode.TailTruncation;
             bankAccountNameLabel.SetBinding(Label.TextProperty, new Binding("SourceBankAccountName"));
-            bankAccountNameLabel.TextColor = RdsColor((RdsColors)40);
+            bankAccountNameLabel.TextColor = RdsColor(RdsColors.Grey700);
             bankAccountNameLabel.VerticalOptions = LayoutOptions.Center;
             bankAccountGrid.Children.Add(bankAccountNameLabel);
 
             Grid.SetColumn(bankAccountLast4Label, 1);
-            bankAccountLast4Label.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)0));
-            bankAccountLast4Label.FontSize = RdsSize((RdsFontSize)1);
+            bankAccountLast4Label.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Regular));
+            bankAccountLast4Label.FontSize = RdsSize(RdsFontSize.Size200);
             bankAccountLast4Label.SetBinding(Label.TextProperty, new Binding("SourceBankAccountLast4"));
-            bankAccountLast4Label.TextColor = RdsColor((RdsColors)40);
+            bankAccountLast4Label.TextColor = RdsColor(RdsColors.Grey700);
             bankAccountLast4Label.VerticalOptions = LayoutOptions.Center;
             bankAccountGrid.Children.Add(bankAccountLast4Label);
             detailsGrid.Children.Add(bankAccountGrid);
@@ -194,12 +194,12 @@ namespace EveryDollar.Domains.Transactions.Views
             // Allocations
             Grid.SetColumn(allocationsLabel, 0);
             allocationsLabel.AutomationId = "TransactionAllocations";
-            allocationsLabel.SetValue(Label.FontFamilyProperty, RdsFont((RdsFontFamily)1));
-            allocationsLabel.FontSize = RdsSize((RdsFontSize)3);
+            allocationsLabel.SetValue(Label.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Medium));
+            allocationsLabel.FontSize = RdsSize(RdsFontSize.Size400);
             allocationsLabel.SetBinding(IsVisibleProperty, new Binding("HasAllocations"));
             allocationsLabel.LineBreakMode = LineBreakMode.TailTruncation;
             allocationsLabel.SetBinding(Label.TextProperty, new Binding("AllocationListText"));
-            allocationsLabel.TextColor = RdsColor((RdsColors)29);
+            allocationsLabel.TextColor = RdsColor(RdsColors.Blue700);
             detailsGrid.Children.Add(allocationsLabel);
 
             // Suggestion
@@ -207,7 +207,7 @@ namespace EveryDollar.Domains.Transactions.Views
             suggestionBorder.WidthRequest = 125;
             suggestionBorder.HeightRequest = 30;
             suggestionBorder.SetBinding(IsVisibleProperty, new Binding("ShowSuggestion"));
-            suggestionBorder.Stroke = RdsColor((RdsColors)29);
+            suggestionBorder.Stroke = RdsColor(RdsColors.Blue700);
             suggestionBorder.StrokeDashArray = new DoubleCollection { 4, 4 };
             suggestionBorder.StrokeDashOffset = 1;
             suggestionBorder.StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(20) };
@@ -216,12 +216,12 @@ namespace EveryDollar.Domains.Transactions.Views
 
             suggestionButton.Padding = new Thickness(0, 0, 0, 3);
             suggestionButton.SetValue(ButtonAnalytics.ElementIdProperty, "TransactionSuggestion");
-            suggestionButton.BackgroundColor = RdsColor((RdsColors)131);
+            suggestionButton.BackgroundColor = RdsColor(RdsColors.White);
             suggestionButton.SetBinding(Button.CommandProperty, new Binding("SuggestionTappedCommand", source: this));
-            suggestionButton.SetValue(Button.FontFamilyProperty, RdsFont((RdsFontFamily)1));
+            suggestionButton.SetValue(Button.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Medium));
             suggestionButton.LineBreakMode = LineBreakMode.TailTruncation;
             suggestionButton.SetBinding(Button.TextProperty, new Binding("Suggestion.BudgetItemName", stringFormat: "+ {0}") { FallbackValue = "" });
-            suggestionButton.TextColor = RdsColor((RdsColors)29);
+            suggestionButton.TextColor = RdsColor(RdsColors.Blue700);
             suggestionBorder.Content = suggestionButton;
             detailsGrid.Children.Add(suggestionBorder);
 
@@ -229,16 +229,16 @@ namespace EveryDollar.Domains.Transactions.Views
             Grid.SetColumn(suggestedBorder, 1);
             suggestedBorder.WidthRequest = 125;
             suggestedBorder.HeightRequest = 30;
-            suggestedBorder.BackgroundColor = RdsColor((RdsColors)29);
+            suggestedBorder.BackgroundColor = RdsColor(RdsColors.Blue700);
             suggestedBorder.IsVisible = false;
             suggestedBorder.StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(20) };
 
             suggestedButton.Padding = new Thickness(0, 0, 0, 3);
-            suggestedButton.BackgroundColor = RdsColor((RdsColors)29);
-            suggestedButton.SetValue(Button.FontFamilyProperty, RdsFont((RdsFontFamily)1));
+            suggestedButton.BackgroundColor = RdsColor(RdsColors.Blue700);
+            suggestedButton.SetValue(Button.FontFamilyProperty, RdsFont(RdsFontFamily.Gibson_Medium));
             suggestedButton.LineBreakMode = LineBreakMode.TailTruncation;
             suggestedButton.SetBinding(Button.TextProperty, new Binding("Suggestion.BudgetItemName", stringFormat: "+ {0}") { FallbackValue = "" });
-            suggestedButton.TextColor = RdsColor((RdsColors)131);
+            suggestedButton.TextColor = RdsColor(RdsColors.White);
             suggestedBorder.Content = suggestedButton;
             detailsGrid.Children.Add(suggestedBorder);
             Children.Add(detailsGrid);
@@ -249,7 +249,7 @@ namespace EveryDollar.Domains.Transactions.Views
             separator.Margin = new Thickness(8, 8, 0, 0);
             separator.HeightRequest = 1;
             separator.SetBinding(IsVisibleProperty, new Binding("IsSeparatorVisible", source: this));
-            separator.SetValue(Separator.ColorProperty, RdsColor((RdsColors)35));
+            separator.SetValue(Separator.ColorProperty, RdsColor(RdsColors.Grey200));
             Children.Add(separator);
         }
 

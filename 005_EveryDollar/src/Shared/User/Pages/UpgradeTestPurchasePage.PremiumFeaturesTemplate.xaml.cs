@@ -20,7 +20,7 @@ public partial class UpgradeTestPurchasePage : ContentPage
         var stackLayout = new VerticalStackLayout { Spacing = 16.0 };
 
         // The header uses family 0, while row labels use family 1; both share font size 3.
-        var header = CreateFeatureLabel("Premium includes:", (RdsFontFamily)0);
+        var header = CreateFeatureLabel("Premium includes:", RdsFontFamily.Gibson_Regular);
         header.Margin = new Thickness(0.0, 16.0, 0.0, 8.0);
         stackLayout.Children.Add(header);
 
@@ -52,10 +52,10 @@ public partial class UpgradeTestPurchasePage : ContentPage
             Source = ImageSource.FromFile("checkmark_half_dashed")
         };
         // Color is set through the bindable property rather than a settable member.
-        checkmark.SetValue(SvgImage.ColorProperty, ProvideColor((RdsColors)49));
+        checkmark.SetValue(SvgImage.ColorProperty, ProvideColor(RdsColors.Green700));
         row.Children.Add(checkmark);
 
-        row.Children.Add(CreateFeatureLabel(text, (RdsFontFamily)1));
+        row.Children.Add(CreateFeatureLabel(text, RdsFontFamily.Gibson_Medium));
         return row;
     }
 
@@ -68,13 +68,13 @@ public partial class UpgradeTestPurchasePage : ContentPage
         var fontFamilyValue = ((IMarkupExtension)new RdsFontFamilyExtension { RdsFontFamily = fontFamily }).ProvideValue(null);
         label.SetValue(Label.FontFamilyProperty, fontFamilyValue);
 
-        var fontSizeValue = ((IMarkupExtension)new RdsFontSizeExtension { RdsFontSize = (RdsFontSize)3 }).ProvideValue(null);
+        var fontSizeValue = ((IMarkupExtension)new RdsFontSizeExtension { RdsFontSize = RdsFontSize.Size400 }).ProvideValue(null);
         // The size extension may yield a binding rather than a number, so a binding is applied
         // as-is and anything else is unboxed to double, the type FontSizeProperty expects.
         label.SetValue(Label.FontSizeProperty, fontSizeValue is BindingBase ? fontSizeValue : (object)(double)fontSizeValue);
 
         label.Text = text;
-        label.TextColor = ProvideColor((RdsColors)42);
+        label.TextColor = ProvideColor(RdsColors.Grey900);
         label.VerticalOptions = LayoutOptions.Center;
         return label;
     }
