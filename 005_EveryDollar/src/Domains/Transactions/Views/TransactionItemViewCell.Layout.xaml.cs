@@ -134,7 +134,7 @@ namespace EveryDollar.Domains.Transactions.Views
             amountLabel.FontSize = RdsSize(RdsFontSize.Size400);
             amountLabel.HorizontalTextAlignment = TextAlignment.End;
             var currencyConverter = (IValueConverter)((IMarkupExtension)new CurrencyConverter()).ProvideValue(null);
-            amountLabel.SetBinding(Label.TextProperty, new Binding("Amount", converter: currencyConverter, converterParameter: (CurrencyConverterMode)2));
+            amountLabel.SetBinding(Label.TextProperty, new Binding("Amount", converter: currencyConverter, converterParameter: CurrencyConverterMode.PositiveAndNegative));
             amountLabel.TextColor = RdsColor(RdsColors.Grey800);
             amountLabel.VerticalOptions = LayoutOptions.Center;
 
