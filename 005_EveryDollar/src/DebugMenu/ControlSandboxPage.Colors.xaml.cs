@@ -10,6 +10,6 @@ public partial class ControlSandboxPage : ContentPage
     /// Converted once when the type loads and shared by every page instance, so pages never repeat
     /// the conversion.
     /// </summary>
-    static readonly Color Color1 = RdsColors.Plum300.ToColor();
-    static readonly Color Color2 = RdsColors.Charcoal50.ToColor();
+    static readonly Color PlumColor = RdsColors.Plum300.ToColor();
+    static readonly Color CharcoalColor = RdsColors.Charcoal50.ToColor();
 }

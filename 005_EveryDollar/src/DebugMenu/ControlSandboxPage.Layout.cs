@@ -4,14 +4,14 @@ namespace EveryDollar.DebugMenu;
 
 /// <summary>
 /// The sandbox's layout (the page has no XAML): an SvgImage whose colour a tap switches between
-/// Color1 and Color2.
+/// PlumColor and CharcoalColor.
 /// </summary>
 public partial class ControlSandboxPage
 {
     private void InitializeComponent()
     {
         Title = "Control Sandbox";
-        var image = new SvgImage { Source = "settings", Color = Color1, HeightRequest = 48, WidthRequest = 48 };
+        var image = new SvgImage { Source = "settings", Color = PlumColor, HeightRequest = 48, WidthRequest = 48 };
         var tap = new TapGestureRecognizer();
         tap.Tapped += OnImageTapped;
         image.GestureRecognizers.Add(tap);

@@ -26,9 +26,9 @@ public partial class ControlSandboxPage : ContentPage
         // test the binding for the SvgImage.Color property with a converter bound to a byte
         if (sender is SvgImage image)
         {
-            // Any colour other than Color1, including the starting one, switches to Color1, so
+            // Any colour other than PlumColor, including the starting one, switches to PlumColor, so
             // after the first tap the image alternates between the two.
-            image.Color = image.Color == Color1 ? Color2 : Color1;
+            image.Color = image.Color == PlumColor ? CharcoalColor : PlumColor;
         }
     }
 }
