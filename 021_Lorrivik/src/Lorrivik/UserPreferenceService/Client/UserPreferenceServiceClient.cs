@@ -124,9 +124,9 @@ public class UserPreferenceServiceClient<T> : Lorrivik.Common.ApiClient.Core.Api
         var updatedFields = new JObject();
         foreach (var (property, token) in newInstance)
         {
-            // Tokens that are not strings are compared as bools, so properties must be strings or
-            // bools or conversion throws.
-            object value = token!.Type == JTokenType.String ? token.ToString() : token.ToObject<bool>();
+            // Tokens that are not strings are compared as bools (a null one as null), so properties
+            // must be strings or bools or conversion throws.
+            object value = token!.Type == JTokenType.String ? token.ToString() : token.ToObject<bool?>();
             // A property missing from the cache is never sent; an unchanged one is left out.
             // Example: cached darkMode=true, new darkMode=false sends {"darkMode":false}.
             if (cachedInstance.TryGetValue(property, out var cachedValue) && !cachedValue.Equals(value))
