@@ -129,7 +129,7 @@ public class UserPreferenceServiceClient<T> : Lorrivik.Common.ApiClient.Core.Api
             object value = token!.Type == JTokenType.String ? token.ToString() : token.ToObject<bool?>();
             // A property missing from the cache is never sent; an unchanged one is left out.
             // Example: cached darkMode=true, new darkMode=false sends {"darkMode":false}.
-            if (cachedInstance.TryGetValue(property, out var cachedValue) && !cachedValue.Equals(value))
+            if (cachedInstance.TryGetValue(property, out var cachedValue) && !Equals(cachedValue, value))
             {
                 updatedFields.Add(property, token);
             }
