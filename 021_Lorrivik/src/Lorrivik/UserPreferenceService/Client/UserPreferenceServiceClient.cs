@@ -100,8 +100,8 @@ public class UserPreferenceServiceClient<T> : Lorrivik.Common.ApiClient.Core.Api
     }
 
     /// <summary>
-    /// Builds the PUT body: the whole instance with no cache, otherwise only fields whose value
-    /// differs from the cache.
+    /// Builds the PUT body: the whole instance with no cache, otherwise only fields the cache lacks
+    /// or whose value differs from it.
     /// </summary>
     private string BuildRequestFromCache(T instance)
     {
@@ -127,9 +127,9 @@ public class UserPreferenceServiceClient<T> : Lorrivik.Common.ApiClient.Core.Api
             // Tokens that are not strings are compared as bools (a null one as null), so properties
             // must be strings or bools or conversion throws.
             object value = token!.Type == JTokenType.String ? token.ToString() : token.ToObject<bool?>();
-            // A property missing from the cache is never sent; an unchanged one is left out.
+            // A property missing from the cache is sent; an unchanged one is left out.
             // Example: cached darkMode=true, new darkMode=false sends {"darkMode":false}.
-            if (cachedInstance.TryGetValue(property, out var cachedValue) && !Equals(cachedValue, value))
+            if (!cachedInstance.TryGetValue(property, out var cachedValue) || !Equals(cachedValue, value))
             {
                 updatedFields.Add(property, token);
             }
