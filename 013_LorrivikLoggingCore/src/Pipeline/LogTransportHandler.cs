@@ -16,18 +16,18 @@ public class LogTransportHandler(IEnumerable<LogTransport> transports) : LogMidd
 
     protected internal override void Handle(LogEntry log)
     {
-        // One try wraps the whole loop, so an exception in one transport skips all the transports
-        // after it.
-        try
+        // Each transport has its own try, so an exception in one transport does not skip the
+        // transports after it.
+        foreach (var transport in this.transports)
         {
-            foreach (var transport in this.transports)
+            try
             {
                 transport.Handle(log);
             }
-        }
-        catch (Exception e)
-        {
-            Console.WriteLine(e);
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+            }
         }
     }
 }
