@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Lorrivik.Logging.Core;
 using Lorrivik.Logging.Core.Internal;
+using Lorrivik.Logging.Core.Pipeline;
 using Lorrivik.Logging.Transports.Segment;
 
 namespace Libraries.Tests;
@@ -48,6 +49,35 @@ public class LoggingPipelineTests
         Assert.Equal("mobile", (string)received["channel"]);
         Assert.Equal("SaveButton", (string)received["properties"]!["element_id"]);
         Assert.True(File.Exists(Path.Combine(cache, "com.lorrivik.segment.persistence")));
+    }
+
+    private sealed class FailingTransport : LogTransport
+    {
+        protected override void Handle(LogEntry log) => throw new IOException("No space left on device");
+    }
+
+    private sealed class KeepingTransport : LogTransport
+    {
+        public readonly List<LogEntry> Entries = [];
+
+        protected override void Handle(LogEntry log) => this.Entries.Add(log);
+    }
+
+    private sealed class Transports(params LogTransport[] transports) : LogTransportHandler(transports)
+    {
+        public void Deliver(LogEntry log) => this.Handle(log);
+    }
+
+    // The first transport fails on the entry (its disk is full).
+    [Fact]
+    public void EntryReachesTheTransportsAfterOneThatFails()
+    {
+        var kept = new KeepingTransport();
+        var entry = new AnalyticsLogEntry { EventType = "Track", EventName = "ElementTapped", AnonymousId = "anon-1", Properties = [] };
+
+        new Transports(new FailingTransport(), kept).Deliver(entry);
+
+        Assert.Same(entry, Assert.Single(kept.Entries));
     }
 
     // A phone set to a comma-decimal language, and a trait holding quotes.
