@@ -129,6 +129,23 @@ public class ClientLibrariesTests
         Assert.Equal("en", read.Data.Language);
     }
 
+    // The service holds no dark mode for the user yet, and a null language.
+    [Fact]
+    public async Task UserPreferencesUpdateSendsWhatTheServiceHoldsNoneOrNullOf()
+    {
+        var server = await AddressAsync();
+        var jwt = await SignInAsync(new { email = "new-prefs@example.com" });
+        var client = new UserPreferenceServiceClient<Preferences>(new UserPreferenceServiceClientConfig("budgeting", server.Host, server.Port, Timeout), Retry, Log, () => Task.FromResult(jwt), Attributes, new LoopbackHandler(server));
+
+        await (await HttpAsync()).PutAsJsonAsync("stub/user-preference/applications/budgeting", new { language = (string)null });
+        var updated = await client.UpdatePreferenceAsync(new Preferences { DarkMode = true }, new CorrelationVector(), CancellationToken.None);
+        var read = await client.GetUserPreferencesAsync(new CorrelationVector(), CancellationToken.None);
+
+        Assert.True(updated.IsSuccessful);
+        Assert.True(read.Data.DarkMode);
+        Assert.Null(read.Data.Language);
+    }
+
     [Fact]
     public async Task UserClientReadsTheSignedInUser()
     {
