@@ -102,8 +102,18 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
 
         IsLoading = true;
 
-        var result = await fillScheduleRepository.GetPaycheckPlan(
-            Dates.GetStartOfMonth(budgetModel.Month), Dates.GetEndOfMonth(budgetModel.Month), cancellationToken);
+        RepositoryResult<IEnumerable<FillPlanModel>> result;
+        try
+        {
+            result = await fillScheduleRepository.GetPaycheckPlan(
+                Dates.GetStartOfMonth(budgetModel.Month), Dates.GetEndOfMonth(budgetModel.Month), cancellationToken);
+        }
+        catch
+        {
+            // Cleared before rethrowing, so a failed load does not block later refreshes.
+            IsLoading = false;
+            throw;
+        }
 
         // On failure the previous plans stay on screen and only the loading flag is cleared.
         if (!result.IsSuccessful || result.Data == null)
