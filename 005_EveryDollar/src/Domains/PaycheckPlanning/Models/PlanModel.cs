@@ -176,7 +176,14 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
     {
         if (e.PropertyName == nameof(budgetModel.Id))
         {
-            await RefreshFillPlansAsync(CancellationToken.None);
+            try
+            {
+                await RefreshFillPlansAsync(CancellationToken.None);
+            }
+            catch (Exception ex)
+            {
+                ex.LogException();
+            }
         }
     }
 
@@ -208,7 +215,14 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
     {
         if (e.PropertyName == nameof(IBudgetItemModel.FillSchedule))
         {
-            await RefreshFillPlansAsync(CancellationToken.None);
+            try
+            {
+                await RefreshFillPlansAsync(CancellationToken.None);
+            }
+            catch (Exception ex)
+            {
+                ex.LogException();
+            }
         }
 
         if (e.PropertyName == nameof(IBudgetItemModel.PlannedAmount))
@@ -220,7 +234,14 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
             if (regularBudgetItemModel is { FillSchedule: null })
             {
                 // only refresh plan for regular budget items
-                await RefreshFillPlansAsync(CancellationToken.None);
+                try
+                {
+                    await RefreshFillPlansAsync(CancellationToken.None);
+                }
+                catch (Exception ex)
+                {
+                    ex.LogException();
+                }
             }
         }
     }
