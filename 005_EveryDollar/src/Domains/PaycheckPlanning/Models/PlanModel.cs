@@ -82,7 +82,8 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
     public async Task RefreshFillPlansAsync(CancellationToken cancellationToken)
     {
         // A refresh that starts while another is running is dropped rather than queued, so a
-        // change made mid-load is not picked up until the next trigger.
+        // change made mid-load is not picked up until the next trigger (a switch of month is
+        // picked up by the running load, below).
         if (isLoading)
         {
             return;
@@ -102,6 +103,7 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
 
         IsLoading = true;
 
+        var month = budgetModel.Month;
         RepositoryResult<IEnumerable<FillPlanModel>> result;
         try
         {
@@ -113,6 +115,15 @@ public class PlanModel : ObservableObject, IPlanModel, IDisposable
             // Cleared before rethrowing, so a failed load does not block later refreshes.
             IsLoading = false;
             throw;
+        }
+
+        // The user switched months while this plan loaded and that month's refresh was dropped,
+        // so the plan of the month now selected is loaded in place of this one.
+        if (budgetModel.Month != month)
+        {
+            IsLoading = false;
+            await RefreshFillPlansAsync(cancellationToken);
+            return;
         }
 
         // On failure the previous plans stay on screen and only the loading flag is cleared.
