@@ -1,7 +1,9 @@
 using EveryDollar.Common;
 using EveryDollar.Domains.Budget.Models;
+using EveryDollar.Domains.PaycheckPlanning.Models;
 using EveryDollar.Domains.PaycheckPlanning.Pages;
 using EveryDollar.Domains.PaycheckPlanning.Pages.Templates;
+using EveryDollar.Domains.PaycheckPlanning.Services;
 using EveryDollar.Domains.PaycheckPlanning.ViewModels;
 using Lorrivik.SelsaRa.Budget.Client.Clients;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
@@ -53,5 +55,77 @@ public class PaycheckPlanTests
         var rows = page.GetVisualTreeDescendants();
         Assert.Contains(rows, row => row is IncomeFillPlanCellTemplate { BindingContext: IncomeFillPlanViewModel { Label: "Paycheck" } });
         Assert.Contains(rows, row => row is ExpenseFillPlanCellTemplate { BindingContext: ExpenseFillPlanViewModel { Label: "Rent" } });
+    }
+
+    [Fact]
+    public async Task APlanLoadThatThrowsLetsTheNextRefreshLoad()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        await app.Get<ISettingsRepository>().SetPaycheckPlanningVisibleAsync(true, CancellationToken.None);
+        await ScheduleIncomeAsync(app.Get<IBudgetClient>(), new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), "Paycheck");
+        await app.Get<IBudgetsModel>().GetBudgetsAsync(CancellationToken.None);
+
+        // The first load's call throws (the model logs it); the next refresh loads the plan.
+        using var plan = new PlanModel(app.Get<IBudgetsModel>(), new ThrowsOnce(app.Get<IFillScheduleRepository>()), app.Get<IAppFeatures>());
+        await plan.InitializationTask;
+        await plan.RefreshFillPlansAsync(CancellationToken.None);
+
+        Assert.Contains(plan.FillPlans, fillPlan => fillPlan.BudgetItemLabel == "Paycheck");
+    }
+
+    [Fact]
+    public async Task SwitchingMonthsWhileThePlanLoadsShowsTheNewMonthsPlan()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        await PaidPurchase.BuyAsync(app.Services, app.Server);
+        await app.Get<ISettingsRepository>().SetPaycheckPlanningVisibleAsync(true, CancellationToken.None);
+        var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+        await ScheduleIncomeAsync(app.Get<IBudgetClient>(), month, "Paycheck");
+        await ScheduleIncomeAsync(app.Get<IBudgetClient>(), month.AddMonths(1), "Bonus");
+        var budgets = app.Get<IBudgetsModel>();
+        await budgets.GetBudgetsAsync(CancellationToken.None);
+        var plan = app.Get<IPlanModel>();
+        await plan.InitializationTask!;
+
+        // On the main thread, the user picks next month while this month's plan loads.
+        await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() =>
+        {
+            var loading = plan.RefreshFillPlansAsync(CancellationToken.None);
+            budgets.SelectedBudgetMonth = month.AddMonths(1);
+            return loading;
+        });
+
+        Assert.Equal(["Bonus"], plan.FillPlans.Select(fillPlan => fillPlan.BudgetItemLabel));
+    }
+
+    /// <summary>A budget for the month with one income item, filled once a month.</summary>
+    private static async Task ScheduleIncomeAsync(IBudgetClient budgets, DateTime month, string label)
+    {
+        var budget = (await budgets.CreateBudgetAsync(month, new CorrelationVector(), CancellationToken.None)).Data!;
+        var group = budget.Groups.First(g => g.Type == BudgetItemType.Income);
+        var item = (await budgets.CreateBudgetItemAsync(budget.Id,
+            new BudgetItemContract { GroupId = group.Id, Label = label, Type = BudgetItemType.Income, PlannedAmount = 2000m },
+            new CorrelationVector(), CancellationToken.None)).Data!;
+        await budgets.UpsertBudgetItemFillScheduleAsync(budget.Id, item.Id,
+            new FillScheduleContract { BudgetId = budget.Id, BudgetItemId = item.Id, Interval = "monthly", Rates = [new FillRateContract { Value = 1 }] },
+            new CorrelationVector(), CancellationToken.None);
+    }
+
+    /// <summary>The app's plan repository, whose first call throws.</summary>
+    private sealed class ThrowsOnce(IFillScheduleRepository repository) : IFillScheduleRepository
+    {
+        private bool thrown;
+
+        public Task<RepositoryResult<IEnumerable<FillPlanModel>>> GetPaycheckPlan(DateTime startDate, DateTime endDate, CancellationToken cancellationToken)
+        {
+            if (thrown)
+            {
+                return repository.GetPaycheckPlan(startDate, endDate, cancellationToken);
+            }
+
+            thrown = true;
+            return Task.FromException<RepositoryResult<IEnumerable<FillPlanModel>>>(new HttpRequestException("Network is unreachable"));
+        }
     }
 }
