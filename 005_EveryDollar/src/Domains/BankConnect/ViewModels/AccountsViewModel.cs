@@ -34,7 +34,7 @@ public class AccountsViewModel : ObservableObject
         // Wrappers are rebuilt from scratch whenever either repository collection changes, so they
         // hold no state that must survive a refresh.
         this.flattenedAccountViewModels = this.accountsRepository.FlattenedAccounts
-            .Select(account => new FlattenedAccountViewModel(account, institutionSync, this.accountsRepository));
+            .Select(account => new FlattenedAccountViewModel(account, institutionSync, this.accountsRepository)).ToList();
 
         this.accountsRepository.AccountGroups.CollectionChanged += this.OnAccountGroupsCollectionChanged;
         this.accountsRepository.FlattenedAccounts.CollectionChanged += this.OnAccountGroupsCollectionChanged;
@@ -142,7 +142,7 @@ public class AccountsViewModel : ObservableObject
     internal void OnAccountGroupsCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
         this.FlattenedAccountViewModels = this.accountsRepository.FlattenedAccounts
-            .Select(account => new FlattenedAccountViewModel(account, this.institutionSync, this.accountsRepository));
+            .Select(account => new FlattenedAccountViewModel(account, this.institutionSync, this.accountsRepository)).ToList();
         OnPropertyChanged(nameof(this.BrokenBankConnectionCount));
         OnPropertyChanged(nameof(this.AccountsEmptyNotConnecting));
     }
