@@ -54,7 +54,6 @@ public sealed class DraggableCoin : Border, IDraggable, IDisposable
         // The flag must be set before the handler below runs, because that handler cancels the
         // drag when the flag is false.
         IsDragInProgress = true;
-        DragStarting?.Invoke(this, eventArgs);
         // Passes a fresh args object, so the transaction is added to a property bag that no
         // gesture carries.
         DragGestureRecognizerOnDragStarting(this, new DragStartingEventArgs());
