@@ -63,8 +63,10 @@ public class BankConnectTests
         await main.DispatchAsync(() => Shell.Current.GoToAsync("//accounts"));
         var page = (AccountsPage)Shell.Current.CurrentPage;
         await main.DispatchAsync(() => page.RefreshCommand.ExecuteAsync(null));
-        Assert.Single(page.GetVisualTreeDescendants().OfType<FlattenedAccountView>());
+        var row = Assert.Single(page.GetVisualTreeDescendants().OfType<FlattenedAccountView>());
         Assert.False(page.GetVisualTreeDescendants().OfType<EmptyAccountsView>().Single().IsVisible);
+        // The row shows the view model's own wrapper: reading the list makes no new ones.
+        Assert.Same(row.BindingContext, Assert.Single(accounts.FlattenedAccountViewModels));
 
         // The bank's own transaction, imported on the next refresh, reaches the Transactions tab
         // through the accounts' polling as new and untracked.
