@@ -6,6 +6,8 @@ using EveryDollar.Domains.Budget.Services.DueDates;
 using EveryDollar.Domains.Budget.ViewModels.Budget;
 using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
 using EveryDollar.Domains.Shared.Services;
+using EveryDollar.Shared.Controls.DragAndDrop;
+using EveryDollar.Shared.Transactions;
 using Tests.Shared;
 
 namespace Budget.Tests;
@@ -288,5 +290,19 @@ public class BudgetJobsTests
 
         debt.Label = "";
         Assert.NotEmpty(debt.GetErrors(nameof(debt.Label)));
+    }
+
+    [Fact]
+    public async Task ACoinDraggedFromTheDrawerStartsItsDragOnce()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var coin = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new CoinView());
+        var starts = 0;
+        coin.DragStarting += (_, _) => starts++;
+
+        // The phone's drag layer starting the coin's drag, as the coin's Android handler does.
+        coin.GetVisualTreeDescendants().OfType<DraggableCoin>().Single().SendDragStarting(new TransactionDragAndDropEventArgs(null!));
+
+        Assert.Equal(1, starts);
     }
 }
