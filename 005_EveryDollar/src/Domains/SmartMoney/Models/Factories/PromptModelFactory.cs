@@ -24,18 +24,18 @@ namespace EveryDollar.Domains.SmartMoney.Models.Factories
             _mediaRepository = mediaRepository;
         }
 
-        public async Task<IPromptModel> CreateAsync(string moduleSlug, string unitSlug, PromptContract promptContract)
+        public async Task<IPromptModel> CreateAsync(string moduleSlug, string unitSlug, PromptContract? promptContract)
         {
             // A completed contract always yields the done model, whatever its Type, so this check
             // must stay ahead of the type switch.
-            if (promptContract.Complete.HasValue && promptContract.Complete.Value)
+            if (promptContract != null && promptContract.Complete.HasValue && promptContract.Complete.Value)
             {
                 return BuildDonePromptModel(promptContract);
             }
 
-            // Each prompt type maps to its own screen model; a type with no case here becomes an
-            // ErrorPromptModel instead of throwing.
-            switch (promptContract.Type)
+            // Each prompt type maps to its own screen model; a type with no case here, or no contract,
+            // becomes an ErrorPromptModel instead of throwing.
+            switch (promptContract?.Type)
             {
                 case PromptType.Celebration:
                     return BuildCelebrationPromptModel(moduleSlug, unitSlug, promptContract);
