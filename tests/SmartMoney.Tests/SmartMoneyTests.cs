@@ -11,6 +11,7 @@ using EveryDollar.Domains.Dashboard.ViewModels.Components;
 using EveryDollar.Domains.PersonalizedContent.ViewModels;
 using EveryDollar.Domains.SmartMoney.Models;
 using EveryDollar.Domains.SmartMoney.Models.EveryDollarUserProfile;
+using EveryDollar.Domains.SmartMoney.Models.Factories;
 using EveryDollar.Domains.SmartMoney.Models.Prompts;
 using EveryDollar.Domains.SmartMoney.Models.Questions;
 using EveryDollar.Domains.SmartMoney.Pages.Guides;
@@ -267,6 +268,16 @@ public class SmartMoneyTests
         var profile = app.Get<IEveryDollarUserProfileModel>();
         await profile.LoadAsync(CancellationToken.None);
         Assert.Equal(GetOutOfDebtMotivation.BuildWealth, profile.Profile.GetOutOfDebtMotivation);
+    }
+
+    [Fact]
+    public async Task A_missing_prompt_becomes_the_error_prompt()
+    {
+        await using var app = await AppOverServer.StartAsync();
+
+        var prompt = await app.Get<IPromptModelFactory>().CreateAsync("everydollar-onboarding", "onboarding", null);
+
+        Assert.IsType<ErrorPromptModel>(prompt);
     }
 
     /// <summary>A phone number answered before shows in the field that binds the question.</summary>
