@@ -8,6 +8,7 @@ using EveryDollar.Domains.Budget.Extensions;
 using EveryDollar.Domains.Budget.Services;
 using EveryDollar.Shared.Allocations.Models;
 using EveryDollar.Shared.Allocations.Services;
+using EveryDollar.Shared.ErrorHandling;
 using Lorrivik.SelsaRa.Budget.Client.Contracts;
 
 namespace EveryDollar.Domains.Budget.Models.BudgetItems;
@@ -274,12 +275,12 @@ public abstract class BudgetItemModelBase : ObservableObject, IBudgetItemModel
     {
         get => note;
         // Each change saves at once without being awaited; on success the note is replaced by the
-        // server value, and on failure the local value is kept.
+        // server value, and on failure the local value is kept and the error is shown.
         set
         {
             if (SetProperty(ref note, value))
             {
-                SaveNoteAsync();
+                EveryDollarErrorHandler.ExecuteWithErrorHandlingAsync(SaveNoteAsync);
             }
         }
     }
@@ -499,6 +500,8 @@ public abstract class BudgetItemModelBase : ObservableObject, IBudgetItemModel
 
     private static void HandleError(RepositoryResult repositoryResult)
     {
+        throw new BudgetItemUpdateException(repositoryResult.StatusCode, repositoryResult.Error,
+            $"Unable to save budget item note");
     }
 
     /// <summary>
