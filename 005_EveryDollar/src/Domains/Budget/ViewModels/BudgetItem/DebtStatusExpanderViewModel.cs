@@ -60,7 +60,8 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
         get => recommendedText;
         set
         {
-            // Colour is recomputed only when the text actually changes.
+            // Colour is recomputed when the text actually changes; the actions below also
+            // recompute it when the on-track state may change.
             if (SetProperty(ref recommendedText, value))
             {
                 SetRecommendedColor();
@@ -155,8 +156,8 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
 
     /// <summary>
     /// Each entry raises the computed properties that depend on the changed source, then refreshes
-    /// texts. Colours update only through the text setters, so a change in IsOnTrack alone leaves
-    /// the recommended colour as is unless its text changes too.
+    /// texts. Colours update through the text setters, and the recommended colour also wherever
+    /// IsOnTrack may change, since its text does not follow IsOnTrack.
     /// </summary>
     private Dictionary<string, Action> CreatePropertyActions() =>
         new()
@@ -183,6 +184,7 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
                     OnPropertyChanged(nameof(IsExpandEnabled));
                     OnPropertyChanged(nameof(IsOnTrack));
                     SetStatusText();
+                    SetRecommendedColor();
                 }
             },
             {
@@ -195,6 +197,7 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
 
                     SetStatusText();
                     SetRecommendedText();
+                    SetRecommendedColor();
                 }
             },
             {
@@ -214,6 +217,7 @@ public class DebtStatusExpanderViewModel : ObservableObject, IDisposable
 
                     SetStatusText();
                     SetRecommendedText();
+                    SetRecommendedColor();
                 }
             },
         };
