@@ -8,6 +8,7 @@ using EveryDollar.Domains.Budget.ViewModels.BudgetItem;
 using EveryDollar.Domains.Shared.Services;
 using EveryDollar.Shared.Controls.DragAndDrop;
 using EveryDollar.Shared.Transactions;
+using Lorrivik.DesignSystem.Mobile.Symbols;
 using Tests.Shared;
 
 namespace Budget.Tests;
@@ -243,6 +244,24 @@ public class BudgetJobsTests
         // Its details page, as a tap on the debt opens it, names the type as the type list does.
         var page = await ((IDispatcher)DispatcherProvider.Current).DispatchAsync(() => new BudgetItemSnowballDebtDetailsPage { BudgetItemId = item.Id });
         Assert.Contains(page.GetVisualTreeDescendants(), view => view is Label { Text: "Auto" });
+    }
+
+    [Fact]
+    public async Task ADebtPlannedBelowItsRecommendedPaymentShowsTheRecommendationOffTrack()
+    {
+        await using var app = await AppOverServer.StartAsync();
+        var budget = await StartBudgetAsync(app);
+        using (var create = new CreateBudgetItemSnowballDebtViewModel(budget) { Label = "Card", Balance = 900m, OriginalBalance = 900m, MinimumPayment = 50m, DebtType = DebtType.CreditCard })
+        {
+            await create.SaveSnowballDebtAsync(None);
+        }
+        var card = budget.BudgetItems.OfType<ISnowballDebtBudgetItemModel>().Single();
+        using var status = new DebtStatusExpanderViewModel(budget, card);
+        Assert.Equal((true, RdsColors.BlueIndigo3), (status.IsOnTrack, status.RecommendedColor));
+
+        await card.SavePlannedAmountAsync(20m, None);
+
+        Assert.Equal((false, RdsColors.RedViolet5), (status.IsOnTrack, status.RecommendedColor));
     }
 
     [Fact]
