@@ -18,7 +18,7 @@ namespace EveryDollar.Domains.PersonalizedContent.Pages
             // Set before navigating so the unit id is already stored when the new page is shown.
             AppConstants.CourseUnitId = record.Id;
 
-            var page = AppServiceProvider.GetService<LessonLibraryPage>();
+            var page = AppServiceProvider.GetService<Domains.SmartMoney.Pages.Guides.UnitPage>();
 
             if (record.IsCompleted)
             {
