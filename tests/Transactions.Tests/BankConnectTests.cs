@@ -63,10 +63,17 @@ public class BankConnectTests
         await main.DispatchAsync(() => Shell.Current.GoToAsync("//accounts"));
         var page = (AccountsPage)Shell.Current.CurrentPage;
         await main.DispatchAsync(() => page.RefreshCommand.ExecuteAsync(null));
-        var row = Assert.Single(page.GetVisualTreeDescendants().OfType<FlattenedAccountView>());
+        Assert.Single(page.GetVisualTreeDescendants().OfType<FlattenedAccountView>());
         Assert.False(page.GetVisualTreeDescendants().OfType<EmptyAccountsView>().Single().IsVisible);
-        // The row shows the view model's own wrapper: reading the list makes no new ones.
-        Assert.Same(row.BindingContext, Assert.Single(accounts.FlattenedAccountViewModels));
+        // Once the tab has taken the refresh, the row shows the view model's own wrapper: reading
+        // the list makes no new ones.
+        object? RowContext() => page.GetVisualTreeDescendants().OfType<FlattenedAccountView>().FirstOrDefault()?.BindingContext;
+        for (var waited = 0; RowContext() != accounts.FlattenedAccountViewModels.FirstOrDefault() && waited < 5000; waited += 100)
+        {
+            await Task.Delay(100);
+        }
+
+        Assert.Same(RowContext(), Assert.Single(accounts.FlattenedAccountViewModels));
 
         // The bank's own transaction, imported on the next refresh, reaches the Transactions tab
         // through the accounts' polling as new and untracked.

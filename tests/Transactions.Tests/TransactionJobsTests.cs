@@ -141,18 +141,34 @@ public class TransactionJobsTests
     }
 
     [Fact]
-    public async Task Transactions_of_two_months_added_together_both_show_in_the_list()
+    public async Task A_transaction_added_to_a_month_on_screen_joins_its_rows_on_the_main_thread()
     {
         await using var app = await AppOverServer.StartAsync();
-        var list = app.Get<TransactionsViewModel>();
         var transactions = app.Get<ITransactionsModel>();
-
-        // Two creates in quick succession, as a sync brings them, each in its own month.
+        var loaded = new TaskCompletionSource();
+        transactions.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(ITransactionsModel.Transactions))
+            {
+                loaded.TrySetResult();
+            }
+        };
+        var list = app.Get<TransactionsViewModel>();
+        // The budget month chosen as the list is built starts the list's first load; it ends
+        // before the sync brings more, as it does when the app starts.
+        await loaded.Task.WaitAsync(TimeSpan.FromSeconds(5));
         await transactions.CreateTransactionAsync(new Transaction { Amount = -5m, Date = DateTime.Today, Merchant = "Deli" }, CancellationToken.None);
-        await transactions.CreateTransactionAsync(new Transaction { Amount = -7m, Date = DateTime.Today.AddMonths(-1), Merchant = "Diner" }, CancellationToken.None);
+        await UntilAsync(() => list.Adapter.GetTransactions().Count() == 1);
+        var rowsChangedOffMainThread = false;
+        Assert.Single(list.Transactions).CollectionChanged += (_, _) => rowsChangedOffMainThread |= !MainThread.IsMainThread;
+
+        // A sync brings another record of the same month; the phone's list may only change on the
+        // main thread.
+        await transactions.CreateTransactionAsync(new Transaction { Amount = -7m, Date = DateTime.Today, Merchant = "Diner" }, CancellationToken.None);
 
         await UntilAsync(() => list.Adapter.GetTransactions().Count() == 2);
         Assert.Equal(2, list.Adapter.GetTransactions().Count());
+        Assert.False(rowsChangedOffMainThread);
     }
 
     [Fact]
